@@ -1,0 +1,128 @@
+using System.Windows.Forms;
+using System.Drawing;
+using SoftwareHouse.CrossFire.Client.ClientComponentsFramework;
+using SoftwareHouse.CrossFire.Client.Core;
+using SoftwareHouse.CrossFire.Common.DataServiceLayer;
+using CalmeLio.Client.RENBELIX.ClientComponent.Properties;
+using CalmeLio.Common.RENBELIX.Objects;
+
+namespace CalmeLio.Client.RENBELIX.ClientComponent
+{
+	/// <summary>
+	/// Summary description for ZoneClientComponentClientComponent.
+	/// </summary>
+	[ClientComponent(typeof(CalmeLio.Common.RENBELIX.Objects.RENBELIXZone), DefaultVerb = "SoftwareHouse.CrossFire.Client.ClientComponentsFramework.EditExecutor", IconResourceName = "Zone")]
+	public sealed class ZoneClientComponentClientComponent : PlatformClientComponent
+	{
+		/// <summary>
+		/// Client component constructor
+		/// </summary>
+		public ZoneClientComponentClientComponent()
+			: base()
+		{
+		}
+
+		/// <summary>
+		/// 注册Executors
+		/// </summary>
+		public override void RegisterExecutors()
+		{
+			// Removals must follow the base call so they act on the executors it has just
+			// registered.
+			base.RegisterExecutors();
+			this.Executors.Remove("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.DeleteExecutor");
+			this.Executors.Remove("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ViewExecutor");
+			this.Executors.Remove("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.PopupViewExecutor");
+			this.Executors.Remove("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.PropertySetExecutor");
+			this.Executors.Remove("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ViewCurrentTabExecutor");
+			this.Executors.Remove("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.AddToGroupExecutor");
+		}
+
+		/// <summary>
+		/// 状态显示
+		/// </summary>
+		/// <param name="stateEnumValue">state enum value number as an int</param>
+		/// <param name="defaults">indicates of the default image should always be returned</param>
+		/// <returns>Image</returns>
+		public override Image StateImage(int stateEnumValue, bool defaults)
+		{
+			Image image = null;
+
+			if (defaults == false)
+			{
+				// With exactly one zone selected, its ZoneStatus replaces the passed value.
+				// Otherwise the caller's value is kept.
+				if (DataObjects.Count == 1)
+				{
+					CalmeLio.Common.RENBELIX.Objects.RENBELIXZone zoneObj = DataObjects[0] as CalmeLio.Common.RENBELIX.Objects.RENBELIXZone;
+					if (zoneObj != null)
+						stateEnumValue = (int)zoneObj.ZoneStatus;
+				}
+
+				// A non-null image from the base class is returned as is. The mapping below runs
+				// only when defaults is true or the base class returned null.
+				image = base.StateImage(stateEnumValue, defaults);
+				if (image != null)
+					return image;
+			}
+
+			// Negative values have no icon of their own. disable_changed maps to disabled and any
+			// other negative value maps to unknown. For example, disable_changed shows
+			// ZoneDisabled.
+			if (stateEnumValue < 0)
+			{
+				if (stateEnumValue == (int)CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.disable_changed)
+					stateEnumValue = (int)CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.disabled;
+				else
+					stateEnumValue = (int)CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.unknown;
+			}
+
+			if (image == null || defaults == true)
+			{
+				// Any status not listed below, including unknown, falls through to ZoneUnknown.
+				RENBELIXZoneStatus zoneStatuses = (RENBELIXZoneStatus)stateEnumValue;
+				if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.alarm)
+					return Resources.ZoneAlarm;
+				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.open)
+					return Resources.ZoneOpen;
+				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.ready)
+					return Resources.ZoneReady;
+				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.faulted)
+					return Resources.ZoneFault;
+				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.tampered)
+					return Resources.ZoneTamper;
+				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.disabled)
+					return Resources.ZoneDisabled;
+				else
+					return Resources.ZoneUnknown;
+			}
+
+			return null;
+		}
+
+		/// <summary>
+		/// 编辑窗体.
+		/// </summary>
+		[ClientComponentEditUIAttribute()]
+		public Control ClientComponentEditUI
+		{
+			get
+			{
+				// A new edit control is created on every read of this property.
+				return new PanelZoneClientComponentEditControl();
+			}
+		}
+
+		/// <summary>
+		/// 查询窗体.
+		/// </summary>
+		[ClientComponentViewUIAttribute()]
+		public Control ClientComponentViewUI
+		{
+			get
+			{
+				return null;
+			}
+		}		
+	}
+}

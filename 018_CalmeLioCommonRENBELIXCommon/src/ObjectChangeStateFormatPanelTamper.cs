@@ -1,0 +1,29 @@
+using SoftwareHouse.CrossFire.Common.DataServiceLayer;
+using System.Collections.Generic;
+
+namespace CalmeLio.Common.RENBELIX.Common
+{
+    /// <summary>
+    /// Panel tamper format with message id 8; only {0} appears in the text.
+    /// </summary>
+    public class ObjectChangeStateFormatPanelTamper : RENBELIXObjectChangedStateFormat
+    {
+        public override int MessageId { get { return (8); } }
+
+        public override string FormatKey { get { return ("ObjectChangeStateFormatString_Tamper"); } }
+
+        public override string DefaultFormatString { get { return ("RENBELIX Panel '{0}' is tamped."); } }
+
+        public override FormatTagData[] MessageItemTags
+        {
+            get
+            {
+                // PrimaryObjectName fills {0}; StateCode is passed with the Plural option.
+                return (new List<FormatTagData>() {
+                    new FormatTagData("PrimaryObjectName"),
+                    new FormatTagData("StateCode", LogFormatTranslationOptions.Plural)
+                    }.ToArray());
+            }
+        }
+    }
+}
