@@ -176,7 +176,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                 }
                 LinkLayerHandler.CommadResponseType ClrMethodReponseType = _linkLayerHandler.SendCommand(command);
                 // Any reply at the link level, even a NAK, proves the panel is reachable.
-                if (ClrMethodReponseType != LinkLayerHandler.CommadResponseType.CommunicationError)//in Link Level,Lnking is any response from RENBELIX Panel, even NAK.
+                if (ClrMethodReponseType != LinkLayerHandler.CommadResponseType.None)//in Link Level,Lnking is any response from RENBELIX Panel, even NAK.
                 {
                     OnlineStatus = OnlineStatus.Online;
                 }

@@ -92,6 +92,19 @@ namespace CalmeLio.Common.RENBELIX.Objects
     }
 
     /// <summary>
+    /// How the driver reaches the panel: a serial port or TCP. Stored as its number (PortType).
+    /// </summary>
+    [DataContract(Namespace = "CalmeLio.Common.RENBELIX.Objects")]
+    public enum RENBELIXPortType
+    {
+        [EnumMember]
+        Serial = 0,
+        [EnumMember]
+        IP = 1,
+        SERIAL = Serial
+    }
+
+    /// <summary>
     /// Panel definition carrying both serial (port number, baud rate) and network (address, TCP
     /// port) settings; PortType picks between them.
     /// </summary>
