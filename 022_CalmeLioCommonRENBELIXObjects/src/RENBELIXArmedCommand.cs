@@ -37,7 +37,10 @@ namespace CalmeLio.Common.RENBELIX.Objects
         StayInstant = 4,
         StayInstantMaximum = 5,
         StayInstantSilent = 6,
-        StayNoExitButton = 7
+        StayNoExitButton = 7,
+        NoEntryDelay = 8,
+        WithCode = 9,
+        Disarm = 10
     }
 
 	#endregion

@@ -178,7 +178,7 @@ namespace SoftwareHouse.CrossFire.Common.Shared
 
         public bool QuickSearch { get; set; }
 
-        public Type ParentClass { get; set; }
+        public UserSelectableParams ParentClass { get; set; }
 
         public UserSelectableAttribute() { }
 
@@ -197,8 +197,7 @@ namespace SoftwareHouse.CrossFire.Common.Shared
         public ToolTipTextAttribute(Type resourceType, string resourceKey) { }
     }
 
-    /// <summary>The range an integer property must lie in; the stand-in's store refuses a save
-    /// of a stored integer property outside it.</summary>
+    /// <summary>The range an integer property's edit control accepts.</summary>
     [AttributeUsage(AttributeTargets.Property)]
     public partial class ControlIntegerRangeValidationAttribute : Attribute
     {
@@ -231,7 +230,7 @@ namespace SoftwareHouse.CrossFire.Common.Shared
         public PropertyCacheEnabledAttribute(string properties) { }
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public partial class ConfigurableAttribute : Attribute
     {
         public ConfigurableAttribute() { }

@@ -161,4 +161,31 @@ namespace SoftwareHouse.CrossFire.Common.Core
 
         Type ParentObjectType { get; set; }
     }
+
+    /// <summary>The object that raised a notification, as sent to web-service clients.</summary>
+    public partial interface INotifier
+    {
+        object OptimizedObject { get; }
+    }
+
+    /// <summary>A notification as sent to web-service clients: the object and the notification's type name.</summary>
+    [Serializable]
+    public partial class WSNotification
+    {
+        public object NotifierObject { get; private set; }
+
+        public string NotificationType { get; private set; }
+
+        public WSNotification(object notifierObject, string notificationType)
+        {
+            NotifierObject = notifierObject;
+            NotificationType = notificationType;
+        }
+    }
+
+    /// <summary>A notification that can be sent to web-service clients.</summary>
+    public partial interface IWSNotification
+    {
+        WSNotification ExtractWSNotification(INotifier sender, System.Globalization.CultureInfo culture);
+    }
 }

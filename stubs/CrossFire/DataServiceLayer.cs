@@ -9,16 +9,16 @@ using SoftwareHouse.CrossFire.Common.Core;
 
 namespace SoftwareHouse.CrossFire.Common.DataServiceLayer
 {
-    /// <summary>Life state of a stored object. New (also read as Create/Created/Insert): made by
-    /// CreateObject and not stored yet. Inserted / Updating: while the first / a later save
-    /// validates it. Unchanged: stored or loaded.</summary>
+    /// <summary>Life state of a stored object. New (also read as Create/Created/Insert/Inserted):
+    /// made by CreateObject and not stored yet, also while its first save validates it. Updating:
+    /// while a later save validates it. Unchanged: stored or loaded.</summary>
     public enum ObjectState
     {
         New = 0,
         Create = New,
         Created = New,
         Insert = New,
-        Inserted = 1,
+        Inserted = New,
         Updating = 2,
         Unchanged = 3,
         Deleted = 4
@@ -90,6 +90,8 @@ namespace SoftwareHouse.CrossFire.Common.DataServiceLayer
     /// <summary>Base of every stored object: a property store keyed by property (column) name.
     /// An unset property reads as null. ObjectID and GUID are given by the store on the first save.</summary>
     [Serializable]
+    /// <summary>ChangedPropertyDictionary lists the properties set since the object was loaded
+    /// (none while it is New).</summary>
     public partial class DataServiceObject : IDataServiceObject, IDisposable
     {
         private readonly Dictionary<string, object> _values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
@@ -117,6 +119,8 @@ namespace SoftwareHouse.CrossFire.Common.DataServiceLayer
                     _values.Remove(propertyName);
                 else
                     _values[propertyName] = value;
+                if (State == ObjectState.New)
+                    return;
                 PropertyChangedEventArgs change;
                 if (ChangedPropertyDictionary.TryGetValue(propertyName, out change))
                     change.NewValue = value;
@@ -197,7 +201,7 @@ namespace SoftwareHouse.CrossFire.Common.DataServiceLayer
 
         internal void CallInitialize(bool loadContainer) { Initialize(loadContainer); }
 
-        internal void CallValidate() { Validate((IDataServiceObject)null); }
+        internal void CallValidate(IDataServiceObject currentOperator) { Validate(currentOperator); }
 
         internal void CallDelete() { Delete(); }
 

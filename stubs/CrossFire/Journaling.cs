@@ -148,6 +148,30 @@ namespace SoftwareHouse.CrossFire.Common.LogMessageFormats
             return "";
         }
 
+        private static bool _programAssembliesLoaded;
+
+        /// <summary>Loads the assemblies in the program's folder once (the message formats live in
+        /// the plug-ins' own assemblies, which may not be loaded yet).</summary>
+        private static void LoadProgramAssemblies()
+        {
+            if (_programAssembliesLoaded)
+                return;
+            _programAssembliesLoaded = true;
+            var loaded = new HashSet<string>(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetName().Name), StringComparer.OrdinalIgnoreCase);
+            foreach (string file in System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+            {
+                if (loaded.Contains(System.IO.Path.GetFileNameWithoutExtension(file)))
+                    continue;
+                try
+                {
+                    Assembly.Load(AssemblyName.GetAssemblyName(file));
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
         private static readonly Dictionary<string, LogMessageFormat> _formats = new Dictionary<string, LogMessageFormat>();
 
         /// <summary>The message format under the base type with the message id, from the loaded assemblies.</summary>
@@ -159,6 +183,7 @@ namespace SoftwareHouse.CrossFire.Common.LogMessageFormats
                 LogMessageFormat format;
                 if (_formats.TryGetValue(cacheKey, out format))
                     return format;
+                LoadProgramAssemblies();
                 foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
                 {
                     Type[] types;

@@ -57,6 +57,12 @@ namespace SoftwareHouse.CrossFire.Common.Validation
     public static partial class NamespaceMarker { }
 }
 
+namespace SoftwareHouse.CrossFire.Common.Shared.Validation
+{
+    /// <summary>Declares the namespace (imported by the suite; no type of it is used).</summary>
+    public static partial class NamespaceMarker { }
+}
+
 namespace SoftwareHouse.CrossFire.Common.Shared.Utilities
 {
     /// <summary>Declares the namespace (imported by the suite; no type of it is used).</summary>

@@ -33,6 +33,28 @@ namespace SoftwareHouse.CrossFire.Common.Objects
         public string PropertyValue { get { return this["PropertyValue"] as string ?? ""; } set { this["PropertyValue"] = value; } }
     }
 
+    /// <summary>A host partition (of the security data; 1 is the default partition).</summary>
+    [PersistentClass("Partition", false)]
+    public partial class Partition : DataServiceObject
+    {
+    }
+
+    /// <summary>A host operator (user of the administration client).</summary>
+    [PersistentClass("Operator", false)]
+    public partial class Operator : DataServiceObject
+    {
+        /// <summary>The partitions the operator may edit in, comma-separated ids; empty: all.</summary>
+        public string Partitions { get { return this["Partitions"] as string ?? ""; } set { this["Partitions"] = value; } }
+
+        /// <summary>Whether the operator may run the activity on objects of the type in the
+        /// partition: true when the partition is one of the operator's partitions (or it has no list).</summary>
+        public bool CanDoType(string activity, string typeName, int partitionId)
+        {
+            string[] ids = Partitions.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            return ids.Length == 0 || Array.Exists(ids, id => id.Trim() == partitionId.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        }
+    }
+
     /// <summary>Base of the action items a driver carries out.</summary>
     public partial class CoreActionItem : DataServiceObject
     {
@@ -44,6 +66,36 @@ namespace SoftwareHouse.NextGen.Common.SecurityObjects
     /// <summary>The hardware folder as the security objects name it (the same folders).</summary>
     [PersistentClass("HardwareFolder", false)]
     public partial class HardwareFolder : SoftwareHouse.CrossFire.Common.Objects.HardwareFolder
+    {
+    }
+
+    /// <summary>A host card reader.</summary>
+    [PersistentClass("Reader", false)]
+    public partial class Reader : DataServiceObject
+    {
+    }
+
+    /// <summary>A host person (card holder).</summary>
+    [PersistentClass("Personnel", false)]
+    public partial class Personnel : DataServiceObject
+    {
+    }
+
+    /// <summary>A host elevator (its reader by ReaderID).</summary>
+    [PersistentClass("Elevator", false)]
+    public partial class Elevator : DataServiceObject
+    {
+    }
+
+    /// <summary>A host group (of elevators or floors).</summary>
+    [PersistentClass("Group", false)]
+    public partial class Group : DataServiceObject
+    {
+    }
+
+    /// <summary>A host floor.</summary>
+    [PersistentClass("Floor", false)]
+    public partial class Floor : DataServiceObject
     {
     }
 
