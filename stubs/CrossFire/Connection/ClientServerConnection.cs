@@ -183,7 +183,12 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
 
         public IDataServiceCollection FindCollection(Type type, string whereClause, object[] args, string[] properties, CollectionOptions options)
         {
-            return new DataServiceCollection(Find(type, whereClause, args, options.LoadContainerOnEnumeration));
+            return new DataServiceCollection(Find(type, whereClause, args, LoadsContainers(options)));
+        }
+
+        private static bool LoadsContainers(CollectionOptions options)
+        {
+            return options == CollectionOptions.None || (options & CollectionOptions.LoadContainerOnEnumeration) != 0;
         }
 
         /// <summary>Finds by criteria: where clause, Sort ("Column[ DESC], ..."), PageNumber/PageSize, ReturnRowLimit.</summary>
@@ -192,7 +197,7 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
             Type type = ObjectStore.ResolveType(criteria.TypeFullName);
             if (type == null)
                 return new DataServiceCollection(new DataServiceObject[0]);
-            IEnumerable<DataServiceObject> found = Find(type, criteria.WhereClause, criteria.Arguments, criteria.CollectionOptions.LoadContainerOnEnumeration);
+            IEnumerable<DataServiceObject> found = Find(type, criteria.WhereClause, criteria.Arguments, LoadsContainers(criteria.CollectionOptions));
             if (!string.IsNullOrEmpty(criteria.Sort))
             {
                 IOrderedEnumerable<DataServiceObject> sorted = null;

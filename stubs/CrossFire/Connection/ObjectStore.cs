@@ -297,15 +297,13 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
 
 namespace SoftwareHouse.CrossFire.Common.DataServiceLayer
 {
-    /// <summary>Options of a find.</summary>
-    public partial struct CollectionOptions
+    /// <summary>Options of a find; no option loads the found objects' containers, as LoadContainerOnEnumeration does.</summary>
+    [Flags]
+    public enum CollectionOptions
     {
-        private bool? _load;
-
-        /// <summary>Fill the found objects' containers (default true).</summary>
-        public bool LoadContainerOnEnumeration { get { return _load ?? true; } set { _load = value; } }
-
-        public bool PartialObject { get; set; }
+        None = 0,
+        LoadContainerOnEnumeration = 1,
+        PartialObject = 2
     }
 
     public enum RemoteProxyOption
