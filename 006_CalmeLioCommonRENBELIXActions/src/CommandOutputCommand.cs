@@ -2,6 +2,7 @@ using System;
 using SoftwareHouse.CrossFire.Common.Interfaces;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
 using CalmeLio.Common.RENBELIX.Objects;
+using CalmeLio.Common.RENBELIX.EventArgs;
 using SoftwareHouse.CrossFire.Common.ServicePackage;
 using System.Diagnostics;
 

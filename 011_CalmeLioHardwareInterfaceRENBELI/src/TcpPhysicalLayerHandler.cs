@@ -86,7 +86,13 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
             }
             try
             {
-                return _tcpClient.Receive(buffer);
+                int count = _tcpClient.Receive(buffer);
+                // 0 means the panel closed the connection: treated as a failure, so it reconnects.
+                if (count == 0)
+                {
+                    throw new SocketException((int)SocketError.ConnectionReset);
+                }
+                return count;
             }
             catch
             {

@@ -83,7 +83,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// Only one call runs at a time. Reset happens before the keys are sent so that an earlier
         /// match cannot satisfy this call. Throws if nothing matches within 10 s.
         /// </summary>
-        public string InvokeVirtualCommand(string command,string[] patterns)
+        public string InvokeVirtualCommand(string command,params string[] patterns)
         {
             lock (_lockerInvokeVirtualCommand)
             {                

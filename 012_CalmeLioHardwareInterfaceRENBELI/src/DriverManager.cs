@@ -1,9 +1,11 @@
 #region Using directives
 using CalmeLio.Common.RENBELIX.Common;
 using CalmeLio.Common.RENBELIX.Objects;
+using CalmeLio.Common.RENBELIX.EventArgs;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
 using SoftwareHouse.CrossFire.Common.Core;
 using SoftwareHouse.CrossFire.Common.DataServiceLayer;
+using SoftwareHouse.CrossFire.Common.Objects;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -33,6 +35,60 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
     #region Property
 
     public RENBELIXServerComponent ServerComponent { get; set; }
+
+    #endregion
+
+    #region Method
+
+    /// <summary>
+    /// Registers the panel and action-item callbacks and starts a processor for every enabled
+    /// panel; disabled panels get their Disabled status.
+    /// </summary>
+    public void Connect(int checkOnlineInterval)
+    {
+      _checkOnlineInterval = checkOnlineInterval;
+      string[] panelType = new[] { typeof(RENBELIXPanel).FullName };
+      ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ObjectCreatedEventArgs), panelType, PanelCreatedCallback, NotificationReturn.ReturnChanges);
+      ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ObjectDeletedEventArgs), panelType, PanelDeletedCallback, NotificationReturn.ReturnChanges);
+      ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ObjectChangedEventArgs), panelType, PanelEnableChangedCallback, NotificationReturn.ReturnChanges, new List<string[]> { new[] { "Enabled" } });
+      ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ActionItemExecutedEventArgs), new[] { typeof(RENBELIXArmedCommand).FullName }, HandleRENBELIXArmedCommand, NotificationReturn.ReturnChanges);
+      ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ActionItemExecutedEventArgs), new[] { typeof(RENBELIXDisarmedCommand).FullName }, HandleRENBELIXDisarmedCommand, NotificationReturn.ReturnChanges);
+      ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ActionItemExecutedEventArgs), new[] { typeof(RENBELIXCommandOutputCommand).FullName }, HandleRENBELIXCommandOutputCommand, NotificationReturn.ReturnChanges);
+      ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ActionItemExecutedEventArgs), new[] { typeof(DSCFAPAlarmCommand).FullName }, HandleDSCFAPAlarmCommand, NotificationReturn.ReturnChanges);
+
+      foreach (RENBELIXPanel panel in ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPanel), ""))
+      {
+        // Same handling as a panel created while the driver runs.
+        PanelCreatedCallback(panel, EventArgs.Empty);
+      }
+    }
+
+    /// <summary>
+    /// Unregisters the callbacks and shuts every processor down.
+    /// </summary>
+    public void Shutdown()
+    {
+      ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectCreatedEventArgs), PanelCreatedCallback);
+      ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectDeletedEventArgs), PanelDeletedCallback);
+      ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectChangedEventArgs), PanelEnableChangedCallback);
+      ClientServerConnection.Instance.UnregisterClientCallback(typeof(ActionItemExecutedEventArgs), HandleRENBELIXArmedCommand);
+      ClientServerConnection.Instance.UnregisterClientCallback(typeof(ActionItemExecutedEventArgs), HandleRENBELIXDisarmedCommand);
+      ClientServerConnection.Instance.UnregisterClientCallback(typeof(ActionItemExecutedEventArgs), HandleRENBELIXCommandOutputCommand);
+      ClientServerConnection.Instance.UnregisterClientCallback(typeof(ActionItemExecutedEventArgs), HandleDSCFAPAlarmCommand);
+
+      foreach (RENBELIXProcessor processor in new List<RENBELIXProcessor>(_processors.Values))
+      {
+        try
+        {
+          processor.Shutdown(true);
+        }
+        catch (Exception ex)
+        {
+          RENBELIXServerComponentTrace.WriteLine(ex.ToString(), TraceLevel.Error);
+        }
+      }
+      _processors.Clear();
+    }
 
     #endregion
 
@@ -261,7 +317,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         RENBELIXPanel panel = sender as RENBELIXPanel;
         if (panel != null)
         {
-          Journal.JournalDeviceError(panel, panel, JournalLogDeviceErrorCodes.DeviceFaulted, ex.Message, "");
+          Journal.JournalDeviceError(panel, panel, JournalLogDeviceErrorCodes.CommunicationFailure, ex.Message, "");
         }
 
         RENBELIXServerComponentTrace.WriteLine(ex.ToString(), TraceLevel.Error);
@@ -286,7 +342,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         RENBELIXPanel panel = sender as RENBELIXPanel;
         if (panel != null)
         {
-          Journal.JournalDeviceError(panel, panel, JournalLogDeviceErrorCodes.DeviceDeleteFailed, ex.Message, "");
+          Journal.JournalDeviceError(panel, panel, JournalLogDeviceErrorCodes.Shutdown, ex.Message, "");
         }
 
         RENBELIXServerComponentTrace.WriteLine(ex.ToString(), TraceLevel.Error);
@@ -320,7 +376,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         RENBELIXPanel panel = sender as RENBELIXPanel;
         if (panel != null)
         {
-          Journal.JournalDeviceError(panel, panel, JournalLogDeviceErrorCodes.DeviceFaulted, ex.Message, "");
+          Journal.JournalDeviceError(panel, panel, JournalLogDeviceErrorCodes.CommunicationFailure, ex.Message, "");
         }
 
         RENBELIXServerComponentTrace.WriteLine(ex.ToString(), TraceLevel.Error);
@@ -359,9 +415,9 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
           // goes onto the stored copy rather than the instance passed in by the callback. If the
           // lookup returns null, the next line throws out of this catch block.
           panel = ClientServerConnection.Instance.FindObject(panel.ObjectKey) as RENBELIXPanel;
-          panel.CommnicationStatus = RENBELIXPanelCommunicationStatus.FaultedOnTheLastStart;
+          panel.CommnicationStatus = RENBELIXPanelCommunicationStatus.CommPortFail;
           Helper.PersistObject(panel);
-          Journal.JournalDeviceError(panel, panel, JournalLogDeviceErrorCodes.DeviceFaulted, ex.Message, "");
+          Journal.JournalDeviceError(panel, panel, JournalLogDeviceErrorCodes.CommunicationFailure, ex.Message, "");
           // Removes the processor that failed to start, so GetProcessor returns null for this
           // panel and commands stop reaching it. The true argument selects the driver-start form
           // of the Disabled status update.

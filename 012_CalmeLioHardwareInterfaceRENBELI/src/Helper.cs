@@ -113,21 +113,21 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             // fault and open. A zone that is in alarm and also tampered reports Alarm.
             if (!((Input)zone).Enabled)
             {
-                return RENBELIXZoneStatus.NA;
+                return RENBELIXZoneStatus.Disabled;
             }
-            else if (zone.AlarmStatus == RENBELIXZoneAlarmStatus.In)
+            else if (zone.AlarmStatus == RENBELIXZoneAlarmStatus.Alarm)
             {
                 return RENBELIXZoneStatus.Alarm;
             }
-            else if (zone.TamperStatus == RENBELIXZoneTamperStatus.In)
+            else if (zone.TamperStatus == RENBELIXZoneTamperStatus.Tamper)
             {
                 return RENBELIXZoneStatus.Tamper;
             }
-            else if (zone.FaultStatus == RENBELIXZoneFaultStatus.In)
+            else if (zone.FaultStatus == RENBELIXZoneFaultStatus.Fault)
             {
                 return RENBELIXZoneStatus.Fault;
             }
-            else if (zone.OpenStatus == RENBELIXZoneOpenStatus.In)
+            else if (zone.OpenStatus == RENBELIXZoneOpenStatus.Open)
             {
                 return RENBELIXZoneStatus.Open;
             }
@@ -154,23 +154,23 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             // active alarm outranks arming.
             if (!partition.Enabled)
             {
-                return RENBELIXPartitionStatus.NA;
+                return RENBELIXPartitionStatus.Disabled;
             }
-            else if (partition.AlarmStatus == RENBELIXPartitionAlarmStatus.On)
+            else if (partition.AlarmStatus == RENBELIXPartitionAlarmStatus.Alarm)
             {
                 return RENBELIXPartitionStatus.Alarm;
             }
-            else if (partition.ArmedStatus == RENBELIXPartitionArmedStatus.Away)
+            else if (partition.ArmedStatus == RENBELIXPartitionArmedStatus.AwayArmed)
             {
-                return RENBELIXPartitionStatus.Away;
+                return RENBELIXPartitionStatus.AwayArmed;
             }
-            else if (partition.ArmedStatus == RENBELIXPartitionArmedStatus.Stay)
+            else if (partition.ArmedStatus == RENBELIXPartitionArmedStatus.StayArmed)
             {
-                return RENBELIXPartitionStatus.Stay;
+                return RENBELIXPartitionStatus.StayArmed;
             }
-            else if (partition.ReadyStatus == RENBELIXPartitionReadyStatus.ForceArming)
+            else if (partition.ReadyStatus == RENBELIXPartitionReadyStatus.Busy)
             {
-                return RENBELIXPartitionStatus.ForceReady;
+                return RENBELIXPartitionStatus.Busy;
             }
             else if (partition.ReadyStatus == RENBELIXPartitionReadyStatus.Ready)
             {
@@ -196,15 +196,15 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             if (!panel.Enabled)
             {
-                return RENBELIXPanelStatus.NA;
+                return RENBELIXPanelStatus.Disabled;
             }
             else if (panel.OnlineStatus == RENBELIXPanelOnlineStatus.Offline)
             {
                 return RENBELIXPanelStatus.Offline;
             }
-            if (panel.TamperStatus == RENBELIXPanelTamperStatus.Tampered)
+            if (panel.TamperStatus == RENBELIXPanelTamperStatus.Tamper)
             {
-                return RENBELIXPanelStatus.Tampered;
+                return RENBELIXPanelStatus.Tamper;
             }
             else if (panel.TroubleStatus == RENBELIXPanelTroubleStatus.Trouble)
             {
@@ -220,7 +220,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             }
             else
             {
-                return RENBELIXPanelStatus.OK;
+                return RENBELIXPanelStatus.Online;
             }
         }
     }

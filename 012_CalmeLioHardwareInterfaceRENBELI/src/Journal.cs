@@ -54,20 +54,20 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                         case RENBELIXPanelStatus.Unknown:
                             stateMessageFormats = ObjectChangeStateMessageFormats.PanelUnknown;
                             break;
-                        case RENBELIXPanelStatus.Disconnected:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PanelDisconnected;
+                        case RENBELIXPanelStatus.Offline:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.PanelOffline;
                             break;
-                        case RENBELIXPanelStatus.Connected:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PanelConnected;
+                        case RENBELIXPanelStatus.Online:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.PanelOnline;
                             break;
-                        case RENBELIXPanelStatus.Unauthorized:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PanelUnauthorized;
+                        case RENBELIXPanelStatus.Disabled:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.PanelDisabled;
                             break;
-                        case RENBELIXPanelStatus.CommFail:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PanelCommFail;
+                        case RENBELIXPanelStatus.Trouble:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.Trouble;
                             break;
-                        case RENBELIXPanelStatus.Fallback:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PanelFallback;
+                        case RENBELIXPanelStatus.Tamper:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.Tamper;
                             break;
                         default:
                             // ServerComponentException is not one of the two caught types, so an
@@ -79,7 +79,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     // The message key is the enum's full type name joined to the value name by
                     // "_", e.g. the RENBELIXPanelStatus full name + "_Connected". The int is the
                     // matching format id, so the key and the id must change together.
-                    journaling.SetMessageCode(ObjectChangeStateJournalTags.Cause.ToString(), typeof(RENBELIXPanelStatus).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
+                    journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(RENBELIXPanelStatus).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
                     ServerResult serverResult = journaling.Send();
                     // A failed send is reported through the result rather than thrown, so here it
                     // is only traced and the caller sees success.
@@ -151,41 +151,41 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     switch (stateCode)
                     {
                         case JournalLogPartitionObjectChangeStateCodes.Disarmed:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PartitionDisarmed;
+                            stateMessageFormats = ObjectChangeStateMessageFormats.Disarmed;
                             break;
-                        case JournalLogPartitionObjectChangeStateCodes.Armed:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PartitionArmed;
+                        case JournalLogPartitionObjectChangeStateCodes.AwayArmed:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.AwayArmed;
                             break;
-                        case JournalLogPartitionObjectChangeStateCodes.BypassActive:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PartitionBypassActive;
+                        case JournalLogPartitionObjectChangeStateCodes.StayArmed:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.StayArmed;
                             break;
-                        case JournalLogPartitionObjectChangeStateCodes.Fault:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PartitionFault;
+                        case JournalLogPartitionObjectChangeStateCodes.Busy:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.Busy;
                             break;
                         case JournalLogPartitionObjectChangeStateCodes.Alarm:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PartitionAlarm;
+                            stateMessageFormats = ObjectChangeStateMessageFormats.Alarm;
                             break;
-                        case JournalLogPartitionObjectChangeStateCodes.OutputOn:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PartitionOutputOn;
+                        case JournalLogPartitionObjectChangeStateCodes.AwayNoDelayArmed:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.AwayNoDelayArmed;
                             break;
-                        case JournalLogPartitionObjectChangeStateCodes.OutputOff:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PartitionOutputOff;
+                        case JournalLogPartitionObjectChangeStateCodes.StayNoDelayArmed:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.StayNoDelayArmed;
                             break;
-                        case JournalLogPartitionObjectChangeStateCodes.OutputPulse:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PartitionOutputPulse;
+                        case JournalLogPartitionObjectChangeStateCodes.ReadyToForceArm:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.ReadyToForceArm;
                             break;
-                        case JournalLogPartitionObjectChangeStateCodes.ReadyArm:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PartitionReadyArm;
+                        case JournalLogPartitionObjectChangeStateCodes.Ready:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.Ready;
                             break;
                         case JournalLogPartitionObjectChangeStateCodes.NotReady:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.PartitionNotReady;
+                            stateMessageFormats = ObjectChangeStateMessageFormats.NotReady;
                             break;
                         default:
                             // Codes not listed here throw ServerComponentException, which
                             // propagates past the catch blocks below.
                             throw new ServerComponentException("Unsupported object type for JournalObjectChangeState");
                     }
-                    journaling.SetMessageCode(ObjectChangeStateJournalTags.Cause.ToString(), typeof(JournalLogPartitionObjectChangeStateCodes).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
+                    journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(JournalLogPartitionObjectChangeStateCodes).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
                     ServerResult serverResult = journaling.Send();
                     if (serverResult != null && serverResult.Exception != null)
                         RENBELIXServerComponentTrace.WriteLine("Journal.JournalPartitionObjectChangeState.result.Exception:" + serverResult.Exception.ToString());
@@ -204,9 +204,8 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         }
 
         /// <summary>
-        /// Journals a zone state with partition context. secondaryObject must not be null, because
-        /// its ObjectKey is read in the initializer before any null check. primaryObject is cast to
-        /// RENBELIXPartition.
+        /// Journals a zone state with partition context. Without a zone object (secondaryObject
+        /// null) the partition's key is the primary key. primaryObject is cast to RENBELIXPartition.
         /// </summary>
         public static void JournalZoneObjectChangeState(
           RENBELIXPanel panel,
@@ -231,34 +230,34 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     {
                         MessageUTC = DateTime.UtcNow,
                         MessageDateTime = DateTime.Now,
-                        PrimaryObjectKey = secondaryObject.ObjectKey
+                        PrimaryObjectKey = (secondaryObject ?? primaryObject).ObjectKey
                     };
                     ObjectChangeStateMessageFormats stateMessageFormats;
                     switch (stateCode)
                     {
-                        case JournalLogZoneObjectChangeStateCodes.Normal:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneNormal;
+                        case JournalLogZoneObjectChangeStateCodes.ZoneRestored:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneRestored;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Open:
+                        case JournalLogZoneObjectChangeStateCodes.ZoneOpen:
                             stateMessageFormats = ObjectChangeStateMessageFormats.ZoneOpen;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Alarm:
+                        case JournalLogZoneObjectChangeStateCodes.ZoneAlarm:
                             stateMessageFormats = ObjectChangeStateMessageFormats.ZoneAlarm;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Tamper:
+                        case JournalLogZoneObjectChangeStateCodes.ZoneTamper:
                             stateMessageFormats = ObjectChangeStateMessageFormats.ZoneTamper;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Trouble:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneTrouble;
+                        case JournalLogZoneObjectChangeStateCodes.ZoneFault:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneFault;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Bypassed:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneBypassed;
+                        case JournalLogZoneObjectChangeStateCodes.ZoneAlarmRestore:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneAlarmRestore;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Faulted:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneFaulted;
+                        case JournalLogZoneObjectChangeStateCodes.ZoneTamperRestore:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneTamperRestore;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Fire:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneFire;
+                        case JournalLogZoneObjectChangeStateCodes.ZoneFaultRestore:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneFaultRestore;
                             break;
                         default:
                             throw new ServerComponentException("Unsupported object type for JournalObjectChangeState");
@@ -277,7 +276,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                         journaling.SecondaryObjectType = typeof(RENBELIXPartition).FullName;
                         journaling.SecondaryObjectName = zoneNumber.ToString();
                     }
-                    journaling.SetMessageCode(ObjectChangeStateJournalTags.Cause.ToString(), typeof(JournalLogZoneObjectChangeStateCodes).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
+                    journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(JournalLogZoneObjectChangeStateCodes).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
                     ServerResult serverResult = journaling.Send();
                     if (serverResult != null && serverResult.Exception != null)
                         RENBELIXServerComponentTrace.WriteLine("Journal.JournalZoneObjectChangeState.result.Exception:" + serverResult.Exception.ToString());
@@ -338,35 +337,36 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                         journaling.SecondaryObjectName = zoneNumber.ToString();
                     }
                     ObjectChangeStateMessageFormats stateMessageFormats;
-                    // This overload has no Open case, so Open throws ServerComponentException
-                    // here, while the six-argument overload accepts it.
                     switch (stateCode)
                     {
-                        case JournalLogZoneObjectChangeStateCodes.Normal:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneNormal;
+                        case JournalLogZoneObjectChangeStateCodes.ZoneOpen:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneOpen;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Alarm:
+                        case JournalLogZoneObjectChangeStateCodes.ZoneRestored:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneRestored;
+                            break;
+                        case JournalLogZoneObjectChangeStateCodes.ZoneAlarm:
                             stateMessageFormats = ObjectChangeStateMessageFormats.ZoneAlarm;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Tamper:
+                        case JournalLogZoneObjectChangeStateCodes.ZoneTamper:
                             stateMessageFormats = ObjectChangeStateMessageFormats.ZoneTamper;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Trouble:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneTrouble;
+                        case JournalLogZoneObjectChangeStateCodes.ZoneFault:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneFault;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Bypassed:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneBypassed;
+                        case JournalLogZoneObjectChangeStateCodes.ZoneAlarmRestore:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneAlarmRestore;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Faulted:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneFaulted;
+                        case JournalLogZoneObjectChangeStateCodes.ZoneTamperRestore:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneTamperRestore;
                             break;
-                        case JournalLogZoneObjectChangeStateCodes.Fire:
-                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneFire;
+                        case JournalLogZoneObjectChangeStateCodes.ZoneFaultRestore:
+                            stateMessageFormats = ObjectChangeStateMessageFormats.ZoneFaultRestore;
                             break;
                         default:
                             throw new ServerComponentException("Unsupported object type for JournalObjectChangeState");
                     }
-                    journaling.SetMessageCode(ObjectChangeStateJournalTags.Cause.ToString(), typeof(JournalLogZoneObjectChangeStateCodes).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
+                    journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(JournalLogZoneObjectChangeStateCodes).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
                     ServerResult serverResult = journaling.Send();
                     if (serverResult != null && serverResult.Exception != null)
                         RENBELIXServerComponentTrace.WriteLine("Journal.JournalZoneObjectChangeState.result.Exception:" + serverResult.Exception.ToString());
@@ -436,163 +436,163 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     int num = 0;
                     switch (stateCode)
                     {
-                        case JournalLogDeviceStateCodes.Disarmed:
+                        case JournalLogDeviceStateCodes.DuressAlarm:
                             num = 1;
                             break;
-                        case JournalLogDeviceStateCodes.Armed:
+                        case JournalLogDeviceStateCodes.FKeyAlarm:
                             num = 2;
                             break;
-                        case JournalLogDeviceStateCodes.Stay:
+                        case JournalLogDeviceStateCodes.AKeyAlarm:
                             num = 3;
                             break;
-                        case JournalLogDeviceStateCodes.Away:
+                        case JournalLogDeviceStateCodes.PKeyAlarm:
                             num = 4;
                             break;
-                        case JournalLogDeviceStateCodes.NoDelay:
+                        case JournalLogDeviceStateCodes.FKeyRestoral:
                             num = 5;
                             break;
-                        case JournalLogDeviceStateCodes.InAlarm:
+                        case JournalLogDeviceStateCodes.AKeyRestoral:
                             num = 6;
                             break;
-                        case JournalLogDeviceStateCodes.SilentAlarm:
+                        case JournalLogDeviceStateCodes.PKeyRestoral:
                             num = 7;
                             break;
-                        case JournalLogDeviceStateCodes.Alerted:
+                        case JournalLogDeviceStateCodes.AuxiliaryInputAlarm:
                             num = 8;
                             break;
-                        case JournalLogDeviceStateCodes.GlassBreakActive:
+                        case JournalLogDeviceStateCodes.AuxiliaryInputAlarmRestoral:
                             num = 9;
                             break;
-                        case JournalLogDeviceStateCodes.GlassBreakBypassed:
+                        case JournalLogDeviceStateCodes.ExitDelayInProgress:
                             num = 10;
                             break;
-                        case JournalLogDeviceStateCodes.OutputActive:
+                        case JournalLogDeviceStateCodes.EntryDelayInProgress:
                             num = 11;
                             break;
-                        case JournalLogDeviceStateCodes.OutputInactive:
+                        case JournalLogDeviceStateCodes.KeypadLockout:
                             num = 12;
                             break;
-                        case JournalLogDeviceStateCodes.Waiting:
+                        case JournalLogDeviceStateCodes.KeypadBlanking:
                             num = 13;
                             break;
-                        case JournalLogDeviceStateCodes.Command:
+                        case JournalLogDeviceStateCodes.CommandOutputInProgress:
                             num = 14;
                             break;
-                        case JournalLogDeviceStateCodes.Normal:
+                        case JournalLogDeviceStateCodes.InvalidAccessCode:
                             num = 15;
                             break;
-                        case JournalLogDeviceStateCodes.Open:
+                        case JournalLogDeviceStateCodes.FunctionNotAvailable:
                             num = 16;
                             break;
-                        case JournalLogDeviceStateCodes.Alarm:
+                        case JournalLogDeviceStateCodes.FailToArm:
                             num = 17;
                             break;
-                        case JournalLogDeviceStateCodes.Tamper:
+                        case JournalLogDeviceStateCodes.UserClosing:
                             num = 18;
-                            // For Tamper, FaultAlarm, BypassReasonProgrammer and
-                            // BypassReasonInstaller, parameter overwrites the secondary name set
+                            // For UserClosing, UserOpening, WirelessKeyLowBatteryTrouble and
+                            // WirelessKeyLowBatteryTroubleRestore, parameter overwrites the secondary name set
                             // above. This switch must stay after the object assignment for that to
                             // hold.
                             journaling.SecondaryObjectName = parameter;
                             break;
-                        case JournalLogDeviceStateCodes.Trouble:
+                        case JournalLogDeviceStateCodes.SpecialClosing:
                             num = 19;
                             break;
-                        case JournalLogDeviceStateCodes.Bypassed:
+                        case JournalLogDeviceStateCodes.PartialClosing:
                             num = 20;
                             break;
-                        case JournalLogDeviceStateCodes.FaultAlarm:
+                        case JournalLogDeviceStateCodes.UserOpening:
                             num = 21;
                             journaling.SecondaryObjectName = parameter;
                             break;
-                        case JournalLogDeviceStateCodes.NonLatched:
+                        case JournalLogDeviceStateCodes.SpecialOpening:
                             num = 22;
                             break;
-                        case JournalLogDeviceStateCodes.Latched:
+                        case JournalLogDeviceStateCodes.PanelBatteryTrouble:
                             num = 23;
                             break;
-                        case JournalLogDeviceStateCodes.NonSupervised:
+                        case JournalLogDeviceStateCodes.PanelBatteryTroubleRestore:
                             num = 24;
                             break;
-                        case JournalLogDeviceStateCodes.Supervised:
+                        case JournalLogDeviceStateCodes.PanelACTrouble:
                             num = 25;
                             break;
-                        case JournalLogDeviceStateCodes.Repetitive:
+                        case JournalLogDeviceStateCodes.PanelACTroubleRestore:
                             num = 26;
                             break;
-                        case JournalLogDeviceStateCodes.NonRepetitive:
+                        case JournalLogDeviceStateCodes.SystemBellTrouble:
                             num = 27;
                             break;
-                        case JournalLogDeviceStateCodes.ArmFollowee:
+                        case JournalLogDeviceStateCodes.SystemBellTroubleRestore:
                             num = 28;
                             break;
-                        case JournalLogDeviceStateCodes.DisarmFollowee:
+                        case JournalLogDeviceStateCodes.TLMLine1Trouble:
                             num = 29;
                             break;
-                        case JournalLogDeviceStateCodes.ServiceRequest:
+                        case JournalLogDeviceStateCodes.TLMLine1TroubleRestored:
                             num = 30;
                             break;
-                        case JournalLogDeviceStateCodes.RingDelayZero:
+                        case JournalLogDeviceStateCodes.TLMLine2Trouble:
                             num = 31;
                             break;
-                        case JournalLogDeviceStateCodes.RingDelayTin:
+                        case JournalLogDeviceStateCodes.TLMLine2TroubleRestored:
                             num = 32;
                             break;
-                        case JournalLogDeviceStateCodes.RingDelayShort:
+                        case JournalLogDeviceStateCodes.FTCTrouble:
                             num = 33;
                             break;
-                        case JournalLogDeviceStateCodes.RingDelayLong:
+                        case JournalLogDeviceStateCodes.BufferNearFull:
                             num = 34;
                             break;
-                        case JournalLogDeviceStateCodes.NotPartOfPanic:
+                        case JournalLogDeviceStateCodes.GeneralDeviceLowBattery:
                             num = 35;
                             break;
-                        case JournalLogDeviceStateCodes.PartOfPanic:
+                        case JournalLogDeviceStateCodes.GeneralDeviceLowBatteryRestore:
                             num = 36;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonProgrammer:
+                        case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTrouble:
                             num = 37;
                             journaling.SecondaryObjectName = parameter;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonInstaller:
+                        case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTroubleRestore:
                             num = 38;
                             journaling.SecondaryObjectName = parameter;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonKeyswitch:
+                        case JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTrouble:
                             num = 39;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonKeypad:
+                        case JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTroubleRestore:
                             num = 40;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonCellTest:
+                        case JournalLogDeviceStateCodes.GeneralSystemTamper:
                             num = 41;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonReport:
+                        case JournalLogDeviceStateCodes.GeneralSystemTamperRestore:
                             num = 42;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonAutoBypass:
+                        case JournalLogDeviceStateCodes.HomeAutomationTrouble:
                             num = 43;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonShortedCrossZone:
+                        case JournalLogDeviceStateCodes.HomeAutomationTroubleRestore:
                             num = 44;
                             break;
-                        case JournalLogDeviceStateCodes.AccessGranted:
+                        case JournalLogDeviceStateCodes.TroubleStatus:
                             num = 45;
                             break;
-                        case JournalLogDeviceStateCodes.AccessDenied:
+                        case JournalLogDeviceStateCodes.TroubleStatusRestore:
                             num = 46;
                             break;
-                        case JournalLogDeviceStateCodes.RequestToExit:
+                        case JournalLogDeviceStateCodes.FireTroubleAlarm:
                             num = 47;
                             break;
-                        case JournalLogDeviceStateCodes.DuressAlarm:
+                        case JournalLogDeviceStateCodes.FireTroubleAlarmRestore:
                             num = 48;
                             break;
                     }
                     // The raw enum name is added as an item as well as being part of the message
                     // key.
                     journaling.AddMessageItem("StateCode", stateCode.ToString());
-                    journaling.SetMessageCode(DeviceActivityJournalTags.Cause.ToString(), typeof(JournalLogDeviceStateCodes).FullName + "_" + (object)stateCode, num);
+                    journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), typeof(JournalLogDeviceStateCodes).FullName + "_" + (object)stateCode, num);
                     ServerResult serverResult = journaling.Send();
                     if (serverResult != null && serverResult.Exception != null)
                         RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceActivity.result.Exception:" + serverResult.Exception.ToString());
@@ -634,11 +634,11 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                         MessageUTC = DateTime.UtcNow,
                         MessageDateTime = DateTime.Now
                     };
-                    // For these output, zone-like and fault codes, secondaryObject must be a
+                    // For these partition codes, secondaryObject must be a
                     // non-null RENBELIXPartition. Its key goes in the primary slot and the panel's key
                     // goes in the secondary slot. A wrong type throws InvalidCastException, which
                     // is not caught below.
-                    if (stateCode == JournalLogDeviceStateCodes.GlassBreakBypassed || stateCode == JournalLogDeviceStateCodes.OutputActive || stateCode == JournalLogDeviceStateCodes.OutputInactive || stateCode == JournalLogDeviceStateCodes.Waiting || stateCode == JournalLogDeviceStateCodes.Command || stateCode == JournalLogDeviceStateCodes.Normal || stateCode == JournalLogDeviceStateCodes.Open || stateCode == JournalLogDeviceStateCodes.Alarm || stateCode == JournalLogDeviceStateCodes.Tamper || stateCode == JournalLogDeviceStateCodes.Bypassed || stateCode == JournalLogDeviceStateCodes.FaultAlarm)
+                    if (stateCode == JournalLogDeviceStateCodes.ExitDelayInProgress || stateCode == JournalLogDeviceStateCodes.EntryDelayInProgress || stateCode == JournalLogDeviceStateCodes.KeypadLockout || stateCode == JournalLogDeviceStateCodes.KeypadBlanking || stateCode == JournalLogDeviceStateCodes.CommandOutputInProgress || stateCode == JournalLogDeviceStateCodes.InvalidAccessCode || stateCode == JournalLogDeviceStateCodes.FunctionNotAvailable || stateCode == JournalLogDeviceStateCodes.FailToArm || stateCode == JournalLogDeviceStateCodes.UserClosing || stateCode == JournalLogDeviceStateCodes.PartialClosing || stateCode == JournalLogDeviceStateCodes.UserOpening)
                     {
                         journaling.PrimaryObjectKey = secondaryObject.ObjectKey;
                         journaling.PrimaryObjectType = typeof(RENBELIXPartition).FullName;
@@ -647,7 +647,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                         journaling.SecondaryObjectType = typeof(RENBELIXPanel).FullName;
                         journaling.SecondaryObjectName = ((RENBELIXPartition)secondaryObject).Name;
                     }
-                    else if (stateCode == JournalLogDeviceStateCodes.NotPartOfPanic || stateCode == JournalLogDeviceStateCodes.PartOfPanic)
+                    else if (stateCode == JournalLogDeviceStateCodes.GeneralDeviceLowBattery || stateCode == JournalLogDeviceStateCodes.GeneralDeviceLowBatteryRestore)
                     {
                         journaling.PrimaryObjectKey = secondaryObject.ObjectKey;
                         journaling.PrimaryObjectType = typeof(RENBELIXZone).FullName;
@@ -668,161 +668,161 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     int num = 0;
                     switch (stateCode)
                     {
-                        case JournalLogDeviceStateCodes.Disarmed:
+                        case JournalLogDeviceStateCodes.DuressAlarm:
                             num = 1;
                             break;
-                        case JournalLogDeviceStateCodes.Armed:
+                        case JournalLogDeviceStateCodes.FKeyAlarm:
                             num = 2;
                             break;
-                        case JournalLogDeviceStateCodes.Stay:
+                        case JournalLogDeviceStateCodes.AKeyAlarm:
                             num = 3;
                             break;
-                        case JournalLogDeviceStateCodes.Away:
+                        case JournalLogDeviceStateCodes.PKeyAlarm:
                             num = 4;
                             break;
-                        case JournalLogDeviceStateCodes.NoDelay:
+                        case JournalLogDeviceStateCodes.FKeyRestoral:
                             num = 5;
                             break;
-                        case JournalLogDeviceStateCodes.InAlarm:
+                        case JournalLogDeviceStateCodes.AKeyRestoral:
                             num = 6;
                             break;
-                        case JournalLogDeviceStateCodes.SilentAlarm:
+                        case JournalLogDeviceStateCodes.PKeyRestoral:
                             num = 7;
                             break;
-                        case JournalLogDeviceStateCodes.Alerted:
+                        case JournalLogDeviceStateCodes.AuxiliaryInputAlarm:
                             num = 8;
                             break;
-                        case JournalLogDeviceStateCodes.GlassBreakActive:
+                        case JournalLogDeviceStateCodes.AuxiliaryInputAlarmRestoral:
                             num = 9;
                             break;
-                        case JournalLogDeviceStateCodes.GlassBreakBypassed:
+                        case JournalLogDeviceStateCodes.ExitDelayInProgress:
                             num = 10;
                             break;
-                        case JournalLogDeviceStateCodes.OutputActive:
+                        case JournalLogDeviceStateCodes.EntryDelayInProgress:
                             num = 11;
                             break;
-                        case JournalLogDeviceStateCodes.OutputInactive:
+                        case JournalLogDeviceStateCodes.KeypadLockout:
                             num = 12;
                             break;
-                        case JournalLogDeviceStateCodes.Waiting:
+                        case JournalLogDeviceStateCodes.KeypadBlanking:
                             num = 13;
                             break;
-                        case JournalLogDeviceStateCodes.Command:
+                        case JournalLogDeviceStateCodes.CommandOutputInProgress:
                             num = 14;
                             break;
-                        case JournalLogDeviceStateCodes.Normal:
+                        case JournalLogDeviceStateCodes.InvalidAccessCode:
                             num = 15;
                             break;
-                        case JournalLogDeviceStateCodes.Open:
+                        case JournalLogDeviceStateCodes.FunctionNotAvailable:
                             num = 16;
                             break;
-                        case JournalLogDeviceStateCodes.Alarm:
+                        case JournalLogDeviceStateCodes.FailToArm:
                             num = 17;
                             break;
-                        case JournalLogDeviceStateCodes.Tamper:
+                        case JournalLogDeviceStateCodes.UserClosing:
                             num = 18;
-                            // Tamper and FaultAlarm need at least one element in paramObject. With
+                            // UserClosing and UserOpening need at least one element in paramObject. With
                             // an empty array, IndexOutOfRangeException escapes the catch blocks.
                             // The value is stored as the "UserCode" item.
                             journaling.AddMessageItem("UserCode", paramObject[0].ToString());
                             break;
-                        case JournalLogDeviceStateCodes.Trouble:
+                        case JournalLogDeviceStateCodes.SpecialClosing:
                             num = 19;
                             break;
-                        case JournalLogDeviceStateCodes.Bypassed:
+                        case JournalLogDeviceStateCodes.PartialClosing:
                             num = 20;
                             break;
-                        case JournalLogDeviceStateCodes.FaultAlarm:
+                        case JournalLogDeviceStateCodes.UserOpening:
                             num = 21;
                             journaling.AddMessageItem("UserCode", paramObject[0].ToString());
                             break;
-                        case JournalLogDeviceStateCodes.NonLatched:
+                        case JournalLogDeviceStateCodes.SpecialOpening:
                             num = 22;
                             break;
-                        case JournalLogDeviceStateCodes.Latched:
+                        case JournalLogDeviceStateCodes.PanelBatteryTrouble:
                             num = 23;
                             break;
-                        case JournalLogDeviceStateCodes.NonSupervised:
+                        case JournalLogDeviceStateCodes.PanelBatteryTroubleRestore:
                             num = 24;
                             break;
-                        case JournalLogDeviceStateCodes.Supervised:
+                        case JournalLogDeviceStateCodes.PanelACTrouble:
                             num = 25;
                             break;
-                        case JournalLogDeviceStateCodes.Repetitive:
+                        case JournalLogDeviceStateCodes.PanelACTroubleRestore:
                             num = 26;
                             break;
-                        case JournalLogDeviceStateCodes.NonRepetitive:
+                        case JournalLogDeviceStateCodes.SystemBellTrouble:
                             num = 27;
                             break;
-                        case JournalLogDeviceStateCodes.ArmFollowee:
+                        case JournalLogDeviceStateCodes.SystemBellTroubleRestore:
                             num = 28;
                             break;
-                        case JournalLogDeviceStateCodes.DisarmFollowee:
+                        case JournalLogDeviceStateCodes.TLMLine1Trouble:
                             num = 29;
                             break;
-                        case JournalLogDeviceStateCodes.ServiceRequest:
+                        case JournalLogDeviceStateCodes.TLMLine1TroubleRestored:
                             num = 30;
                             break;
-                        case JournalLogDeviceStateCodes.RingDelayZero:
+                        case JournalLogDeviceStateCodes.TLMLine2Trouble:
                             num = 31;
                             break;
-                        case JournalLogDeviceStateCodes.RingDelayTin:
+                        case JournalLogDeviceStateCodes.TLMLine2TroubleRestored:
                             num = 32;
                             break;
-                        case JournalLogDeviceStateCodes.RingDelayShort:
+                        case JournalLogDeviceStateCodes.FTCTrouble:
                             num = 33;
                             break;
-                        case JournalLogDeviceStateCodes.RingDelayLong:
+                        case JournalLogDeviceStateCodes.BufferNearFull:
                             num = 34;
                             break;
-                        case JournalLogDeviceStateCodes.NotPartOfPanic:
+                        case JournalLogDeviceStateCodes.GeneralDeviceLowBattery:
                             num = 35;
                             break;
-                        case JournalLogDeviceStateCodes.PartOfPanic:
+                        case JournalLogDeviceStateCodes.GeneralDeviceLowBatteryRestore:
                             num = 36;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonKeyswitch:
+                        case JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTrouble:
                             num = 39;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonKeypad:
+                        case JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTroubleRestore:
                             num = 40;
                             break;
                         // The cases are listed out of numeric order, but the mapping is the same
                         // as in the other overload: Programmer 37, Installer 38.
-                        case JournalLogDeviceStateCodes.BypassReasonProgrammer:
+                        case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTrouble:
                             num = 37;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonInstaller:
+                        case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTroubleRestore:
                             num = 38;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonCellTest:
+                        case JournalLogDeviceStateCodes.GeneralSystemTamper:
                             num = 41;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonReport:
+                        case JournalLogDeviceStateCodes.GeneralSystemTamperRestore:
                             num = 42;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonAutoBypass:
+                        case JournalLogDeviceStateCodes.HomeAutomationTrouble:
                             num = 43;
                             break;
-                        case JournalLogDeviceStateCodes.BypassReasonShortedCrossZone:
+                        case JournalLogDeviceStateCodes.HomeAutomationTroubleRestore:
                             num = 44;
                             break;
-                        case JournalLogDeviceStateCodes.AccessGranted:
+                        case JournalLogDeviceStateCodes.TroubleStatus:
                             num = 45;
                             break;
-                        case JournalLogDeviceStateCodes.AccessDenied:
+                        case JournalLogDeviceStateCodes.TroubleStatusRestore:
                             num = 46;
                             break;
-                        case JournalLogDeviceStateCodes.RequestToExit:
+                        case JournalLogDeviceStateCodes.FireTroubleAlarm:
                             num = 47;
                             break;
-                        case JournalLogDeviceStateCodes.DuressAlarm:
+                        case JournalLogDeviceStateCodes.FireTroubleAlarmRestore:
                             num = 48;
                             break;
                     }
                     RENBELIXServerComponentTrace.WriteLine("StateCode: " + (object)stateCode);
                     journaling.AddMessageItem("StateCode", stateCode.ToString());
-                    journaling.SetMessageCode(DeviceActivityJournalTags.Cause.ToString(), typeof(JournalLogDeviceStateCodes).FullName + "_" + (object)stateCode, num);
+                    journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), typeof(JournalLogDeviceStateCodes).FullName + "_" + (object)stateCode, num);
                     ServerResult serverResult = journaling.Send();
                     if (serverResult != null && serverResult.Exception != null)
                         RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceActivity.result.Exception:" + serverResult.Exception.ToString());
@@ -869,7 +869,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 journaling.AddMessageItem("StateCode", errorCode.ToString());
                 // The free-text errorMessage is the message key, with the fixed format id 2, so
                 // distinct texts produce distinct keys.
-                journaling.SetMessageCode(SystemErrorJournalTags.Cause.ToString(), errorMessage, 2);
+                journaling.SetMessageCode(SystemErrorJournalTags.ActivityCode.ToString(), errorMessage, 2);
                 ServerResult serverResult = journaling.Send();
                 if (serverResult != null && serverResult.Exception != null)
                     RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceError.result.Exception:" + serverResult.Exception.ToString());
@@ -911,7 +911,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             };
             journaling.AddMessageItem("Node", Environment.MachineName);
             // Format id 5520 is fixed. Only the activity code name varies the key.
-            journaling.SetMessageCode(SystemActivityJournalTags.Cause.ToString(), activityCode.ToString(), 5520);
+            journaling.SetMessageCode(SystemActivityJournalTags.ActivityCode.ToString(), activityCode.ToString(), 5520);
             ServerResult serverResult = journaling.Send();
             if (serverResult != null && serverResult.Exception != null)
                 RENBELIXServerComponentTrace.WriteLine("Journal.JournalDriverActivity.result.Exception:" + serverResult.Exception.ToString());
@@ -936,7 +936,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 // The error text is stored under the "Node" item name, not the machine name as in
                 // JournalDriverActivity.
                 journaling.AddMessageItem("Node", errorMessage);
-                journaling.SetMessageCode(SystemErrorJournalTags.Cause.ToString(), activityCode.ToString(), 5520);
+                journaling.SetMessageCode(SystemErrorJournalTags.ActivityCode.ToString(), activityCode.ToString(), 5520);
                 ServerResult serverResult = journaling.Send();
                 if (serverResult != null && serverResult.Exception != null)
                     RENBELIXServerComponentTrace.WriteLine("Journal.JournalDriverError.result.Exception:" + serverResult.Exception.ToString());

@@ -1,4 +1,6 @@
 using CalmeLio.Common.RENBELIX.Objects;
+using CalmeLio.Common.RENBELIX.EventArgs;
+using CalmeLio.Common.RENBELIX.Core;
 using CalmeLio.HardwareInterface.RENBELIX.Communication;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
 using SoftwareHouse.CrossFire.Common.Core;
@@ -65,7 +67,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
 
             if (_panel.PortType == RENBELIXPortType.Serial)
             {
-                var com = new SerialPort("COM" + _panel.ComPortNumber);
+                var com = new SerialPort(Environment.OSVersion.Platform == PlatformID.Unix ? "/dev/ttyS" + (_panel.ComPortNumber - 1) : "COM" + _panel.ComPortNumber);
                 // BaudRate is stored as an index: 0 or any unknown value means 9600, and 1 to 4
                 // map to 19200 through 115200. BautRateSet writes the same index back.
                 long baudRate = 9600;
@@ -170,7 +172,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         private void SetPanelAllStatusToUnknown()
         {
             _panel = ClientServerConnection.Instance.FindObject(_panel.ObjectKey) as RENBELIXPanel;
-            _panel.CommnicationStatus = RENBELIXPanelCommunicationStatus.NoCommunication;
+            _panel.CommnicationStatus = RENBELIXPanelCommunicationStatus.Unknown;
             _panel.TamperStatus = RENBELIXPanelTamperStatus.Unknown;
             _panel.TroubleStatus = RENBELIXPanelTroubleStatus.Unknown;
             _panel.OnlineStatus = RENBELIXPanelOnlineStatus.Unknown;
@@ -181,7 +183,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 {
                     (container as RENBELIXPartition).UseStatus = RENBELIXPartitionUseStatus.Unknown;
                     (container as RENBELIXPartition).AlarmStatus = RENBELIXPartitionAlarmStatus.Unknown;
-                    (container as RENBELIXPartition).ArmedStatus = RENBELIXPartitionArmedStatus.UnKnown;
+                    (container as RENBELIXPartition).ArmedStatus = RENBELIXPartitionArmedStatus.Unknown;
                     (container as RENBELIXPartition).ReadyStatus = RENBELIXPartitionReadyStatus.Unknown;
                     (container as RENBELIXPartition).PartitionStatus = RENBELIXPartitionStatus.Unknown;
                 }
@@ -270,18 +272,23 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 switch (ea.OperationMode)
                 {
                     case PartitionOperationMode.Away:
+                    case PartitionOperationMode.AwayNoExitButton:
                         _presentationLayer.PartitionArmControl_Away(ea.PartitionNumber);
                         break;
                     case PartitionOperationMode.Stay:
+                    case PartitionOperationMode.StayInstant:
+                    case PartitionOperationMode.StayInstantSilent:
+                    case PartitionOperationMode.StayNoExitButton:
                         _presentationLayer.PartitionArmControl_Stay(ea.PartitionNumber);
                         break;
                     case PartitionOperationMode.NoEntryDelay:
+                    case PartitionOperationMode.StayInstantMaximum:
                         _presentationLayer.PartitionArmControl_NoEntryDelay(ea.PartitionNumber);
                         break;
-                    case PartitionOperationMode.PartitionArmControl:
+                    case PartitionOperationMode.WithCode:
                         _presentationLayer.PartitionArmControl_WithCode(ea.PartitionNumber, ea.AccessCode);
                         break;
-                    case PartitionOperationMode.PartitionDisarmControl:
+                    case PartitionOperationMode.Disarm:
                         _presentationLayer.PartitionDisarmControl_WithCode(ea.PartitionNumber, ea.AccessCode);
                         break;
                 }
@@ -309,6 +316,8 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             try
             {
+                var ea = e as SetBaudRateEventArgs;
+                _presentationLayer.BaudRateChange((BaudRate)ea.BaudRate);
             }
             catch (Exception ex)
             {
@@ -370,7 +379,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                             _panel.OnlineStatus = RENBELIXPanelOnlineStatus.Unknown;
                             _panel.TamperStatus = RENBELIXPanelTamperStatus.Unknown;
                             _panel.TroubleStatus = RENBELIXPanelTroubleStatus.Unknown;
-                            _panel.CommnicationStatus = RENBELIXPanelCommunicationStatus.NoCommunication;
+                            _panel.CommnicationStatus = RENBELIXPanelCommunicationStatus.Unknown;
                         }
                         Helper.PersistObject(_panel);
                     }
@@ -448,7 +457,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                         {
                             partition.UseStatus = RENBELIXPartitionUseStatus.Unknown;
                             partition.AlarmStatus = RENBELIXPartitionAlarmStatus.Unknown;
-                            partition.ArmedStatus = RENBELIXPartitionArmedStatus.UnKnown;
+                            partition.ArmedStatus = RENBELIXPartitionArmedStatus.Unknown;
                             partition.ReadyStatus = RENBELIXPartitionReadyStatus.Unknown;
                             partition.PartitionStatus = RENBELIXPartitionStatus.Unknown;
                             Helper.PersistObject(partition);
@@ -506,18 +515,19 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             try
             {
-                var onlineStatus2 = onlineStatus == OnlineStatus.Connected ? RENBELIXPanelOnlineStatus.Online : RENBELIXPanelOnlineStatus.Offline;
+                var onlineStatus2 = onlineStatus == OnlineStatus.Online ? RENBELIXPanelOnlineStatus.Online : RENBELIXPanelOnlineStatus.Offline;
                 _panel.PanelStatus = Helper.GetPanelStatus(_panel);
                 Helper.SetOnlineStatus(_panel, onlineStatus2, false);
-                if (onlineStatus == OnlineStatus.Connected)
+                if (onlineStatus == OnlineStatus.Online)
                 {
                     //When panel online journal the panel state first, to make sure the panel state journal item is before from attached partition's journal item.
                     Journal.JournalPanelObjectChangeState(_panel, RENBELIXPanelStatus.Online);
 
                     _panel = ClientServerConnection.Instance.FindObject(_panel.ObjectKey) as RENBELIXPanel;
-                    _panel.TamperStatus = RENBELIXPanelTamperStatus.Registered;
-                    _panel.TroubleStatus = RENBELIXPanelTroubleStatus.Registered;
-                    _panel.CommnicationStatus = RENBELIXPanelCommunicationStatus.Communication;
+                    _panel.TamperStatus = RENBELIXPanelTamperStatus.Normal;
+                    _panel.TroubleStatus = RENBELIXPanelTroubleStatus.Normal;
+                    _panel.CommnicationStatus = RENBELIXPanelCommunicationStatus.CommPortNormal;
+                    _panel.PanelStatus = Helper.GetPanelStatus(_panel);
                     Helper.PersistObject(_panel);
 
                     // Enables the panel's time broadcast and virtual keypad reporting every time
@@ -565,7 +575,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                             // An automatic sync is skipped when any partition is armed, partially
                             // armed, in alarm or disabled. Entering the installer menu is then
                             // avoided.
-                            if (partition.ArmedStatus == RENBELIXPartitionArmedStatus.PartitionArmed || partition.ArmedStatus == RENBELIXPartitionArmedStatus.PartitionPartialArmed || partition.AlarmStatus == RENBELIXPartitionAlarmStatus.InAlarm || !partition.Enabled)
+                            if (partition.ArmedStatus == RENBELIXPartitionArmedStatus.AwayArmed || partition.ArmedStatus == RENBELIXPartitionArmedStatus.StayArmed || partition.AlarmStatus == RENBELIXPartitionAlarmStatus.Alarm || !partition.Enabled)
                             {
                                 isContainsPartitionWithSyncType = true;
                             }
@@ -685,14 +695,14 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     // The state is saved every time, but only a real change is journaled, so
                     // repeated reports of the same alarm produce one entry.
                     if (dBZone.AlarmStatus != previousSataus)
-                        Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.InAlarm);
+                        Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.ZoneAlarm);
                 }
             }
             else
             {
                 // With no DB zone, the event is journaled without a saved state, so a report from
                 // an unknown zone is never lost. ZoneRestore alone has no such branch.
-                Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.InAlarm);
+                Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.ZoneAlarm);
             }
         }
 
@@ -706,16 +716,16 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 {
                     RemoveZoneUnknownStatus(dBZone);
                     var previousSataus = dBZone.AlarmStatus;
-                    dBZone.AlarmStatus = RENBELIXZoneAlarmStatus.Restore;
+                    dBZone.AlarmStatus = RENBELIXZoneAlarmStatus.AlarmRestore;
                     dBZone.ZoneStatus = Helper.GetZoneStatus(dBZone);
                     Helper.PersistObject(dBZone);
                     if (dBZone.AlarmStatus != previousSataus)
-                        Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.AlarmRestore);
+                        Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.ZoneAlarmRestore);
                 }
             }
             else
             {
-                Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.AlarmRestore);
+                Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.ZoneAlarmRestore);
             }
         }
 
@@ -733,12 +743,12 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     dBZone.ZoneStatus = Helper.GetZoneStatus(dBZone);
                     Helper.PersistObject(dBZone);
                     if (dBZone.TamperStatus != previousSataus)
-                        Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.TamperTrouble);
+                        Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.ZoneTamper);
                 }
             }
             else
             {
-                Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.TamperTrouble);
+                Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.ZoneTamper);
             }
         }
 
@@ -752,16 +762,16 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 {
                     RemoveZoneUnknownStatus(dBZone);
                     var previousSataus = dBZone.TamperStatus;
-                    dBZone.TamperStatus = RENBELIXZoneTamperStatus.Restore;
+                    dBZone.TamperStatus = RENBELIXZoneTamperStatus.TamperRestore;
                     dBZone.ZoneStatus = Helper.GetZoneStatus(dBZone);
                     Helper.PersistObject(dBZone);
                     if (dBZone.TamperStatus != previousSataus)
-                        Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.TamperRestoral);
+                        Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.ZoneTamperRestore);
                 }
             }
             else
             {
-                Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.TamperRestoral);
+                Journal.JournalZoneObjectChangeState(_panel, dBPartition, dBZone, partition, zone, JournalLogZoneObjectChangeStateCodes.ZoneTamperRestore);
             }
         }
 
@@ -778,12 +788,12 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     dBZone.ZoneStatus = Helper.GetZoneStatus(dBZone);
                     Helper.PersistObject(dBZone);
                     if (dBZone.FaultStatus != previousSataus)
-                        Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.FaultTrouble);
+                        Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.ZoneFault);
                 }
             }
             else
             {
-                Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.FaultTrouble);
+                Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.ZoneFault);
             }
         }
 
@@ -796,16 +806,16 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 {
                     RemoveZoneUnknownStatus(dBZone);
                     var previousSataus = dBZone.FaultStatus;
-                    dBZone.FaultStatus = RENBELIXZoneFaultStatus.Restore;
+                    dBZone.FaultStatus = RENBELIXZoneFaultStatus.FaultRestore;
                     dBZone.ZoneStatus = Helper.GetZoneStatus(dBZone);
                     Helper.PersistObject(dBZone);
                     if (dBZone.FaultStatus != previousSataus)
-                        Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.FaultRestoral);
+                        Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.ZoneFaultRestore);
                 }
             }
             else
             {
-                Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.FaultRestoral);
+                Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.ZoneFaultRestore);
             }
         }
 
@@ -822,12 +832,12 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     dBZone.ZoneStatus = Helper.GetZoneStatus(dBZone);
                     Helper.PersistObject(dBZone);
                     if (dBZone.OpenStatus != previousSataus)
-                        Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.Opened);
+                        Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.ZoneOpen);
                 }
             }
             else
             {
-                Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.Opened);
+                Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.ZoneOpen);
             }
         }
 
@@ -842,11 +852,11 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     // alarm, tamper or fault do.
                     RemoveZoneUnknownStatus(dBZone, false);
                     var previousSataus = dBZone.OpenStatus;
-                    dBZone.OpenStatus = RENBELIXZoneOpenStatus.Restore;
+                    dBZone.OpenStatus = RENBELIXZoneOpenStatus.OpenRestore;
                     dBZone.ZoneStatus = Helper.GetZoneStatus(dBZone);
                     Helper.PersistObject(dBZone);
                     if (dBZone.OpenStatus != previousSataus)
-                        Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.Closed);
+                        Journal.JournalZoneObjectChangeState(_panel, dBZone, zone, JournalLogZoneObjectChangeStateCodes.ZoneRestored);
                 }
             }
         }
@@ -864,23 +874,23 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             if (zone.AlarmStatus == RENBELIXZoneAlarmStatus.Unknown)
             {
-                zone.AlarmStatus = RENBELIXZoneAlarmStatus.Restore;
+                zone.AlarmStatus = RENBELIXZoneAlarmStatus.AlarmRestore;
             }
             if (zone.TamperStatus == RENBELIXZoneTamperStatus.Unknown)
             {
-                zone.TamperStatus = RENBELIXZoneTamperStatus.Restore;
+                zone.TamperStatus = RENBELIXZoneTamperStatus.TamperRestore;
             }
             if (zone.FaultStatus == RENBELIXZoneFaultStatus.Unknown)
             {
-                zone.FaultStatus = RENBELIXZoneFaultStatus.Restore;
+                zone.FaultStatus = RENBELIXZoneFaultStatus.FaultRestore;
             }
             if (zone.OpenStatus == RENBELIXZoneOpenStatus.Unknown)
             {
-                zone.OpenStatus = RENBELIXZoneOpenStatus.Restore;
+                zone.OpenStatus = RENBELIXZoneOpenStatus.OpenRestore;
             }
             if (zone.ZoneStatus == RENBELIXZoneStatus.Unknown)
             {
-                zone.ZoneStatus = RENBELIXZoneStatus.Closed;
+                zone.ZoneStatus = RENBELIXZoneStatus.Normal;
             }
             if (setUsed)
             {
@@ -889,47 +899,47 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         }
         public virtual void DuressAlarm(string str)
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.Duress, str);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.DuressAlarm, str);
         }
 
         public virtual void KeyAlarm_Fire()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.FireAlarm);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.FKeyAlarm);
         }
 
         public virtual void KeyRestoral_Fire()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.FireRestoral);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.FKeyRestoral);
         }
 
         public virtual void KeyAlarm_Auxiliary()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.AuxiliaryAlarm);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.AKeyAlarm);
         }
 
         public virtual void KeyRestoral_Auxiliary()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.AuxiliaryRestore);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.AKeyRestoral);
         }
 
         public virtual void KeyAlarm_Panic()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.PanicAlarm);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.PKeyAlarm);
         }
 
         public virtual void KeyRestoral_Panic()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.PanicRestoral);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.PKeyRestoral);
         }
 
         public virtual void AuxiliaryInputAlarm()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.AuxiliaryZoneAlarm);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.AuxiliaryInputAlarm);
         }
 
         public virtual void AuxiliaryInputAlarmRestore()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.AuxiliaryZoneRestore);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.AuxiliaryInputAlarmRestoral);
         }
 
         public virtual void PartitionReady(Int32 partition)
@@ -942,16 +952,14 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     RemovePartitionUnknownStatus(dBPartition);
                     var previousSataus = dBPartition.PartitionStatus;
                     dBPartition.ReadyStatus = RENBELIXPartitionReadyStatus.Ready;
-                    dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.NoAlarm;
-                    dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.PartitionDisarmed;
+                    dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.Normal;
+                    dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.Disarmed;
                     dBPartition.PartitionStatus = Helper.GetPartitionStatus(dBPartition);
                     Helper.PersistObject(dBPartition);
                     if (dBPartition.PartitionStatus != previousSataus)
                         Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.Ready);
 
-                    // After Ready, a NotReady check result is sent, and PartitionNotReady sends
-                    // the Ready check. Each notifies clients of the opposite check.
-                    Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.PartitionNotReadyCheck, _panel.ObjectID, partition));
+                    Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.PartitionReadyCheck, _panel.ObjectID, partition));
                 }
             }
             else
@@ -970,14 +978,14 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     RemovePartitionUnknownStatus(dBPartition);
                     var previousSataus = dBPartition.PartitionStatus;
                     dBPartition.ReadyStatus = RENBELIXPartitionReadyStatus.NotReady;
-                    dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.NoAlarm;
-                    dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.PartitionDisarmed;
+                    dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.Normal;
+                    dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.Disarmed;
                     dBPartition.PartitionStatus = Helper.GetPartitionStatus(dBPartition);
                     Helper.PersistObject(dBPartition);
                     if (dBPartition.PartitionStatus != previousSataus)
                         Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.NotReady);
 
-                    Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.PartitionReadyCheck, _panel.ObjectID, partition));
+                    Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.PartitionNotReadyCheck, _panel.ObjectID, partition));
                 }
             }
             else
@@ -999,22 +1007,22 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     switch (armMode)
                     {
                         case ArmMode.Away:
-                            dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.PartitionArmed;
+                            dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.AwayArmed;
                             break;
                         case ArmMode.Stay:
-                            dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.PartitionPartialArmed;
+                            dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.StayArmed;
                             break;
-                        case ArmMode.ZeroEntryAway:
-                            dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.PartitionArmed;
+                        case ArmMode.AwayNoDelay:
+                            dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.AwayArmed;
                             break;
-                        case ArmMode.ZeroEntryStay:
-                            dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.PartitionPartialArmed;
+                        case ArmMode.StayNoDelay:
+                            dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.StayArmed;
                             break;
                     }
                     // An armed partition is always recorded as NotReady and NoAlarm, whatever the
                     // arm mode.
                     dBPartition.ReadyStatus = RENBELIXPartitionReadyStatus.NotReady;
-                    dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.NoAlarm;
+                    dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.Normal;
                     dBPartition.PartitionStatus = Helper.GetPartitionStatus(dBPartition);
                     Helper.PersistObject(dBPartition);
 
@@ -1022,7 +1030,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     // or alarm events.
                     JournalArmAction(partition, armMode, dBPartition);
 
-                    Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.PartitionDisarmControl, _panel.ObjectID, partition));
+                    Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.ArmingSpecialArmed, _panel.ObjectID, partition));
                 }
             }
             else
@@ -1033,20 +1041,20 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
 
         private void JournalArmAction(Int32 partition, ArmMode armMode, RENBELIXPartition dbPartition)
         {
-            var code = JournalLogPartitionObjectChangeStateCodes.PartitionArmed_AwayMode;
+            var code = JournalLogPartitionObjectChangeStateCodes.AwayArmed;
             switch (armMode)
             {
                 case ArmMode.Away:
-                    code = JournalLogPartitionObjectChangeStateCodes.PartitionArmed_AwayMode;
+                    code = JournalLogPartitionObjectChangeStateCodes.AwayArmed;
                     break;
                 case ArmMode.Stay:
-                    code = JournalLogPartitionObjectChangeStateCodes.PartitionArmed_StayMode;
+                    code = JournalLogPartitionObjectChangeStateCodes.StayArmed;
                     break;
-                case ArmMode.ZeroEntryAway:
-                    code = JournalLogPartitionObjectChangeStateCodes.PartitionArmed_NoEntryDelayAwayMode;
+                case ArmMode.AwayNoDelay:
+                    code = JournalLogPartitionObjectChangeStateCodes.AwayNoDelayArmed;
                     break;
-                case ArmMode.ZeroEntryStay:
-                    code = JournalLogPartitionObjectChangeStateCodes.PartitionArmed_NoEntryDelayStayMode;
+                case ArmMode.StayNoDelay:
+                    code = JournalLogPartitionObjectChangeStateCodes.StayNoDelayArmed;
                     break;
             }
             Journal.JournalPartitionObjectChangeState(_panel, dbPartition, partition, code);
@@ -1062,17 +1070,17 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     RemovePartitionUnknownStatus(dBPartition);
                     var previousSataus = dBPartition.PartitionStatus;
                     dBPartition.ReadyStatus = RENBELIXPartitionReadyStatus.Ready;
-                    dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.NoAlarm;
-                    dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.PartitionDisarmed;
+                    dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.Normal;
+                    dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.Disarmed;
                     dBPartition.PartitionStatus = Helper.GetPartitionStatus(dBPartition);
                     Helper.PersistObject(dBPartition);
                     if (dBPartition.PartitionStatus != previousSataus)
-                        Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.InReadyToForceArm);
+                        Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.ReadyToForceArm);
                 }
             }
             else
             {
-                Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.InReadyToForceArm);
+                Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.ReadyToForceArm);
             }
         }
 
@@ -1085,22 +1093,22 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 {
                     RemovePartitionUnknownStatus(dBPartition);
                     var previousSataus = dBPartition.PartitionStatus;
-                    dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.InAlarm;
+                    dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.Alarm;
                     // An alarm on a disarmed partition implies the panel armed it, so the state is
                     // forced to Armed. An existing partial arm is kept.
-                    if (dBPartition.ArmedStatus == RENBELIXPartitionArmedStatus.PartitionDisarmed)
+                    if (dBPartition.ArmedStatus == RENBELIXPartitionArmedStatus.Disarmed)
                     {
-                        dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.PartitionArmed;
+                        dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.AwayArmed;
                     }
                     dBPartition.PartitionStatus = Helper.GetPartitionStatus(dBPartition);
                     Helper.PersistObject(dBPartition);
                     if (dBPartition.PartitionStatus != previousSataus)
-                        Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.InAlarm);
+                        Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.Alarm);
                 }
             }
             else
             {
-                Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.InAlarm);
+                Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.Alarm);
             }
         }
 
@@ -1112,22 +1120,22 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 if (dBPartition.Enabled)
                 {
                     RemovePartitionUnknownStatus(dBPartition);
-                    dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.NoAlarm;
+                    dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.Normal;
                     dBPartition.ReadyStatus = RENBELIXPartitionReadyStatus.Ready;
-                    dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.PartitionDisarmed;
+                    dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.Disarmed;
                     dBPartition.PartitionStatus = Helper.GetPartitionStatus(dBPartition);
                     Helper.PersistObject(dBPartition);
                     // Disarm is always journaled and reported to clients, with no check for an
                     // actual change.
-                    Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.PartitionDisarmed);
-                    Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.PartitionDisarmControlResult, _panel.ObjectID, partition));
+                    Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.Disarmed);
+                    Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.DisArmingWithCodeSpecialDisArmed, _panel.ObjectID, partition));
 
 
                 }
             }
             else
             {
-                Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.PartitionDisarmed);
+                Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.Disarmed);
             }
         }
 
@@ -1144,11 +1152,11 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             if (partition.AlarmStatus == RENBELIXPartitionAlarmStatus.Unknown)
             {
-                partition.AlarmStatus = RENBELIXPartitionAlarmStatus.NoAlarm;
+                partition.AlarmStatus = RENBELIXPartitionAlarmStatus.Normal;
             }
-            if (partition.ArmedStatus == RENBELIXPartitionArmedStatus.UnKnown)
+            if (partition.ArmedStatus == RENBELIXPartitionArmedStatus.Unknown)
             {
-                partition.ArmedStatus = RENBELIXPartitionArmedStatus.PartitionDisarmed;
+                partition.ArmedStatus = RENBELIXPartitionArmedStatus.Disarmed;
             }
             if (partition.ReadyStatus == RENBELIXPartitionReadyStatus.Unknown)
             {
@@ -1156,7 +1164,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             }
             if (partition.PartitionStatus == RENBELIXPartitionStatus.Unknown)
             {
-                partition.PartitionStatus = RENBELIXPartitionStatus.PartitionNormal;
+                partition.PartitionStatus = RENBELIXPartitionStatus.Ready;
             }
             if (setUsed)
             {
@@ -1170,7 +1178,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             if (dBPartition != null && dBPartition.Enabled)
             {
                 Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.ExitDelayInProgress, _panel.ObjectID, partition));
-                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.InExitDelay);
+                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.ExitDelayInProgress);
             }
 
         }
@@ -1181,7 +1189,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             if (dBPartition != null && dBPartition.Enabled)
             {
                 Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.EntryDelayInProgress, _panel.ObjectID, partition));
-                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.InEntryDelay);
+                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.EntryDelayInProgress);
             }
 
         }
@@ -1200,7 +1208,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBPartition = GetDbPartition(partition, false);
             if (dBPartition != null && dBPartition.Enabled)
             {
-                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.KeypadBlanked);
+                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.KeypadBlanking);
             }
         }
 
@@ -1209,8 +1217,8 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBPartition = GetDbPartition(partition, true);
             if (dBPartition != null && dBPartition.Enabled)
             {
-                Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.CommandOutputInProgress, _panel.ObjectID, partition));
-                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.InCommandOutputDelay);
+                Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.CommandOutputPGMChangeState, _panel.ObjectID, partition));
+                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.CommandOutputInProgress);
             }
         }
 
@@ -1232,7 +1240,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBPartition = GetDbPartition(partition, false);
             if (dBPartition != null && dBPartition.Enabled)
             {
-                Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.KeyPressFunctionNotAvailable, _panel.ObjectID, partition));
+                Helper.SendOperation(_panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.AlarmCommandOutputPressed, _panel.ObjectID, partition));
 
                 Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.FunctionNotAvailable);
             }
@@ -1243,7 +1251,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBPartition = GetDbPartition(partition, true);
             if (dBPartition != null && dBPartition.Enabled)
             {
-                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.FailtoArm);
+                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.FailToArm);
             }
         }
 
@@ -1257,12 +1265,12 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 RemovePartitionUnknownStatus(dBPartition, false);
                 var previousSataus = dBPartition.PartitionStatus;
                 dBPartition.ReadyStatus = RENBELIXPartitionReadyStatus.Busy;
-                dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.NoAlarm;
-                dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.PartitionDisarmed;
+                dBPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.Normal;
+                dBPartition.ArmedStatus = RENBELIXPartitionArmedStatus.Disarmed;
                 dBPartition.PartitionStatus = Helper.GetPartitionStatus(dBPartition);
                 Helper.PersistObject(dBPartition);
                 if (dBPartition.PartitionStatus != previousSataus)
-                    Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.PartitionBusy);
+                    Journal.JournalPartitionObjectChangeState(_panel, dBPartition, partition, JournalLogPartitionObjectChangeStateCodes.Busy);
             }
         }
 
@@ -1271,7 +1279,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBPartition = GetDbPartition(partition, true);
             if (dBPartition != null && dBPartition.Enabled)
             {
-                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.Closing, userCode);
+                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.UserClosing, userCode);
             }
         }
 
@@ -1287,7 +1295,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBPartition = GetDbPartition(partition, true);
             if (dBPartition != null && dBPartition.Enabled)
             {
-                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.PartialCLosing);
+                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.PartialClosing);
             }
         }
 
@@ -1297,7 +1305,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBPartition = GetDbPartition(partition, true);
             if (dBPartition != null && dBPartition.Enabled)
             {
-                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.Opening, userCode);
+                Journal.JournalDeviceActivity(_panel, dBPartition, JournalLogDeviceStateCodes.UserOpening, userCode);
             }
         }
 
@@ -1313,17 +1321,17 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
 
         public virtual void PanelBatteryTroubleRestore()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.PanelBatteryRestoral);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.PanelBatteryTroubleRestore);
         }
 
         public virtual void PanelACTrouble()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.PanelAcTrouble);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.PanelACTrouble);
         }
 
         public virtual void PanelACTroubleRestore()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.PanelAcRestoral);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.PanelACTroubleRestore);
         }
 
         public virtual void SystemBellTrouble()
@@ -1333,27 +1341,27 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
 
         public virtual void SystemBellTroubleRestore()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.SystemBellRestoral);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.SystemBellTroubleRestore);
         }
 
         public virtual void TLMLine1Trouble()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.TLMTrouble1);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.TLMLine1Trouble);
         }
 
         public virtual void TLMLine1TroubleRestore()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.TLMRestoral1);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.TLMLine1TroubleRestored);
         }
 
         public virtual void TLMLine2Trouble()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.TLMTrouble2);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.TLMLine2Trouble);
         }
 
         public virtual void TLMLine2TroubleRestore()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.TLMRestoral2);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.TLMLine2TroubleRestored);
         }
 
         public virtual void FTCTrouble()
@@ -1363,7 +1371,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
 
         public virtual void BufferNearFull()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.EventBufferNearFull);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.BufferNearFull);
         }
 
         public virtual void GeneralDeviceLowBattery(Int32 zone)
@@ -1375,7 +1383,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         public virtual void GeneralDeviceLowBatteryRestore(Int32 zone)
         {
             var dBZone = GetDbZone(zone, false);
-            Journal.JournalDeviceActivity(_panel, dBZone, JournalLogDeviceStateCodes.GeneralDeviceLowBatteryRestored);
+            Journal.JournalDeviceActivity(_panel, dBZone, JournalLogDeviceStateCodes.GeneralDeviceLowBatteryRestore);
         }
 
         public virtual void WirelessKeyLowBattery(Int32 key)
@@ -1385,7 +1393,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
 
         public virtual void WirelessKeyLowBatteryRestore(Int32 key)
         {
-            Journal.JournalDeviceActivity(_panel, _panel, null, JournalLogDeviceStateCodes.WirelessKeyLowBatteryRestore, key.ToString());
+            Journal.JournalDeviceActivity(_panel, _panel, null, JournalLogDeviceStateCodes.WirelessKeyLowBatteryTroubleRestore, key.ToString());
         }
 
         public virtual void HandheldKeypadLowBattery(Int32 keypad)
@@ -1396,7 +1404,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
 
         public virtual void HandheldKeypadLowBatteryRestore(Int32 keypad)
         {
-            Journal.JournalDeviceActivity(_panel, _panel, null, JournalLogDeviceStateCodes.HandheldKeypadLowBatteryRestore, keypad.ToString());
+            Journal.JournalDeviceActivity(_panel, _panel, null, JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTroubleRestore, keypad.ToString());
         }
 
         public virtual void GeneralSystemTamper()
@@ -1405,21 +1413,21 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             _panel.TamperStatus = RENBELIXPanelTamperStatus.Tamper;
             _panel.PanelStatus = Helper.GetPanelStatus(_panel);
             Helper.PersistObject(_panel);
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.GeneralSystem_Tamper);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.GeneralSystemTamper);
         }
 
         public virtual void GeneralSystemTamperRestore()
         {
             _panel = ClientServerConnection.Instance.FindObject(_panel.ObjectKey) as RENBELIXPanel;
-            _panel.TamperStatus = RENBELIXPanelTamperStatus.Restore;
+            _panel.TamperStatus = RENBELIXPanelTamperStatus.Normal;
             _panel.PanelStatus = Helper.GetPanelStatus(_panel);
             Helper.PersistObject(_panel);
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.GeneralSystem_TamperRestoral);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.GeneralSystemTamperRestore);
         }
 
         public virtual void HomeAutomationTrouble()
         {
-            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.HomeAutomationTroubleTrouble);
+            Journal.JournalDeviceActivity(_panel, _panel, JournalLogDeviceStateCodes.HomeAutomationTrouble);
         }
 
         public virtual void HomeAutomationTroubleRestore()
@@ -1442,7 +1450,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             _panel = ClientServerConnection.Instance.FindObject(_panel.ObjectKey) as RENBELIXPanel;
             GetDbPartition(partition, false);
-            _panel.TroubleStatus = RENBELIXPanelTroubleStatus.Restore;
+            _panel.TroubleStatus = RENBELIXPanelTroubleStatus.Normal;
             _panel.PanelStatus = Helper.GetPanelStatus(_panel);
             Helper.PersistObject(_panel);
         }
@@ -1549,10 +1557,10 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     j++;
                 }
                 newPartition.PartitionNumber = partitionNumber;
-                newPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.NoAlarm;
-                newPartition.ArmedStatus = RENBELIXPartitionArmedStatus.PartitionDisarmed;
+                newPartition.AlarmStatus = RENBELIXPartitionAlarmStatus.Normal;
+                newPartition.ArmedStatus = RENBELIXPartitionArmedStatus.Disarmed;
                 newPartition.ReadyStatus = RENBELIXPartitionReadyStatus.Ready;
-                newPartition.PartitionStatus = RENBELIXPartitionStatus.PartitionNormal;
+                newPartition.PartitionStatus = RENBELIXPartitionStatus.Ready;
                 newPartition.SendMonitoringStation = true;
                 Helper.PersistObject(newPartition);
 
@@ -1585,11 +1593,11 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     j++;
                 }
                 newZone.ZoneNumber = zoneNumber;
-                newZone.AlarmStatus = RENBELIXZoneAlarmStatus.Restore;
-                newZone.TamperStatus = RENBELIXZoneTamperStatus.Restore;
-                newZone.FaultStatus = RENBELIXZoneFaultStatus.Restore;
-                newZone.OpenStatus = RENBELIXZoneOpenStatus.Restore;
-                newZone.ZoneStatus = RENBELIXZoneStatus.Closed;
+                newZone.AlarmStatus = RENBELIXZoneAlarmStatus.AlarmRestore;
+                newZone.TamperStatus = RENBELIXZoneTamperStatus.TamperRestore;
+                newZone.FaultStatus = RENBELIXZoneFaultStatus.FaultRestore;
+                newZone.OpenStatus = RENBELIXZoneOpenStatus.OpenRestore;
+                newZone.ZoneStatus = RENBELIXZoneStatus.Normal;
                 (newZone as Input).SendToMonitorStation = true;
                 Helper.PersistObject(newZone);
 
@@ -1739,7 +1747,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     // opposed to the success event, which carries the real counts.
                     Helper.SendOperation(_panel, new GetRelationShipFeedbackEventArgs(typeof(RENBELIXPanel), _panel.ObjectID, true, -1, -1, -1));
                     RENBELIXServerComponentTrace.WriteLine(ex.ToString(), TraceLevel.Error);
-                    Journal.JournalDeviceError(_panel, _panel, JournalLogDeviceErrorCodes.Panel_DeviceError_GetMappingFailed, String.Empty, "MessageGetMappingFailed");
+                    Journal.JournalDeviceError(_panel, _panel, JournalLogDeviceErrorCodes.InvalidPanel, String.Empty, "MessageGetMappingFailed");
                 }
                 finally
                 {

@@ -66,7 +66,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 // NullReferenceException and the journal entry and shutdown below do not run.
                 _errorLogger.WriteLogEntry(ex.ToString(), EventLogEntryType.Error);
                 //Journal error
-                Journal.JournalDriverError(Common.RENBELIX.Common.JournalLogSystemErrorCodes.ConnectingToDriverFail, ex.Message);
+                Journal.JournalDriverError(Common.RENBELIX.Common.JournalLogSystemErrorCodes.Start, ex.Message);
                 // Stops whatever the driver manager had started before the failure; because
                 // _isAlive was already set, the stop call is always attempted.
                 Shutdown();
@@ -99,7 +99,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             {
                 _errorLogger.WriteLogEntry(ex.ToString(), EventLogEntryType.Error);
                 //Journal error
-                Journal.JournalDriverError(Common.RENBELIX.Common.JournalLogSystemErrorCodes.DisconnectingFromDriverFail, ex.Message);
+                Journal.JournalDriverError(Common.RENBELIX.Common.JournalLogSystemErrorCodes.Shutdown, ex.Message);
             }
         }
 
