@@ -15,6 +15,9 @@ namespace CalmeLio.Common.HDVR.Common
         Start = 1,
 
         [EnumMember]
-        Shutdown = 2
+        Shutdown = 2,
+
+        [EnumMember]
+        VideoServerLogSystemErrorCode = 3
     }
 }

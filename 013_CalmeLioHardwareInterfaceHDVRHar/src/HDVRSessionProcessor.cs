@@ -257,7 +257,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
         }
 
         /// <summary>
-        /// Stops the loop and timer and releases the callback connection; the loop exits after its
+        /// Stops the loop and timer and releases both connections; the loop exits after its
         /// current pass.
         /// </summary>
         public void Close()
@@ -267,6 +267,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
 
             _timerSetDoRecerdingTriggers.Dispose();
 
+            _commandForDoRecording.Dispose();
             _commandForCallback.Dispose();
         }
 
@@ -307,7 +308,8 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
                 catch (Exception ex)
                 {
                     HDVRServerComponentTrace.WriteLine(ex, System.Diagnostics.TraceLevel.Error);
-                    ReCreateCommandForCallback();
+                    if (!_needClose)
+                        ReCreateCommandForCallback();
                 }
             }
             HDVRServerComponentTrace.WriteLine(string.Format("StartCeaselesslySelect end hdvr:{0}", _server.IPAddress));

@@ -1,7 +1,6 @@
 using CalmeLio.Common.HDVR;
 using CalmeLio.Common.HDVR.Common;
 using CalmeLio.Common.HDVR.Objects;
-using evAPICSharpWrapper;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
 using SoftwareHouse.CrossFire.Common.Core;
 using SoftwareHouse.CrossFire.Common.DataServiceLayer;
@@ -43,10 +42,10 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
             {
                 ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ObjectChangedEventArgs),
                                                                        new[] { typeof(HDVRVideoServer).FullName },
-                                                                           HDVRVideoServerChanged);
+                                                                           HDVRVideoServerChanged, NotificationReturn.ObjectFullyPopulated);
                 ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ObjectDeletedEventArgs),
                                                                                       new[] {typeof(HDVRVideoServer).FullName},
-                                                                                      HDVRVideoServerDeleted);
+                                                                                      HDVRVideoServerDeleted, NotificationReturn.ObjectFullyPopulated);
                 
                 base.Start();
 
@@ -419,10 +418,10 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
                     this.VideoLoss(camera,isLoss, payload);
                     break;
                 case TagParamType.DeviceModeType:
-                    // This passes true when value is 1, which VideoLoss reads as loss, the
-                    // opposite sense of the video-loss status case above.
+                    // A value of 1 means the camera's mode is valid, so the camera is lost
+                    // otherwise.
                     bool isValid = (value == 1);
-                    this.VideoLoss(camera,isValid, payload);
+                    this.VideoLoss(camera,!isValid, payload);
                     break;
                 case TagParamType.DeviceMotionAlarm:
                     if (camera != null)

@@ -9,7 +9,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
     public class HDVRVideoServerComponent : VideoServerComponent
     {
         public static readonly TraceSwitch _traceSwitch = HDVRServerComponentTrace._traceSwitch;
-        public static readonly TraceSwitch _traceSwitchevAPICSharpWrapper = CalmeLio.Common.HDVR.HDVRevAPICSharpWrapperTrace._traceSwitch;
+        public static readonly TraceSwitch _traceSwitchevAPICSharpWrapper = CalmeLio.Common.HDVR.evAPICSharpWrapperTrace._traceSwitch;
 
         #region Overiide
         public override void Connect()
@@ -34,7 +34,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
                 // Initialization failures are traced and journaled but not rethrown, so the
                 // service keeps running without a working driver.
                 HDVRServerComponentTrace.WriteLine(ex, TraceLevel.Error);
-                Journal.JournalDriverError(JournalLogSystemErrorCodes.Shared_UnableToInitializeDriver, ex.Message);
+                Journal.JournalDriverError(JournalLogSystemErrorCodes.Start, ex.Message);
             }
         }
 
@@ -67,7 +67,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
             {
                 HDVRServerComponentTrace.WriteLine(ex, TraceLevel.Error);
                 // As in Connect, a failed shutdown is journaled and swallowed.
-                Journal.JournalDriverError(JournalLogSystemErrorCodes.Shared_UnableToShutdown, ex.Message);
+                Journal.JournalDriverError(JournalLogSystemErrorCodes.Shutdown, ex.Message);
             }
         }
 

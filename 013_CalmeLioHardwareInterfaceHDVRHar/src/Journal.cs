@@ -29,7 +29,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
             journaling.AddMessageItem("Node", System.Environment.MachineName);
             // The activity enum name becomes the message code string, so renaming an enum member
             // changes what is journaled.
-            journaling.SetMessageCode(SystemActivityJournalTags.SystemActivity.ToString(), activityCode.ToString(), JournalLocationSystem);
+            journaling.SetMessageCode(SystemActivityJournalTags.ActivityCode.ToString(), activityCode.ToString(), JournalLocationSystem);
             ServerResult result = journaling.Send();
             // A null result and a failed send are only traced, never thrown, so callers carry on
             // regardless of journal outcome.
@@ -54,7 +54,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
                 journaling.MessageDateTime = DateTime.Now;
                 journaling.AddMessageItem("ErrorMessage", errorMessage);
                 journaling.AddMessageItem("Node", System.Environment.MachineName);
-                journaling.SetMessageCode(SystemErrorJournalTags.Error.ToString(), activityCode.ToString(), JournalLocationSystem);
+                journaling.SetMessageCode(SystemErrorJournalTags.ActivityCode.ToString(), activityCode.ToString(), JournalLocationSystem);
                 ServerResult result = journaling.Send();
                 if ((result != null) && (result.Exception != null))
                 {

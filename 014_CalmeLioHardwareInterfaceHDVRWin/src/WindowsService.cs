@@ -93,9 +93,11 @@ namespace CalmeLio.HardwareInterface.HDVR.WindowsService
                          }
 
                          // check if the ServerComponentFramework is started and running
-                         bool running = false;
+                         // (Mono on Linux has no Windows service list: there the host runs
+                         // in-process and the connect timer below waits for it)
+                         bool running = Environment.OSVersion.Platform == PlatformID.Unix;
                          ServiceController[] services;
-                         services = ServiceController.GetServices();
+                         services = running ? new ServiceController[0] : ServiceController.GetServices();
                          foreach (ServiceController service in services)
                          {
                               // The framework must already be Running. Any other state, including
@@ -291,7 +293,7 @@ namespace CalmeLio.HardwareInterface.HDVR.WindowsService
                     {
                          bool shutdownServer = false;
                          ServiceController[] services;
-                         services = ServiceController.GetServices();
+                         services = Environment.OSVersion.Platform == PlatformID.Unix ? new ServiceController[0] : ServiceController.GetServices();
                          foreach (ServiceController service in services)
                          {
                               if (service.ServiceName == "CrossFireServerComponentFramework")

@@ -5,16 +5,16 @@ namespace CalmeLio.Common.HDVR
 	/// </summary>
 	public enum MP
 	{
-		Out = 0x00,
-		NW = 0x01,
-		N = 0x02,
-		NE = 0x03,
-		W = 0x04,
-		M = 0x05,
-		E = 0x06,
-		SW = 0x07,
-		S = 0x08,
-		SE = 0x09
+		unKnown = 0x00,
+		NorthWest = 0x01,
+		North = 0x02,
+		NorthEast = 0x03,
+		West = 0x04,
+		Center = 0x05,
+		East = 0x06,
+		SouthWest = 0x07,
+		South = 0x08,
+		SouthEast = 0x09
 	};
 
 	// Tag parameter param's meaning is defined by this enum
@@ -29,15 +29,20 @@ namespace CalmeLio.Common.HDVR
 		Login = 0x02,
 		Config = 0x03,
 		Status = 0x04,
-		Loss = 0x05,
-		Motion = 0x06,
+		DeviceStatus_VideoLossStatusType = 0x05,
+		DeviceMotionAlarm = 0x06,
 		Connected = 0x07,
 		Live = 0x08,
 		Stored = 0x09,
 		SoftTrigger = 0x0A,
 		InputTrigger = 0x0B,
 		EVAPI_DISPLAY = 0x0C,
-		EVAPI_SEARCH_COMPLETE = 0x0D
+		EVAPI_SEARCH_COMPLETE = 0x0D,
+		DeviceModeType = 0x0E,
+		PARAM_HIGEN_NI = 0x0F,
+		NOTIFY_PLAY_TIME = 0x10,
+		EXPORT_RET_FRAME = 0x11,
+		NOTIFY_EXPORT_END = 0x12
 	}
 
 	public delegate void VoidFunc();
@@ -47,6 +52,7 @@ namespace CalmeLio.Common.HDVR
 		Default,
 		Open,
 		Login,
-		SelectError
+		SelectError,
+		RetryTimeout
 	}
 }

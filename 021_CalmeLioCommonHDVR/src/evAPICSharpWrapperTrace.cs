@@ -6,7 +6,7 @@ using System.Threading;
 
 namespace CalmeLio.Common.HDVR
 {
-    internal class evAPICSharpWrapperTrace
+    public class evAPICSharpWrapperTrace
     {
         /// <summary>
         /// Level comes from the "HDVRevAPICSharpWrapper" switch in the application config; with
