@@ -479,7 +479,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                     ccureElevatorName = "ID " + _elevatorID;
                 }
 
-                Journal.JournalDataConfigurationError(_dds.ObjectKey, ccureFloorName, ccureElevatorName, JournalLogDataConfigurationStateCodes.FloorMapping);
+                Journal.JournalDataConfigurationError(_dds.ObjectKey, ccureFloorName, ccureElevatorName, JournalLogDataConfigurationStateCodes.FloorMappingError);
                 
                 string messageStr = "Can\'t find telmerio floor mappting for floor :({0}) in elevator :({1})";
                 string highSpeedDesMessage = string.Format(messageStr, ccureFloorName, ccureElevatorName);

@@ -145,7 +145,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                     {
                         if (ok.Enabled)
                         {
-                            Journal.JournalObjectChangeState(ok, JournalLogObjectChangeStateCodes.Enable);
+                            Journal.JournalObjectChangeState(ok, JournalLogObjectChangeStateCodes.DDSEnabled);
                             // Any running processor is shut down before a new one starts, so
                             // repeated enable events never leave two processors running at once.
                             ShutdownCurrentProcessor(false);
@@ -154,7 +154,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                         }
                         else
                         {
-                            Journal.JournalObjectChangeState(ok, JournalLogObjectChangeStateCodes.Disable);
+                            Journal.JournalObjectChangeState(ok, JournalLogObjectChangeStateCodes.DDSDisabled);
                             ShutdownCurrentProcessor(false);
                         }
                     }

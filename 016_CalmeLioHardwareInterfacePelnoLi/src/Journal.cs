@@ -2,13 +2,13 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
 {
     using CalmeLio.Common.PelnoLix.Common;
     using CalmeLio.Common.PelnoLix.Objects;
-    using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-    using LanneDex.CrossFire.Common.Core;
-    using LanneDex.CrossFire.Common.DataServiceLayer;
-    using LanneDex.CrossFire.Common.LogMessageFormats;
-    using LanneDex.CrossFire.Common.Objects;
-    using LanneDex.CrossFire.Common.Shared;
-    using LanneDex.NextGen.Common.SecurityObjects;
+    using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
+    using SoftwareHouse.CrossFire.Common.Core;
+    using SoftwareHouse.CrossFire.Common.DataServiceLayer;
+    using SoftwareHouse.CrossFire.Common.LogMessageFormats;
+    using SoftwareHouse.CrossFire.Common.Objects;
+    using SoftwareHouse.CrossFire.Common.Shared;
+    using SoftwareHouse.NextGen.Common.SecurityObjects;
     using System;
     using System.Diagnostics;
 
@@ -191,7 +191,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
 
                 // A rejected request gets a rejection text only when the fault code is not
                 // NotApplicable; with NotApplicable the granted-style text set above is kept.
-                if (stateCode == JournalLogDeviceStateCodes.Rejected && telmerioAudit.DirectionDesignation != FaultCode.NotApplicable)
+                if (stateCode == JournalLogDeviceStateCodes.Reject && telmerioAudit.DirectionDesignation != FaultCode.NA)
                 {
                     // If personnelID is 0
                     if (telmerioAudit.PersonnelID == 0)
@@ -211,7 +211,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                 // for a rejected one. JournalICDVersion uses 3 for the same journal type, so these
                 // numbers must stay distinct.
                 int messageID = 1; // AuditAssigned
-                if (stateCode == JournalLogDeviceStateCodes.Rejected)
+                if (stateCode == JournalLogDeviceStateCodes.Reject)
                 {
                     messageID = 2;
                 }
@@ -219,7 +219,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                 journaling.AddMessageItem("StateCode", stateCode.ToString());
                 // The state code is added both as a message item and as the message code, so it
                 // stays readable alongside the formatted message.
-                journaling.SetMessageCode(DeviceActivityJournalTags.StateCode.ToString(), stateCode.ToString(), (int)messageID);
+                journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), stateCode.ToString(), (int)messageID);
 
                 ServerResult result = journaling.Send();
 
@@ -267,7 +267,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                 int messageID = 3;
 
                 journaling.AddMessageItem("StateCode", stateCode.ToString());
-                journaling.SetMessageCode(DeviceActivityJournalTags.StateCode.ToString(), stateCode.ToString(), messageID);
+                journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), stateCode.ToString(), messageID);
 
                 ServerResult result = journaling.Send();
 
@@ -367,9 +367,9 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             journaling.PrimaryObjectName = floorName;
             journaling.SecondaryObjectName = elevatorName;
 
-            // Message ID 1 is used for Mismatch; every other configuration state code uses 0.
+            // Message ID 1 is the floor-mapping error format; every other configuration state code uses 0.
             int messageID = 0;
-            if (errorCode == JournalLogDataConfigurationStateCodes.Mismatch)
+            if (errorCode == JournalLogDataConfigurationStateCodes.FloorMappingError)
             {
                 messageID = 1;
             }
@@ -396,37 +396,37 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
         {
             switch (faultCode)
             {
-                case FaultCode.NotApplicable:
+                case FaultCode.NA:
                     return Properties.Resources.RejectReason_NA;
 
-                case FaultCode.FloorOrCarNotInFloorsServed:
+                case FaultCode.NotInFloorsServed:
                     return Properties.Resources.RejectReason_NotInFloorsServed;
 
-                case FaultCode.NotAuthorizedForFloorAccess:
+                case FaultCode.NotAuthorized:
                     return Properties.Resources.RejectReason_NotAuthorized;
 
-                case FaultCode.OriginatingFloorInDifferentInterSegment:
+                case FaultCode.InterSegment:
                     return Properties.Resources.RejectReason_InterSegment;
 
-                case FaultCode.NoServiceToDestinationFloor:
+                case FaultCode.NoServiceToFloor:
                     return Properties.Resources.RejectReason_NoServiceToFloor;
 
-                case FaultCode.NoServiceFromOriginatingFloor:
+                case FaultCode.NoServiceFromFloor:
                     return Properties.Resources.RejectReason_NoServiceFromFloor;
 
-                case FaultCode.DestinationRequestToOriginalFloor:
+                case FaultCode.DestinationRequestToFloor:
                     return Properties.Resources.RejectReason_DestinationRequestToFloor;
 
-                case FaultCode.NotAllowedToDestinationFloorFromLobbyUpperSide:
+                case FaultCode.NotAllowedUpperLobby:
                     return Properties.Resources.RejectReason_NotAllowedUpperLobby;
 
-                case FaultCode.NotAllowedToDestinationFloorFromLobbyLowerSide:
+                case FaultCode.NotAllowedLowerLobby:
                     return Properties.Resources.RejectReason_NotAllowedLowerLobby;
 
                 case FaultCode.InvalidCredential:
                     return Properties.Resources.RejectReason_InvalidCredential;
 
-                case FaultCode.Timeout:
+                case FaultCode.TimeoutOccurred:
                     return Properties.Resources.RejectReason_TimeoutOccurred;
 
                 case FaultCode.UnknownError:

@@ -38,8 +38,8 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             _dds = ClientServerConnection.Instance.FindObject(typeof(TelmerioDDS), _ddsId, false) as TelmerioDDS;
             // All statuses are reset at startup because the stored values may be left over from a
             // previous run. Real statuses come in later through online messages.
-            _dds.OnlineStatus = TelmerioDDSOnlineStatus.NotCommunicate;
-            Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] { "OnlineStatus" }), _dds.OnlineStatus);
+            _dds.OnlineStatus = TelmerioDDSOnlineStatus.Offline;
+            Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] { "OnlineStatus" }), new object[] { _dds.OnlineStatus });
             var desCollection = ClientServerConnection.Instance.FindCollection(typeof(TelmerioDES), "DDSID=?", _ddsId) as IDataServiceCollection;
             desCollection.LoadContainerOnEnumeration = false;
             var desList = desCollection.Cast<TelmerioDES>().ToList();
@@ -47,7 +47,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             foreach (var des in desList)
             {
                 des.OnlineStatus = TelmerioOnlineStatus.Offline;
-                Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "OnlineStatus" }), des.OnlineStatus);
+                Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "OnlineStatus" }), new object[] { des.OnlineStatus });
                 // journal is false here, so resetting statuses at startup writes no journal
                 // entries.
                 SetAllDecState(des, TelmerioOnlineStatus.Offline, false);
@@ -158,12 +158,13 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             //initialize timer for delete telmerio audit
             _deleteTelmerioAuditTimer = new Timer(DeleteTelmerioAuditTimerCallBack, null, 60*1000, 60*1000);
 
+            // Start is called after all handlers and caches are in place, so incoming messages
+            // find the floor mappings and callbacks ready, and before the allowed floors are set,
+            // so their SetDec messages can be sent.
+            _presentationLayer.Start();
+
             //set allowed floors
             InitAllowedFloorByButton();
-
-            // Start is called last, after all handlers and caches are in place, so incoming
-            // messages find the floor mappings and callbacks ready.
-            _presentationLayer.Start();
         }
 
 
@@ -196,6 +197,9 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                                                                      new EventHandler(CardSwiped));
 
             ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectChangedEventArgs),
+                                                                     new EventHandler(CardSwiped));
+
+            ClientServerConnection.Instance.UnregisterClientCallback(typeof(SoftwareHouse.CrossFire.Common.EventServer.MessageProxyEventArgs),
                                                                      new EventHandler(CardSwiped));
 
             ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectCreatedEventArgs),
@@ -239,13 +243,13 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             //set online status of DDS to "Driver Not Running"
             if (isDriverShutdown)
             {
-                _dds.OnlineStatus = TelmerioDDSOnlineStatus.DriverNotRunning;
+                _dds.OnlineStatus = TelmerioDDSOnlineStatus.Unknown;
             }
             else
             {
-                _dds.OnlineStatus = TelmerioDDSOnlineStatus.DriverNotInitialized;
+                _dds.OnlineStatus = TelmerioDDSOnlineStatus.DDSDisabled;
             }
-            Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] { "OnlineStatus" }), _dds.OnlineStatus);
+            Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] { "OnlineStatus" }), new object[] { _dds.OnlineStatus });
 
 
 
@@ -258,7 +262,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             foreach (var des in desList)
             {
                 des.OnlineStatus = TelmerioOnlineStatus.Unknown;
-                Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "OnlineStatus" }), des.OnlineStatus);
+                Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "OnlineStatus" }), new object[] { des.OnlineStatus });
                 // Unknown rather than Offline is used here, because with the driver stopped there
                 // is no way to know the real state.
                 SetAllDecState(des, TelmerioOnlineStatus.Unknown, false);
@@ -363,14 +367,15 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             //Retrieve full object
             audit = ClientServerConnection.Instance.FindObject(objectKey, false) as TelmerioAudit;
 
-            // A car ID of 0 marks a lobby terminal. Any other value is journaled as a car event.
+            // A car ID of 0 means no car was assigned: the request was refused, with the fault code
+            // in DirectionDesignation. Any other value is journaled as an admitted car call.
             if (audit.CarID != 0)
             {
-                Journal.JournalAudit(audit, JournalLogDeviceStateCodes.Car);
+                Journal.JournalAudit(audit, JournalLogDeviceStateCodes.Admit);
             }
             else
             {
-                Journal.JournalAudit(audit, JournalLogDeviceStateCodes.Lobby);
+                Journal.JournalAudit(audit, JournalLogDeviceStateCodes.Reject);
             }
         }
 
@@ -440,7 +445,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                 }
 
                 //update telmerioDES
-                dec.SegmentOperation = SegmentOperation.Completed;
+                dec.SegmentOperation = SegmentOperation.Downloaded;
                 dec.TotalSegmentCount = message.TotalSegmentCount;
                 dec.SegmentReadOnly = message.ReadOnly;
                 dec.SegmentEnabled = message.Enabled;
@@ -484,7 +489,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             // The DES address is built from the third octet sent in the message. For example, a
             // ThirdPartDECIPAddress of 5 gives 192.168.5.250. Terminal addresses below use the
             // same prefix, with the dictionary key as the last octet.
-            string desIP = "192.168." + message.ThirdPartDECIPAddress + ".250";
+            string desIP = PresentationLayerHandler.DeviceNetwork + message.ThirdPartDECIPAddress + ".250";
             var des = Helper.GetDesByIP(desIP);
 
             DateTime t1 = LogTime(t,"lt1");
@@ -512,7 +517,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                         // Floors are pushed only to terminals reported online in this message.
                         // Terminals that went offline are not resent; they get their floors when
                         // they come back online.
-                        var des_dec_ip = "192.168." + message.ThirdPartDECIPAddress + "." + pair.Key;
+                        var des_dec_ip = PresentationLayerHandler.DeviceNetwork + message.ThirdPartDECIPAddress + "." + pair.Key;
                         var dec = decList.Where(x => x.IPAddress == des_dec_ip).FirstOrDefault();
                         if (dec != null)
                         {
@@ -539,7 +544,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             foreach (var pair in message.DecOnlineDictionary)
             {
                 Thread.Sleep(0);
-                var decIP = "192.168." + message.ThirdPartDECIPAddress + "." + pair.Key;
+                var decIP = PresentationLayerHandler.DeviceNetwork + message.ThirdPartDECIPAddress + "." + pair.Key;
                 var status = pair.Value ? TelmerioOnlineStatus.Online : TelmerioOnlineStatus.Offline;
                 SetDecOnlineStatusDict(decIP, status);
 
@@ -565,7 +570,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                         // changed.
                         if (dec.State != ObjectState.New)
                         {
-                            Helper.UpdateObjectToDb(dec.ObjectKey, (new[] { "OnlineStatus" }), dec.OnlineStatus);
+                            Helper.UpdateObjectToDb(dec.ObjectKey, (new[] { "OnlineStatus" }), new object[] { dec.OnlineStatus });
                         }
 
                         // A journal entry is written only on a real transition, so a status
@@ -665,18 +670,18 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
 
                 if (IsAllDESOffline())
                 {
-                    _dds.OnlineStatus = TelmerioDDSOnlineStatus.NotCommunicate;
+                    _dds.OnlineStatus = TelmerioDDSOnlineStatus.Offline;
                 }
                 else
                 {
-                    _dds.OnlineStatus = TelmerioDDSOnlineStatus.Communicate;
+                    _dds.OnlineStatus = TelmerioDDSOnlineStatus.Online;
                 }
 
                 // The DDS row is written only when its status actually changes, to avoid a
                 // database update for every DES message.
                 if (_dds.OnlineStatus != oldStatus)
                 {
-                    Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] { "OnlineStatus" }), _dds.OnlineStatus);
+                    Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] { "OnlineStatus" }), new object[] { _dds.OnlineStatus });
                 }
             }
         }
@@ -686,7 +691,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             try
             {
                 _dds.ICDVersion = ((int) _presentationLayer.SessionLayerHandler.ICDVersion).ToString();
-                Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] {"ICDVersion"}), _dds.ICDVersion);
+                Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] {"ICDVersion"}), new object[] { _dds.ICDVersion });
             }
             catch (Exception ex)
             {
@@ -698,7 +703,8 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
         {
             try
             {
-                var dec = sender as TelmerioDEC;
+                // The created callback is registered without a NotificationReturn, so its sender is the key.
+                var dec = sender as TelmerioDEC ?? ClientServerConnection.Instance.FindObject(sender as ObjectKey, false) as TelmerioDEC;
                 var needSend = false;
 
                 // When a terminal is created, it takes its status from the cache of online
@@ -1006,11 +1012,11 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                         {
                             if (_dds.ICDVersion == ((int) ICDVersion.Version1).ToString())
                             {
-                                Journal.JournalICDVersion(_dds, JournalLogDeviceStateCodes.ICDVersion1);
+                                Journal.JournalICDVersion(_dds, JournalLogDeviceStateCodes.ToICDVersion1);
                             }
                             else
                             {
-                                Journal.JournalICDVersion(_dds, JournalLogDeviceStateCodes.ICDVersionNot1);
+                                Journal.JournalICDVersion(_dds, JournalLogDeviceStateCodes.ToICDVersion2);
                             }
                         }
                     }
@@ -1026,7 +1032,8 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
         {
             try
             {
-                var des = sender as TelmerioDES;
+                // The created callback is registered without a NotificationReturn, so its sender is the key.
+                var des = sender as TelmerioDES ?? ClientServerConnection.Instance.FindObject(sender as ObjectKey, false) as TelmerioDES;
                 var needSend = false;
                 if (e is ObjectCreatedEventArgs)
                 {
@@ -1071,19 +1078,19 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                         // A pending segment operation is reset to None after sending. The update
                         // to SegmentOperation will notify this handler again, but None matches
                         // neither branch, so the loop stops.
-                        if (des.SegmentOperation == SegmentOperation.OnlineSend)
+                        if (des.SegmentOperation == SegmentOperation.Request)
                         {
                             var message = new SegmentRequestMessage();
                             message.IPAddress = des.CurrentIPAddress;
                             _presentationLayer.SendMessageToDES(message);
                             des.SegmentOperation = SegmentOperation.None;
-                            Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "SegmentOperation" }), des.SegmentOperation);
+                            Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "SegmentOperation" }), new object[] { des.SegmentOperation });
                         }
                         else if (des.SegmentOperation == SegmentOperation.Update)
                         {
                             SendUpdateSegmentMessage(des);
                             des.SegmentOperation = SegmentOperation.None;
-                            Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "SegmentOperation" }), des.SegmentOperation);
+                            Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "SegmentOperation" }), new object[] { des.SegmentOperation });
                         }
                     }
                     else
@@ -1166,7 +1173,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             {
                 var old = dec.OnlineStatus;
                 dec.OnlineStatus = status;
-                Helper.UpdateObjectToDb(dec.ObjectKey, (new[] { "OnlineStatus" }), dec.OnlineStatus);
+                Helper.UpdateObjectToDb(dec.ObjectKey, (new[] { "OnlineStatus" }), new object[] { dec.OnlineStatus });
                 // Journal entries are written only when asked for and only for real changes.
                 if (needJournal && status != old)
                 {
@@ -1252,7 +1259,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                     authorizedFloorMessage.OperationMode == DECMode.StaticDefault)
                 {
                     authorizedFloorMessage.DefaultFloor = floorNumber;
-                    authorizedFloorMessage.DefaultFloorDoorType = doorType;
+                    authorizedFloorMessage.DefaultFloorDoorType = (DoorType)doorType;
                 }
                 authorizedFloorMessage.CredentialValid = true;
                 if (doorType == TelmerioDoorType.Front)
@@ -1447,7 +1454,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                                     if (defaultFloor != null)
                                     {
                                         authorizedFloorMessage.DefaultFloor = defaultFloor.DefaultFloor;
-                                        authorizedFloorMessage.DefaultFloorDoorType = defaultFloor.DoorType;
+                                        authorizedFloorMessage.DefaultFloorDoorType = (DoorType)defaultFloor.DoorType;
                                     }
                                     else
                                     {

@@ -69,7 +69,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             {
 
                 _errorLogger.WriteLogEntry(ex.ToString(), System.Diagnostics.EventLogEntryType.Error);
-                Journal.JournalDriverError(JournalLogSystemErrorCodes.InitializationFailed, ex.Message);
+                Journal.JournalDriverError(JournalLogSystemErrorCodes.Start, ex.Message);
                 this.Shutdown();
             }
         }
@@ -89,7 +89,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                     {
                         DriverManager.Instance.Shutdown();
                         _isAlive = false;
-                        Journal.JournalDriverActivity(JournalLogSystemActivityCodes.Stopped);
+                        Journal.JournalDriverActivity(JournalLogSystemActivityCodes.Shutdown);
                     }
                 }
 
@@ -97,7 +97,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             catch (Exception ex)
             {
                 _errorLogger.WriteLogEntry(ex.ToString(), System.Diagnostics.EventLogEntryType.Error);
-                Journal.JournalDriverError(JournalLogSystemErrorCodes.ShutdownFailed, ex.Message);
+                Journal.JournalDriverError(JournalLogSystemErrorCodes.Shutdown, ex.Message);
             }
 
         }

@@ -16,6 +16,8 @@ namespace CalmeLio.HardwareInterface.PelnoLix.Communication.PresentationLayer
         private const int _MaxDecIP = 240;
         private const int _HeartbeatTimeoutSecond = 3;
         private  const int _CheckHeartTimerInterval = 2;
+        // The first two octets of the DES and DEC addresses (appSetting PelnoLixDeviceNetwork).
+        public static string DeviceNetwork = System.Configuration.ConfigurationManager.AppSettings["PelnoLixDeviceNetwork"] ?? "192.168.";
         private MessageReceivedCallBack _messageReceivedCallBack;
         private readonly SessionLayerHandler _sessionLayerHandler;
         private Timer _checkHeartTimer;
@@ -86,7 +88,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.Communication.PresentationLayer
                     {
                         if (decIndex.Key <= _MaxDecIP)
                         {
-                            string _decIp = "192.168." + _decOnlineMeg.ThirdPartDECIPAddress + "." + decIndex.Key;
+                            string _decIp = DeviceNetwork + _decOnlineMeg.ThirdPartDECIPAddress + "." + decIndex.Key;
                             _sessionLayerHandler.ClearReceivedPacketIDsByIP(_decIp);
                         }
                     }
