@@ -6,6 +6,7 @@ using CalmeLio.Common.RENBELIX.Objects;
 using CalmeLio.Common.RENBELIX.Common;
 using CalmeLio.Client.RENBELIX.ClientComponent.Properties;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
+using CalmeLio.Common.RENBELIX.EventArgs;
 
 namespace CalmeLio.Client.RENBELIX.ClientComponent
 {

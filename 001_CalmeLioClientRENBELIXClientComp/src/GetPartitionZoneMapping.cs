@@ -8,6 +8,7 @@ using CalmeLio.Common.RENBELIX.Objects;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
 using SoftwareHouse.CrossFire.Common.Core;
 using SoftwareHouse.CrossFire.Common.DataServiceLayer;
+using CalmeLio.Common.RENBELIX.EventArgs;
 
 namespace CalmeLio.Client.RENBELIX.ClientComponent
 {
@@ -101,8 +102,8 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                     // partition blocks the request. A panel with no partitions passes.
                     foreach (RENBELIXPartition entity in ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPartition), "PanelID = ?", parms) as IDataServiceCollection)
                     {
-                        if (entity.ArmedStatus == RENBELIXPartitionArmedStatus.Arming || entity.ArmedStatus == RENBELIXPartitionArmedStatus.Armed ||
-                            entity.AlarmStatus == RENBELIXPartitionAlarmStatus.InAlarm)
+                        if (entity.ArmedStatus == RENBELIXPartitionArmedStatus.AwayArmed || entity.ArmedStatus == RENBELIXPartitionArmedStatus.StayArmed ||
+                            entity.AlarmStatus == RENBELIXPartitionAlarmStatus.Alarm)
                         {
                             MessageBox.Show(Resources.MessagePartitionIsArmedAlarmBusy, Resources.MessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return null;

@@ -47,6 +47,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             // The key is the executor's full type name, matching how the removed executors are
             // keyed.
             Executors.Add(typeof(GetPartitionZoneMapping).FullName, new GetPartitionZoneMapping());
+            Executors.Add(typeof(PanelSetTime).FullName, new PanelSetTime());
 
         }
 
@@ -116,10 +117,10 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                 case RENBELIXPanelStatus.Offline:
                     return Resources.offline;
 
-                case RENBELIXPanelStatus.Troubled:
+                case RENBELIXPanelStatus.Trouble:
                     return Resources.PanelTrouble;
 
-                case RENBELIXPanelStatus.Temper:
+                case RENBELIXPanelStatus.Tamper:
                     return Resources.PanelTemper;
 
                 default:

@@ -24,6 +24,11 @@ using CFComboBox = SoftwareHouse.CrossFire.Client.ClientComponentsFramework.Cont
 using CFNumericUpDown = SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown;
 using CFRadioButton = SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrary.RadioButton;
 using ActionControl = SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ActionControl;
+using Button = System.Windows.Forms.Button;
+using BaudRateEnum = CalmeLio.HardwareInterface.RENBELIX.Communication.BaudRate;
+using PadLED = CalmeLio.HardwareInterface.RENBELIX.Communication.LED;
+using PadLEDStatus = CalmeLio.HardwareInterface.RENBELIX.Communication.LEDStatus;
+using CalmeLio.Common.RENBELIX.EventArgs;
 #endregion
 
 namespace CalmeLio.Client.RENBELIX.ClientComponent
@@ -272,23 +277,23 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                 }
 
                 //Baud Rate
-                BaudRateEnum baudRate = BaudRateEnum.BAUD_RATE_9600;
+                BaudRateEnum baudRate = BaudRateEnum.b_9600;
                 switch (comboBoxBaudRate.Text.Trim())
                 {
                     case ("19200"):
-                        baudRate = BaudRateEnum.BAUD_RATE_19200;
+                        baudRate = BaudRateEnum.b_19200;
                         break;
                     case ("38400"):
-                        baudRate = BaudRateEnum.BAUD_RATE_38400;
+                        baudRate = BaudRateEnum.b_38400;
                         break;
                     case ("57600"):
-                        baudRate = BaudRateEnum.BAUD_RATE_57600;
+                        baudRate = BaudRateEnum.b_57600;
                         break;
                     case ("115200"):
-                        baudRate = BaudRateEnum.BAUD_RATE_115200;
+                        baudRate = BaudRateEnum.b_115200;
                         break;
                     default:
-                        baudRate = BaudRateEnum.BAUD_RATE_9600;
+                        baudRate = BaudRateEnum.b_9600;
                         break;
                 }
                 _renbelixPanel.BaudRate = (int)baudRate;
@@ -720,9 +725,6 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            // The keypad tab is removed at load, so it is never shown even though its handlers
-            // stay wired.
-            TabControl.Controls.Remove(tabPageKeypad);
            
         }
         #endregion
@@ -807,16 +809,16 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
 
                     switch ((_renbelixPanel).BaudRate)
                     {
-                        case (int)BaudRateEnum.BAUD_RATE_19200:
+                        case (int)BaudRateEnum.b_19200:
                             baudRateReading = "19200";
                             break;
-                        case (int)BaudRateEnum.BAUD_RATE_38400:
+                        case (int)BaudRateEnum.b_38400:
                             baudRateReading = "38400";
                             break;
-                        case (int)BaudRateEnum.BAUD_RATE_57600:
+                        case (int)BaudRateEnum.b_57600:
                             baudRateReading = "57600";
                             break;
-                        case (int)BaudRateEnum.BAUD_RATE_115200:
+                        case (int)BaudRateEnum.b_115200:
                             baudRateReading = "115200";
                             break;
                         default:
@@ -985,11 +987,8 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                 {
                     SetControlTextDelegate setControlText = new SetControlTextDelegate(SetControlText);
 
-                    // The message is split at a fixed 16-character boundary into two LCD lines; a
-                    // message shorter than 16 characters throws here and is only traced, so the
-                    // display keeps its previous text.
-                    line1 = args.Message.Substring(0, 16);
-                    line2 = args.Message.Substring(16);
+                    // The driver sends one LCD line per update (line 0 or 1).
+                    if (args.LineNumber == 0) line1 = args.Message; else line2 = args.Message;
                     string lcdString = line1 + System.Environment.NewLine + line2;
                     // Callbacks arrive off the UI thread, so the update is marshalled through
                     // Invoke; calling SetControlText directly would touch the control from the
@@ -1012,7 +1011,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                 {
                     SetControlBackImageDelegate setControlImage = new SetControlBackImageDelegate(SetControlBackImage);
 
-                    if (args.Led == PadLED.READY)
+                    if (args.Led == PadLED.Ready)
                     {
                         if (args.Status == PadLEDStatus.On)
                             this.Invoke(setControlImage, new object[] { pictureBoxReady, Resources.Ready });
@@ -1022,7 +1021,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                             this.Invoke(setControlImage, new object[] { pictureBoxReady, Resources.ReadyFlash });
                     }
 
-                    if (args.Led == PadLED.ARMED)
+                    if (args.Led == PadLED.Armed)
                     {
                         if (args.Status == PadLEDStatus.On)
                             this.Invoke(setControlImage, new object[] { pictureBoxArmed, Resources.Armed });
@@ -1032,7 +1031,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                             this.Invoke(setControlImage, new object[] { pictureBoxArmed, Resources.ArmedFlash });
                     }
 
-                    if (args.Led == PadLED.TROUBLE)
+                    if (args.Led == PadLED.Trouble)
                     {
                         if (args.Status == PadLEDStatus.On)
                             this.Invoke(setControlImage, new object[] { pictureBoxTrouble, Resources.Trouble });
@@ -1042,7 +1041,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                             this.Invoke(setControlImage, new object[] { pictureBoxTrouble, Resources.TroubleFlash });
                     }
 
-                    if (args.Led == PadLED.SYSTEM)
+                    if (args.Led == PadLED.AC)
                     {
                         if (args.Status == PadLEDStatus.On)
                             this.Invoke(setControlImage, new object[] { pictureBoxSystem, Resources.System });
@@ -1315,9 +1314,9 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             foreach (DataServiceObject obj in partitions)
             {
                 RENBELIXPartition partition = obj as RENBELIXPartition;
-                if (partition.ArmedStatus == RENBELIXPartitionArmedStatus.Armed
-                    || partition.ArmedStatus == RENBELIXPartitionArmedStatus.ArmedInStayOrNightMode
-                    || partition.AlarmStatus == RENBELIXPartitionAlarmStatus.Active
+                if (partition.ArmedStatus == RENBELIXPartitionArmedStatus.AwayArmed
+                    || partition.ArmedStatus == RENBELIXPartitionArmedStatus.StayArmed
+                    || partition.AlarmStatus == RENBELIXPartitionAlarmStatus.Alarm
                     )
                 {
                     MessageBox.Show(Resources.MessagePartitionIsArmedAlarmBusy, Resources.MessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -5,6 +5,7 @@ using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
 using CalmeLio.Common.RENBELIX.Common;
 using CalmeLio.Client.RENBELIX.ClientComponent.Properties;
 using System.Globalization;
+using CalmeLio.Common.RENBELIX.EventArgs;
 
 namespace CalmeLio.Client.RENBELIX.ClientComponent
 {

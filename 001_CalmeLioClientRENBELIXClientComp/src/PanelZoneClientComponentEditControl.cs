@@ -306,7 +306,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             RENBELIXPanel panel = ClientServerConnection.Instance.FindObject(typeof(RENBELIXPanel), _renbelixZone.PanelID) as RENBELIXPanel;
             if (panel != null)
             {
-                OnlineStatus status = panel.OnlineStatus;
+                RENBELIXPanelOnlineStatus status = panel.OnlineStatus;
                 // Shows the owning panel's name; the box stays empty if the panel is not found.
                 textBoxZoneAssignTo.Text = panel.Name;
             }

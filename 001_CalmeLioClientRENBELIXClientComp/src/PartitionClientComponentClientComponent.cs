@@ -112,15 +112,15 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                 {
                     case RENBELIXPartitionStatus.Ready:
                         return ClientComponent.Properties.Resources.PartitionReady;
-                    case RENBELIXPartitionStatus.ExitDelay:
+                    case RENBELIXPartitionStatus.Busy:
                         return ClientComponent.Properties.Resources.PartitionBusy;
                     case RENBELIXPartitionStatus.NotReady:
                         return ClientComponent.Properties.Resources.PartitionNotReady;
                     // Arming deliberately shares the armed icon; there is no separate arming
                     // image.
-                    case RENBELIXPartitionStatus.Arming:
+                    case RENBELIXPartitionStatus.AwayArmed:
                         return ClientComponent.Properties.Resources.PartitionArmed;
-                    case RENBELIXPartitionStatus.Armed:
+                    case RENBELIXPartitionStatus.StayArmed:
                         return ClientComponent.Properties.Resources.PartitionArmed;
                     case RENBELIXPartitionStatus.Disarmed:
                         return ClientComponent.Properties.Resources.PartitionDisarmed;

@@ -241,7 +241,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             if (_renbelixPartition.State == ObjectState.New)
             {
                 //set default value for new created partition
-                _renbelixPartition.UseStatus = RENBELIXPartitionUseStatus.NotInUse;
+                _renbelixPartition.UseStatus = RENBELIXPartitionUseStatus.NotUsed;
             }
         }
 

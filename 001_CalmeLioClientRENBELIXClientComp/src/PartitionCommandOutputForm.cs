@@ -6,6 +6,8 @@ using System.Threading;
 using CalmeLio.Common.RENBELIX.Common;
 using CalmeLio.Client.RENBELIX.ClientComponent.Properties;
 using System.Diagnostics;
+using CalmeLio.Common.RENBELIX.EventArgs;
+using CalmeLio.Common.RENBELIX.Core;
 
 namespace CalmeLio.Client.RENBELIX.ClientComponent
 {

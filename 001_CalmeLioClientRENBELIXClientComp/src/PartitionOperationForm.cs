@@ -9,6 +9,8 @@ using CalmeLio.Common.RENBELIX.Common;
 using System.Threading;
 using CalmeLio.Client.RENBELIX.ClientComponent.Properties;
 using System.Diagnostics;
+using CalmeLio.Common.RENBELIX.EventArgs;
+using CalmeLio.Common.RENBELIX.Core;
 
 namespace CalmeLio.Client.RENBELIX.ClientComponent
 {
@@ -115,30 +117,30 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             string accessCode = this.textBoxAccessCode.Text;
 
             // This is the default when none of the mode buttons is checked.
-            operationMode = PartitionOperationMode.AwayMode;
+            operationMode = PartitionOperationMode.Away;
 
             if (this.radioButtonArmedAway.Checked)
             {
-                operationMode = PartitionOperationMode.AwayMode;
+                operationMode = PartitionOperationMode.Away;
             }
 
             if (this.radioButtonArmedStay.Checked)
             {
-                operationMode = PartitionOperationMode.StayMode;
+                operationMode = PartitionOperationMode.Stay;
             }
 
             if (this.radioButtonNoEntryDelay.Checked)
             {
-                operationMode = PartitionOperationMode.NoEntryDelayMode;
+                operationMode = PartitionOperationMode.NoEntryDelay;
             }
 
             if (this.radioButtonArmedWithCode.Checked)
             {
-                operationMode = PartitionOperationMode.ArmedWithCode;
+                operationMode = PartitionOperationMode.WithCode;
             }
             if (this.radioButtonDisarmedWithCode.Checked)
             {
-                operationMode = PartitionOperationMode.DisArmedWitchCode;
+                operationMode = PartitionOperationMode.Disarm;
             }
 
 
@@ -198,7 +200,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             {
                 // The dialog closes only when the panel reports a command in the direction that
                 // was requested. An unrelated confirmation leaves it open and waiting.
-                if (operationMode == PartitionOperationMode.AwayMode || operationMode == PartitionOperationMode.StayMode || operationMode == PartitionOperationMode.ArmedWithCode || operationMode == PartitionOperationMode.NoEntryDelayMode)
+                if (operationMode == PartitionOperationMode.Away || operationMode == PartitionOperationMode.Stay || operationMode == PartitionOperationMode.WithCode || operationMode == PartitionOperationMode.NoEntryDelay)
                 {
                     if (renbelixEvent.IT100IssuedCommandType == IT100IssuedCommandType.ArmingSpecialArmed || renbelixEvent.IT100IssuedCommandType == IT100IssuedCommandType.ArmingWithCodeSpecialArmed || renbelixEvent.IT100IssuedCommandType == IT100IssuedCommandType.ArmingWithNoEntryDelaySpecialArmed)
                     {                        
@@ -208,7 +210,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                     }
                 }
 
-                if (operationMode == PartitionOperationMode.DisArmedWitchCode)
+                if (operationMode == PartitionOperationMode.Disarm)
                 {
                     if (renbelixEvent.IT100IssuedCommandType == IT100IssuedCommandType.DisArmingWithCodeSpecialDisArmed || renbelixEvent.IT100IssuedCommandType == IT100IssuedCommandType.DisArmingWithMasterCodeSpecialDisArmed || renbelixEvent.IT100IssuedCommandType == IT100IssuedCommandType.DisArmingWithSupervisorCodeSpecialDisArmed)
                     {                       

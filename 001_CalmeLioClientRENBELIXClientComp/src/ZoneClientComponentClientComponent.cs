@@ -71,27 +71,27 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
 			// ZoneDisabled.
 			if (stateEnumValue < 0)
 			{
-				if (stateEnumValue == (int)CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.disable_changed)
-					stateEnumValue = (int)CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.disabled;
+				if (stateEnumValue == -2)
+					stateEnumValue = (int)CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Disabled;
 				else
-					stateEnumValue = (int)CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.unknown;
+					stateEnumValue = (int)CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Unknown;
 			}
 
 			if (image == null || defaults == true)
 			{
 				// Any status not listed below, including unknown, falls through to ZoneUnknown.
 				RENBELIXZoneStatus zoneStatuses = (RENBELIXZoneStatus)stateEnumValue;
-				if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.alarm)
+				if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Alarm)
 					return Resources.ZoneAlarm;
-				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.open)
+				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Open)
 					return Resources.ZoneOpen;
-				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.ready)
+				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Normal)
 					return Resources.ZoneReady;
-				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.faulted)
+				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Fault)
 					return Resources.ZoneFault;
-				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.tampered)
+				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Tamper)
 					return Resources.ZoneTamper;
-				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.disabled)
+				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Disabled)
 					return Resources.ZoneDisabled;
 				else
 					return Resources.ZoneUnknown;

@@ -20,6 +20,7 @@ using CalmeLio.Common.HDVR;
 using CalmeLio.Client.HDVR.ClientComponent.Properties;
 using SoftwareHouse.CrossFire.Common.Core;
 using Trace = System.Diagnostics.Trace;
+using VideoCameraType = SoftwareHouse.CrossFire.Common.VideoObjects.CameraTypes;
 
 namespace CalmeLio.Client.HDVR.ClientComponent
 {
@@ -380,7 +381,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
             }
             if (count > 0)
             {
-                int[] listPresetsIDs = this.videoControl.GetPTZPresetIds(count);
+                int[] listPresetsIDs = this.videoControl.GetPTZPresetIds(count).ToArray();
                 foreach (int index in listPresetsIDs)
                 {
                     this.comboBoxPresets.Items.Add(index);
@@ -590,7 +591,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
 
         private void comboBoxPresets_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.videoControl != null)
+            if (this.videoControl != null && comboBoxPresets.SelectedIndex >= 0)
             {
                 string presetName = this.videoControl.GetPTZPresetName(int.Parse(comboBoxPresets.Text));
                 this.textBoxPresetName.Text = presetName;
@@ -1490,7 +1491,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
             resources.ApplyResources(this.videoControl, "videoControl");
             this.videoControl.BackColor = System.Drawing.SystemColors.ControlText;
             this.videoControl.CameraId = 0u;
-            this.videoControl.CamType = SoftwareHouse.CrossFire.Common.VideoObjectDefinitions.VideoCameraType.SpeedDome;
+            this.videoControl.CamType = SoftwareHouse.CrossFire.Common.VideoObjects.CameraTypes.SpeedDome;
             this.videoCameraErrorProvider.SetError(this.videoControl, resources.GetString("videoControl.Error"));
             this.videoCameraHelpProvider.SetHelpKeyword(this.videoControl, resources.GetString("videoControl.HelpKeyword"));
             this.videoCameraHelpProvider.SetHelpNavigator(this.videoControl, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("videoControl.HelpNavigator"))));

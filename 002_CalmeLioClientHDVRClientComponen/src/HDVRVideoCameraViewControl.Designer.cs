@@ -1,5 +1,5 @@
 using System;
-using LanneDex.CrossFire.Client.Core;
+using SoftwareHouse.CrossFire.Client.Core;
 
 namespace CalmeLio.Client.HDVR.ClientComponent
 {
@@ -64,7 +64,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
 			// videoControl1
 			// 
 			this.videoControl1.BackColor = System.Drawing.Color.Transparent;
-			this.videoControl1.CamType = LanneDex.CrossFire.Common.VideoObjectDefinitions.VideoCameraType.SingleCamera;
+			this.videoControl1.CamType = SoftwareHouse.CrossFire.Common.VideoObjects.CameraTypes.SingleCamera;
 			this.videoControl1.IsRetrieveVideo = false;
 			resources.ApplyResources(this.videoControl1, "videoControl1");
 			this.videoControl1.Name = "videoControl1";

@@ -5,16 +5,17 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.VideoClientComponents;
-using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.Objects;
-using LanneDex.CrossFire.Common.VideoObjectDefinitions;
+using SoftwareHouse.CrossFire.Client.Core;
+using SoftwareHouse.CrossFire.Client.VideoClientComponents;
+using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
+using SoftwareHouse.CrossFire.Common.Core;
+using SoftwareHouse.CrossFire.Common.DataServiceLayer;
+using SoftwareHouse.CrossFire.Common.Objects;
+using SoftwareHouse.CrossFire.Common.VideoObjectDefinitions;
 using CalmeLio.Common.HDVR;
 using CalmeLio.Common.HDVR.Objects;
 using HDVRCamera = CalmeLio.Common.HDVR.Objects.HDVRVideoCamera;
+using VideoCameraType = SoftwareHouse.CrossFire.Common.VideoObjects.CameraTypes;
 
 namespace CalmeLio.Client.HDVR.ClientComponent
 {
@@ -342,7 +343,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                     // gives a negative offset, and setting that on the trackbar throws; the catch
                     // below swallows it.
                     int offset = (int)(_currentDateTime - _startTime).TotalSeconds;
-                    recordedVideoCurrentTime.Text = _currentDateTime.ToString("hh:mm:ss");
+                    recordedVideoCurrentTime.Text = _currentDateTime.ToString("HH:mm:ss");
                     if (offset <= recordedVideoTrack.Maximum)
                     {
                         recordedVideoTrack.Value = offset;
@@ -693,6 +694,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                         videoControl1.UserName = userName;
 
                         videoControl1.Port = server.RemotePort;
+                        videoControl1.OriginalCameraID = Convert.ToUInt32(camera.Number);
                         // The password is applied only when one is stored. A server with no
                         // password leaves the new control's password unset.
                         if (server.Password != null)
@@ -1046,7 +1048,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
 		private void VideoLossEvent(object sender, EventArgs eventArgs)
 		{
 			var args = eventArgs as ObjectChangedEventArgs;
-			foreach (LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs aux in args.ChangedProperties)
+			foreach (SoftwareHouse.CrossFire.Common.Core.PropertyChangedEventArgs aux in args.ChangedProperties)
 			{
 				if (aux.Property == "Videoloss")
 				{

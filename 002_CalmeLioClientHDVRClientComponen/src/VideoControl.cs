@@ -11,6 +11,7 @@ using SoftwareHouse.CrossFire.Common.DataServiceLayer;
 using SoftwareHouse.CrossFire.Common.VideoObjectDefinitions;
 using CalmeLio.Common.HDVR;
 using CalmeLio.Common.HDVR.Objects;
+using VideoCameraType = SoftwareHouse.CrossFire.Common.VideoObjects.CameraTypes;
 
 namespace CalmeLio.Client.HDVR.ClientComponent
 {
@@ -970,10 +971,9 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                 collectionCam = ClientServerConnection.Instance.FindCollection(typeof(HDVRServerConfig), "ServerID = ?", ((HDVRVideoCamera)((System.Collections.Generic.IList<DataServiceObject>)collection)[0]).ServerID) as IDataServiceCollection;
             } 
             
-            if (collectionCam != null)
+            if (collectionCam != null && collectionCam.Count > 0)
             {
-                // Only the first matching config is used. An empty collection here would make the
-                // index throw.
+                // Only the first matching config is used.
                 retryTime = ((HDVRServerConfig)((System.Collections.Generic.IList<DataServiceObject>)collectionCam)[0]).Timeout;
             }
 

@@ -40,7 +40,12 @@ namespace SoftwareHouse.CrossFire.Common.VideoObjects
     public enum CameraTypes
     {
         Analogue = 0,
-        IP = 1
+        IP = 1,
+        VideoCamera = Analogue,
+        SpeedDome = IP,
+        PTZ = 2,
+        Fixed = 3,
+        SingleCamera = 4
     }
 
     public enum VideoCameraAlarm
