@@ -58,15 +58,15 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
         /// </summary>
         public override Image StateImage(string stateCode)
         {
-            if (stateCode == TelmerioDDSOnlineStatus.Disabled.ToString())
+            if (stateCode == TelmerioDDSOnlineStatus.DDSDisabled.ToString())
                 return CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.Disabled;
             else if (stateCode == TelmerioDDSOnlineStatus.Online.ToString())
                 return CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.online;
             else if (stateCode == TelmerioDDSOnlineStatus.Offline.ToString())
                 return CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.offline;
-            else if (stateCode == JournalLogObjectChangeStateCodes.ClientComponentObjectStateUpdated.ToString())
+            else if (stateCode == JournalLogObjectChangeStateCodes.Online.ToString())
                 return CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.online;
-            else if (stateCode == JournalLogDeviceStateCodes.JournalLogStateDeviceOnline.ToString())
+            else if (stateCode == JournalLogObjectChangeStateCodes.Online.ToString())
                 return CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.online;
             else
                 return CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.unknown;
@@ -106,7 +106,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                 // An integer outside the enum's defined values casts without error and falls
                 // through to the unknown icon.
                 TelmerioDDSOnlineStatus state = (TelmerioDDSOnlineStatus)stateEnumValue;
-                if (state == TelmerioDDSOnlineStatus.Disabled)
+                if (state == TelmerioDDSOnlineStatus.DDSDisabled)
                     return CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.Disabled;
                 else if (state == TelmerioDDSOnlineStatus.Online)
                     return CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.online;

@@ -291,10 +291,10 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             this.ccureFloorColumn.DialogType = SelectionControlType.ListView;
 
             this.doorTypeColumn.Items.Add(TelmerioDoorType.Front.ToString());
-            this.doorTypeColumn.Items.Add(TelmerioDoorType.Back.ToString());
+            this.doorTypeColumn.Items.Add(TelmerioDoorType.Rear.ToString());
 
             this.floorDoorTypeColumn.Items.Add(TelmerioDoorType.Front.ToString());
-            this.floorDoorTypeColumn.Items.Add(TelmerioDoorType.Back.ToString());
+            this.floorDoorTypeColumn.Items.Add(TelmerioDoorType.Rear.ToString());
 
             dataGridViewFloorMapping.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(dataGridViewFloorMapping_EditingControlShowing);
  
@@ -759,7 +759,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
 
             //ICD version 1 door type should be blank and unmodify
             if (_telmerioDDS.ICDVersion == "1" && dataGridViewFloorMapping.Rows[iRow].Cells[4].Value.ToString() ==
-                TelmerioDoorType.Back.ToString())
+                TelmerioDoorType.Rear.ToString())
             {
                 dataGridViewFloorMapping.Rows[iRow].DefaultCellStyle.BackColor = Color.Gray;
                 dataGridViewFloorMapping.Rows[iRow].DefaultCellStyle.SelectionBackColor = Color.Gray;
@@ -827,7 +827,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                     }
                     else
                     {
-                        defaultFloorDSO.DoorType = TelmerioDoorType.Back;
+                        defaultFloorDSO.DoorType = TelmerioDoorType.Rear;
                     }
                     // These unboxing casts need each check-box cell to hold a bool.
                     // FillDefaultFloorGrid always fills them from the object.
@@ -914,7 +914,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                     }
                     else
                     {
-                        TelmerioFloorMappingDSO.DoorType = TelmerioDoorType.Back;
+                        TelmerioFloorMappingDSO.DoorType = TelmerioDoorType.Rear;
                     }
                 }
                 catch (DataServiceException)

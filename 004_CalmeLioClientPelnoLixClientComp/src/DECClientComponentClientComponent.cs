@@ -34,7 +34,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
 
             Executors.Add(NewExecutor.ExecutorKeyName, new NewExecutor());
             Executors.Add(EditExecutor.ExecutorKeyName, new EditExecutor());
-            Executors.Add(DeleteExecutor.ExecutorKeyName, new DeleteExecutor());
+            Executors.Add(DeleteExecutor.ExecutorKeyName, new DeleteDECExecutor());
             // The key is the executor's full type name, the same key form used for the log-search
             // executors.
             Executors.Add(typeof(DECManualExecutor).FullName, new DECManualExecutor());

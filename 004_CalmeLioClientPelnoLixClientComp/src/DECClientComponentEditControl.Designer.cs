@@ -127,12 +127,9 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             this.GeneralPage.Controls.Add(this.groupBoxLocation);
             this.GeneralPage.Controls.Add(this.groupBoxTCPIPOptions);
             this.GeneralPage.Controls.Add(this.groupBoxOperationalModes);
-            this.DECComponentErrorProvider.SetError(this.GeneralPage, resources.GetString("GeneralPage.Error"));
             this.DECComponentHelpProvider.SetHelpKeyword(this.GeneralPage, resources.GetString("GeneralPage.HelpKeyword"));
             this.DECComponentHelpProvider.SetHelpNavigator(this.GeneralPage, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("GeneralPage.HelpNavigator"))));
             this.DECComponentHelpProvider.SetHelpString(this.GeneralPage, resources.GetString("GeneralPage.HelpString"));
-            this.DECComponentErrorProvider.SetIconAlignment(this.GeneralPage, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("GeneralPage.IconAlignment"))));
-            this.DECComponentErrorProvider.SetIconPadding(this.GeneralPage, ((int)(resources.GetObject("GeneralPage.IconPadding"))));
             this.GeneralPage.Name = "GeneralPage";
             this.DECComponentHelpProvider.SetShowHelp(this.GeneralPage, ((bool)(resources.GetObject("GeneralPage.ShowHelp"))));
             this.DECComponentToolTip.SetToolTip(this.GeneralPage, resources.GetString("GeneralPage.ToolTip"));
@@ -346,12 +343,9 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             this.AllowedFloorsTabPage.Controls.Add(this.lbl_UseButtonToConfigAllowedFloor);
             this.AllowedFloorsTabPage.Controls.Add(this.groupBoxAllowedRearFloors);
             this.AllowedFloorsTabPage.Controls.Add(this.groupBoxFrontFloors);
-            this.DECComponentErrorProvider.SetError(this.AllowedFloorsTabPage, resources.GetString("AllowedFloorsTabPage.Error"));
             this.DECComponentHelpProvider.SetHelpKeyword(this.AllowedFloorsTabPage, resources.GetString("AllowedFloorsTabPage.HelpKeyword"));
             this.DECComponentHelpProvider.SetHelpNavigator(this.AllowedFloorsTabPage, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("AllowedFloorsTabPage.HelpNavigator"))));
             this.DECComponentHelpProvider.SetHelpString(this.AllowedFloorsTabPage, resources.GetString("AllowedFloorsTabPage.HelpString"));
-            this.DECComponentErrorProvider.SetIconAlignment(this.AllowedFloorsTabPage, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("AllowedFloorsTabPage.IconAlignment"))));
-            this.DECComponentErrorProvider.SetIconPadding(this.AllowedFloorsTabPage, ((int)(resources.GetObject("AllowedFloorsTabPage.IconPadding"))));
             this.AllowedFloorsTabPage.Name = "AllowedFloorsTabPage";
             this.DECComponentHelpProvider.SetShowHelp(this.AllowedFloorsTabPage, ((bool)(resources.GetObject("AllowedFloorsTabPage.ShowHelp"))));
             this.DECComponentToolTip.SetToolTip(this.AllowedFloorsTabPage, resources.GetString("AllowedFloorsTabPage.ToolTip"));
@@ -698,12 +692,9 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             // 
             resources.ApplyResources(this.TriggerTabPage, "TriggerTabPage");
             this.TriggerTabPage.Controls.Add(this.groupBoxTriggers);
-            this.DECComponentErrorProvider.SetError(this.TriggerTabPage, resources.GetString("TriggerTabPage.Error"));
             this.DECComponentHelpProvider.SetHelpKeyword(this.TriggerTabPage, resources.GetString("TriggerTabPage.HelpKeyword"));
             this.DECComponentHelpProvider.SetHelpNavigator(this.TriggerTabPage, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("TriggerTabPage.HelpNavigator"))));
             this.DECComponentHelpProvider.SetHelpString(this.TriggerTabPage, resources.GetString("TriggerTabPage.HelpString"));
-            this.DECComponentErrorProvider.SetIconAlignment(this.TriggerTabPage, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("TriggerTabPage.IconAlignment"))));
-            this.DECComponentErrorProvider.SetIconPadding(this.TriggerTabPage, ((int)(resources.GetObject("TriggerTabPage.IconPadding"))));
             this.TriggerTabPage.Name = "TriggerTabPage";
             this.DECComponentHelpProvider.SetShowHelp(this.TriggerTabPage, ((bool)(resources.GetObject("TriggerTabPage.ShowHelp"))));
             this.DECComponentToolTip.SetToolTip(this.TriggerTabPage, resources.GetString("TriggerTabPage.ToolTip"));
@@ -728,12 +719,9 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             // 
             resources.ApplyResources(this.StatusTabPage, "StatusTabPage");
             this.StatusTabPage.Controls.Add(this.groupBoxStatus);
-            this.DECComponentErrorProvider.SetError(this.StatusTabPage, resources.GetString("StatusTabPage.Error"));
             this.DECComponentHelpProvider.SetHelpKeyword(this.StatusTabPage, resources.GetString("StatusTabPage.HelpKeyword"));
             this.DECComponentHelpProvider.SetHelpNavigator(this.StatusTabPage, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("StatusTabPage.HelpNavigator"))));
             this.DECComponentHelpProvider.SetHelpString(this.StatusTabPage, resources.GetString("StatusTabPage.HelpString"));
-            this.DECComponentErrorProvider.SetIconAlignment(this.StatusTabPage, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("StatusTabPage.IconAlignment"))));
-            this.DECComponentErrorProvider.SetIconPadding(this.StatusTabPage, ((int)(resources.GetObject("StatusTabPage.IconPadding"))));
             this.StatusTabPage.Name = "StatusTabPage";
             this.DECComponentHelpProvider.SetShowHelp(this.StatusTabPage, ((bool)(resources.GetObject("StatusTabPage.ShowHelp"))));
             this.DECComponentToolTip.SetToolTip(this.StatusTabPage, resources.GetString("StatusTabPage.ToolTip"));

@@ -639,7 +639,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                     }
                 }
                 // The address ending cannot be changed while the DEC is connected.
-                if (_otisdec.OnlineStatus == TelmerioOnlineStatus.Connected)
+                if (_otisdec.OnlineStatus == TelmerioOnlineStatus.Online)
                 {
                     comboBoxDECIPEnd.Enabled = false;
                 }

@@ -32,7 +32,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
         public override void RegisterExecutors()
         {
             // DeleteExecutor is removed first and then added back below. This resets it to a fresh
-            // DeleteExecutor instance and avoids a duplicate-key add.
+            // DeleteDESExecutor instance and avoids a duplicate-key add.
             this.Executors.Remove("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.DeleteExecutor");
             this.Executors.Remove("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ViewExecutor");
             this.Executors.Remove("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.PopupViewExecutor");
@@ -41,7 +41,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             this.Executors.Remove("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.AddToGroupExecutor");
             this.Executors.Add("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.NewExecutor", new NewExecutor());
             this.Executors.Add("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.EditExecutor", new EditExecutor());
-            this.Executors.Add("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.DeleteExecutor", new DeleteExecutor());
+            this.Executors.Add("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.DeleteExecutor", new DeleteDESExecutor());
             this.Executors.Add(typeof(FindInAuditLogExecutor).FullName, new FindInAuditLogExecutor(true));
             this.Executors.Add(typeof(FindInJournalLogExecutor).FullName, new FindInJournalLogExecutor(false));
 

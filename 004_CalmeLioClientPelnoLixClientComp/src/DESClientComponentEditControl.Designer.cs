@@ -119,12 +119,9 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             resources.ApplyResources(this.GeneralPage, "GeneralPage");
             this.GeneralPage.Controls.Add(this.groupBoxDeviceType);
             this.GeneralPage.Controls.Add(this.groupBoxTCPIPOptions);
-            this.DESComponentErrorProvider.SetError(this.GeneralPage, resources.GetString("GeneralPage.Error"));
             this.DESComponentHelpProvider.SetHelpKeyword(this.GeneralPage, resources.GetString("GeneralPage.HelpKeyword"));
             this.DESComponentHelpProvider.SetHelpNavigator(this.GeneralPage, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("GeneralPage.HelpNavigator"))));
             this.DESComponentHelpProvider.SetHelpString(this.GeneralPage, resources.GetString("GeneralPage.HelpString"));
-            this.DESComponentErrorProvider.SetIconAlignment(this.GeneralPage, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("GeneralPage.IconAlignment"))));
-            this.DESComponentErrorProvider.SetIconPadding(this.GeneralPage, ((int)(resources.GetObject("GeneralPage.IconPadding"))));
             this.GeneralPage.Name = "GeneralPage";
             this.DESComponentHelpProvider.SetShowHelp(this.GeneralPage, ((bool)(resources.GetObject("GeneralPage.ShowHelp"))));
             this.DESComponentToolTip.SetToolTip(this.GeneralPage, resources.GetString("GeneralPage.ToolTip"));
@@ -343,12 +340,9 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             // 
             resources.ApplyResources(this.SegmentTabPage, "SegmentTabPage");
             this.SegmentTabPage.Controls.Add(this.groupBoxSegmentConfiguration);
-            this.DESComponentErrorProvider.SetError(this.SegmentTabPage, resources.GetString("SegmentTabPage.Error"));
             this.DESComponentHelpProvider.SetHelpKeyword(this.SegmentTabPage, resources.GetString("SegmentTabPage.HelpKeyword"));
             this.DESComponentHelpProvider.SetHelpNavigator(this.SegmentTabPage, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("SegmentTabPage.HelpNavigator"))));
             this.DESComponentHelpProvider.SetHelpString(this.SegmentTabPage, resources.GetString("SegmentTabPage.HelpString"));
-            this.DESComponentErrorProvider.SetIconAlignment(this.SegmentTabPage, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("SegmentTabPage.IconAlignment"))));
-            this.DESComponentErrorProvider.SetIconPadding(this.SegmentTabPage, ((int)(resources.GetObject("SegmentTabPage.IconPadding"))));
             this.SegmentTabPage.Name = "SegmentTabPage";
             this.DESComponentHelpProvider.SetShowHelp(this.SegmentTabPage, ((bool)(resources.GetObject("SegmentTabPage.ShowHelp"))));
             this.DESComponentToolTip.SetToolTip(this.SegmentTabPage, resources.GetString("SegmentTabPage.ToolTip"));
@@ -540,12 +534,9 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             // 
             resources.ApplyResources(this.TriggersTabPage, "TriggersTabPage");
             this.TriggersTabPage.Controls.Add(this.groupBoxTriggers);
-            this.DESComponentErrorProvider.SetError(this.TriggersTabPage, resources.GetString("TriggersTabPage.Error"));
             this.DESComponentHelpProvider.SetHelpKeyword(this.TriggersTabPage, resources.GetString("TriggersTabPage.HelpKeyword"));
             this.DESComponentHelpProvider.SetHelpNavigator(this.TriggersTabPage, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("TriggersTabPage.HelpNavigator"))));
             this.DESComponentHelpProvider.SetHelpString(this.TriggersTabPage, resources.GetString("TriggersTabPage.HelpString"));
-            this.DESComponentErrorProvider.SetIconAlignment(this.TriggersTabPage, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("TriggersTabPage.IconAlignment"))));
-            this.DESComponentErrorProvider.SetIconPadding(this.TriggersTabPage, ((int)(resources.GetObject("TriggersTabPage.IconPadding"))));
             this.TriggersTabPage.Name = "TriggersTabPage";
             this.DESComponentHelpProvider.SetShowHelp(this.TriggersTabPage, ((bool)(resources.GetObject("TriggersTabPage.ShowHelp"))));
             this.DESComponentToolTip.SetToolTip(this.TriggersTabPage, resources.GetString("TriggersTabPage.ToolTip"));
@@ -571,12 +562,9 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             resources.ApplyResources(this.StatusTabPage, "StatusTabPage");
             this.StatusTabPage.Controls.Add(this.groupBoxDECStatus);
             this.StatusTabPage.Controls.Add(this.groupBoxStatus);
-            this.DESComponentErrorProvider.SetError(this.StatusTabPage, resources.GetString("StatusTabPage.Error"));
             this.DESComponentHelpProvider.SetHelpKeyword(this.StatusTabPage, resources.GetString("StatusTabPage.HelpKeyword"));
             this.DESComponentHelpProvider.SetHelpNavigator(this.StatusTabPage, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("StatusTabPage.HelpNavigator"))));
             this.DESComponentHelpProvider.SetHelpString(this.StatusTabPage, resources.GetString("StatusTabPage.HelpString"));
-            this.DESComponentErrorProvider.SetIconAlignment(this.StatusTabPage, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("StatusTabPage.IconAlignment"))));
-            this.DESComponentErrorProvider.SetIconPadding(this.StatusTabPage, ((int)(resources.GetObject("StatusTabPage.IconPadding"))));
             this.StatusTabPage.Name = "StatusTabPage";
             this.DESComponentHelpProvider.SetShowHelp(this.StatusTabPage, ((bool)(resources.GetObject("StatusTabPage.ShowHelp"))));
             this.DESComponentToolTip.SetToolTip(this.StatusTabPage, resources.GetString("StatusTabPage.ToolTip"));

@@ -918,7 +918,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                 // Asks the server to read the segments from the device. The reply comes through
                 // ShowSegment when the operation reaches Completed. Failures are only traced, and
                 // the user sees nothing.
-                ServerResult theResult = ClientServerConnection.Instance.UpdateObject(_telmerioDES.ObjectKey, new string[] { "SegmentOperation" }, new Object[] { SegmentOperation.Download });
+                ServerResult theResult = ClientServerConnection.Instance.UpdateObject(_telmerioDES.ObjectKey, new string[] { "SegmentOperation" }, new Object[] { SegmentOperation.Request });
                 if (theResult.Fault != null)
                 {
                     Trace.WriteLine(theResult.Fault);
@@ -995,13 +995,13 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             if(telmerioDES != null)
             {
                 _telmerioDES = telmerioDES;
-                // Only a SegmentOperation change to Completed reloads the grid. The callback may
+                // Only a SegmentOperation change to Downloaded reloads the grid. The callback may
                 // arrive off the UI thread, so the reload is sent through Invoke, and skipped once
                 // the control is disposed.
                 for (int i = 0; i < args.ChangedProperties.Length; i++)
                 {
                     SoftwareHouse.CrossFire.Common.Core.PropertyChangedEventArgs property = args.ChangedProperties.GetValue(i) as SoftwareHouse.CrossFire.Common.Core.PropertyChangedEventArgs;
-                    if (property.Property == "SegmentOperation" && (SegmentOperation)property.NewValue == SegmentOperation.Completed)
+                    if (property.Property == "SegmentOperation" && (SegmentOperation)property.NewValue == SegmentOperation.Downloaded)
                     {
                         UpdateSegmentViewDelegate theDelegate = UpdateSegmentTab;
                         if (!this.IsDisposed)

@@ -55,7 +55,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             }
             else if (1 == this.comboBoxElevatorDoorType.SelectedIndex)
             {
-                doorType = TelmerioDoorType.Back;
+                doorType = TelmerioDoorType.Rear;
             }
 
             DECManualActionEventArgs e1 = new DECManualActionEventArgs(typeof(TelmerioDEC),floorNumber,doorType);

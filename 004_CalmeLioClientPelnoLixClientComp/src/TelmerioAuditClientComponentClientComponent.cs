@@ -45,11 +45,11 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
         /// </summary>
         public override Image StateImage(string stateCode)
         {
-            if(stateCode == JournalLogDeviceStateCodes.Online.ToString())
+            if(stateCode == JournalLogObjectChangeStateCodes.Online.ToString())
             {
                 return Properties.Resources.online;
             }
-            if(stateCode == JournalLogDeviceStateCodes.Offline.ToString())
+            if(stateCode == JournalLogObjectChangeStateCodes.Offline.ToString())
             {
                 return Properties.Resources.offline;
             }

@@ -235,7 +235,9 @@ namespace ClientHost
             var broadcast = executor as IBroadcastExecutor;
             EventHandler<BroadcastExecutorEventArgs> invoked = (s, e) =>
             {
-                IExecutor other = component.Executors[e.ExecutorKey];
+                // An executor the component took off its menu is still the host's to run.
+                Type hostExecutor = typeof(PlatformClientComponent).Assembly.GetType(e.ExecutorKey);
+                IExecutor other = component.Executors[e.ExecutorKey] ?? (hostExecutor == null ? null : Activator.CreateInstance(hostExecutor) as IExecutor);
                 if (other != null)
                     Run(component, other);
             };

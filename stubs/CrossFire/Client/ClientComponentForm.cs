@@ -90,6 +90,9 @@ namespace SoftwareHouse.CrossFire.Client.ClientComponentsFramework
                 builder.DataObject = obj;
                 ClientComponentFormBehavior behavior = builder.Behavior;
                 checkBoxMaintenanceMode.Visible = behavior == null || behavior.ShowMaintenanceMode;
+                // The host form's partition selector starts a new object in the default partition.
+                if (behavior != null && behavior.PartitionEnabled && obj.State == ObjectState.New && obj["PartitionID"] == null)
+                    obj["PartitionID"] = 1;
                 GiveErrorProvider(control, builder.ComponentErrorProvider);
             }
             control.Dock = DockStyle.Fill;
@@ -149,6 +152,7 @@ namespace SoftwareHouse.CrossFire.Client.ClientComponentsFramework
         /// in the object's Container), Saved; returns true when the object was stored.</summary>
         public bool Save()
         {
+            ValidateChildren();
             errorLabel.Text = "";
             DataObject.Name = nameTextBox.Text;
             DataObject.Enabled = enabledCheckBox.Checked;
