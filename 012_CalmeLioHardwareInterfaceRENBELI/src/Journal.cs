@@ -77,7 +77,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     journaling.PrimaryObjectType = typeof(RENBELIXPanel).FullName;
                     journaling.PrimaryObjectName = ((RENBELIXPanel)primaryObject).Name;
                     // The message key is the enum's full type name joined to the value name by
-                    // "_", e.g. the RENBELIXPanelStatus full name + "_Connected". The int is the
+                    // "_", e.g. the RENBELIXPanelStatus full name + "_Online". The int is the
                     // matching format id, so the key and the id must change together.
                     journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(RENBELIXPanelStatus).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
                     ServerResult serverResult = journaling.Send();
@@ -788,7 +788,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                             num = 40;
                             break;
                         // The cases are listed out of numeric order, but the mapping is the same
-                        // as in the other overload: Programmer 37, Installer 38.
+                        // as in the other overload: WirelessKeyLowBatteryTrouble 37, its restore 38.
                         case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTrouble:
                             num = 37;
                             break;

@@ -72,7 +72,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
         /// Same fault-then-exception handling as PersistObject. The keys and values arrays are
         /// matched by position.
         /// </summary>
-        internal static ServerResult UpdateObjectToDb(ObjectKey key, string[] keys, object[] values)
+        internal static ServerResult UpdateObjectToDb(ObjectKey key, string[] keys, params object[] values)
         {
             var result= ClientServerConnection.Instance.UpdateObject(key, keys, values);
 

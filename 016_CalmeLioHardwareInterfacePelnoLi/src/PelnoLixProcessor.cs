@@ -39,7 +39,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             // All statuses are reset at startup because the stored values may be left over from a
             // previous run. Real statuses come in later through online messages.
             _dds.OnlineStatus = TelmerioDDSOnlineStatus.Offline;
-            Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] { "OnlineStatus" }), new object[] { _dds.OnlineStatus });
+            Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] { "OnlineStatus" }), _dds.OnlineStatus);
             var desCollection = ClientServerConnection.Instance.FindCollection(typeof(TelmerioDES), "DDSID=?", _ddsId) as IDataServiceCollection;
             desCollection.LoadContainerOnEnumeration = false;
             var desList = desCollection.Cast<TelmerioDES>().ToList();
@@ -47,7 +47,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             foreach (var des in desList)
             {
                 des.OnlineStatus = TelmerioOnlineStatus.Offline;
-                Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "OnlineStatus" }), new object[] { des.OnlineStatus });
+                Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "OnlineStatus" }), des.OnlineStatus);
                 // journal is false here, so resetting statuses at startup writes no journal
                 // entries.
                 SetAllDecState(des, TelmerioOnlineStatus.Offline, false);
@@ -249,7 +249,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             {
                 _dds.OnlineStatus = TelmerioDDSOnlineStatus.DDSDisabled;
             }
-            Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] { "OnlineStatus" }), new object[] { _dds.OnlineStatus });
+            Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] { "OnlineStatus" }), _dds.OnlineStatus);
 
 
 
@@ -262,7 +262,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             foreach (var des in desList)
             {
                 des.OnlineStatus = TelmerioOnlineStatus.Unknown;
-                Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "OnlineStatus" }), new object[] { des.OnlineStatus });
+                Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "OnlineStatus" }), des.OnlineStatus);
                 // Unknown rather than Offline is used here, because with the driver stopped there
                 // is no way to know the real state.
                 SetAllDecState(des, TelmerioOnlineStatus.Unknown, false);
@@ -570,7 +570,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                         // changed.
                         if (dec.State != ObjectState.New)
                         {
-                            Helper.UpdateObjectToDb(dec.ObjectKey, (new[] { "OnlineStatus" }), new object[] { dec.OnlineStatus });
+                            Helper.UpdateObjectToDb(dec.ObjectKey, (new[] { "OnlineStatus" }), dec.OnlineStatus);
                         }
 
                         // A journal entry is written only on a real transition, so a status
@@ -681,7 +681,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                 // database update for every DES message.
                 if (_dds.OnlineStatus != oldStatus)
                 {
-                    Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] { "OnlineStatus" }), new object[] { _dds.OnlineStatus });
+                    Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] { "OnlineStatus" }), _dds.OnlineStatus);
                 }
             }
         }
@@ -691,7 +691,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             try
             {
                 _dds.ICDVersion = ((int) _presentationLayer.SessionLayerHandler.ICDVersion).ToString();
-                Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] {"ICDVersion"}), new object[] { _dds.ICDVersion });
+                Helper.UpdateObjectToDb(_dds.ObjectKey, (new[] {"ICDVersion"}), _dds.ICDVersion);
             }
             catch (Exception ex)
             {
@@ -1084,13 +1084,13 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                             message.IPAddress = des.CurrentIPAddress;
                             _presentationLayer.SendMessageToDES(message);
                             des.SegmentOperation = SegmentOperation.None;
-                            Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "SegmentOperation" }), new object[] { des.SegmentOperation });
+                            Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "SegmentOperation" }), des.SegmentOperation);
                         }
                         else if (des.SegmentOperation == SegmentOperation.Update)
                         {
                             SendUpdateSegmentMessage(des);
                             des.SegmentOperation = SegmentOperation.None;
-                            Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "SegmentOperation" }), new object[] { des.SegmentOperation });
+                            Helper.UpdateObjectToDb(des.ObjectKey, (new[] { "SegmentOperation" }), des.SegmentOperation);
                         }
                     }
                     else
@@ -1173,7 +1173,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             {
                 var old = dec.OnlineStatus;
                 dec.OnlineStatus = status;
-                Helper.UpdateObjectToDb(dec.ObjectKey, (new[] { "OnlineStatus" }), new object[] { dec.OnlineStatus });
+                Helper.UpdateObjectToDb(dec.ObjectKey, (new[] { "OnlineStatus" }), dec.OnlineStatus);
                 // Journal entries are written only when asked for and only for real changes.
                 if (needJournal && status != old)
                 {

@@ -16,8 +16,6 @@ namespace SoftwareHouse.CrossFire.Common.DataServiceLayer
         public bool IsView { get; private set; }
 
         public PersistentClassAttribute(string tableName, bool isView) { TableName = tableName; IsView = isView; }
-
-        public PersistentClassAttribute(string tableName) : this(tableName, false) { }
     }
 
     /// <summary>Marks a stored property: its column and type. The data file keeps these properties.</summary>
@@ -49,8 +47,6 @@ namespace SoftwareHouse.CrossFire.Common.DataServiceLayer
     public partial class CacheExemptAttribute : Attribute
     {
         public CacheExemptAttribute() { }
-
-        public CacheExemptAttribute(bool exempt) { }
     }
 
     /// <summary>A property shown by the name of another object looked up by id.</summary>

@@ -39,8 +39,6 @@ namespace SoftwareHouse.CrossFire.Common.Shared
     public static partial class PlatformValues
     {
         public static readonly DateTime MinDate = new DateTime(1900, 1, 1);
-
-        public static readonly DateTime MaxDate = new DateTime(9999, 12, 31);
     }
 }
 

@@ -6,7 +6,7 @@
 // with the installer-menu screens the driver's sync reads, and answers from that state: poll 000,
 // status 001 (650-655 per partition, 601/603/605/609 per zone), set time 010, command output 020
 // (660), arm 030-033 (656, 652, 700/701 or 670/672/673), disarm 040 (655, 750), time broadcast 056
-// (550), virtual keypad 058 (901 LCD, 903 LEDs), alarm keys 060 / keypad F A P (621-626), keys 070,
+// (550), virtual keypad 058 (901 LCD, 903 LEDs), keys 070 (keypad F A P: 621-626),
 // baud rate 080 (580), code 200 (670 when wrong). Each line
 // typed on its standard input is sent to the driver as a frame (checksum and CRLF added); panel
 // events typed that way (601-610, 650-655) also change the kept state. Everything received and sent
@@ -201,14 +201,6 @@ namespace RENBELIXPanelStandIn
                             ShowLcd(_lcd);
                         }
                     }
-                    return true;
-                case "060":
-                    if (data != "F" && data != "A" && data != "P")
-                    {
-                        return false;
-                    }
-                    Send("500" + code);
-                    KeyAlarm(data[0]);
                     return true;
                 case "070":
                     if (data.Length != 1)

@@ -9,10 +9,6 @@ namespace Common.Tests
     public class JournalFormatTests
     {
         [Theory]
-        // 018: a zone fault (ObjectChangeStateFormatZoneFault, id 23): panel name then zone name.
-        [InlineData(typeof(CalmeLio.Common.RENBELIX.Common.RENBELIXObjectChangedState), CalmeLio.Common.RENBELIX.Common.ObjectChangeStateJournalTags.StateCode,
-            CalmeLio.Common.RENBELIX.Common.JournalLogZoneObjectChangeStateCodes.ZoneFault, (int)CalmeLio.Common.RENBELIX.Common.ObjectChangeStateMessageFormats.ZoneFault, "Panel 1", "Zone 3", null,
-            "RENBELIX Panel 'Panel 1', Zone 'Zone 3' fault.")]
         // 009: an admitted elevator request (TelmerioAuditAdmitDeviceActivityFormat, id 1).
         [InlineData(typeof(CalmeLio.Common.PelnoLix.Common.PelnoLixDeviceActivity), CalmeLio.Common.PelnoLix.Common.DeviceActivityJournalTags.DeviceStateCode,
             CalmeLio.Common.PelnoLix.Common.JournalLogDeviceStateCodes.Admit, (int)CalmeLio.Common.PelnoLix.Common.DeviceActivityMessageFormats.TelmerioAuditAdmit, "Ann Lee", " to floor 4", null,

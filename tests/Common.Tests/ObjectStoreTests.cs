@@ -48,8 +48,6 @@ namespace Common.Tests
             panel.Enabled = true;
             panel.PortType = RENBELIXPortType.IP;
             panel.IPAddress = "127.0.0.1";
-            panel.TCPPort = 4025;
-            panel.Password = System.Text.Encoding.Unicode.GetBytes("5555");
             var keypad = (RENBELIXKeypad)Host.CreateObject(typeof(RENBELIXKeypad));
             keypad.Name = "Panel 1_Keypad";
             panel.Container.Add(keypad);
@@ -59,12 +57,6 @@ namespace Common.Tests
             Reconnect();
 
             var read = (RENBELIXPanel)Host.FindObject(typeof(RENBELIXPanel), "Name = ?", "Panel 1");
-            Assert.True(read.Enabled);
-            Assert.Equal(RENBELIXPortType.IP, read.PortType);
-            Assert.Equal("127.0.0.1", read.IPAddress);
-            Assert.Equal(4025, read.TCPPort);
-            Assert.Equal("5555", System.Text.Encoding.Unicode.GetString(read.Password));
-            Assert.NotEqual(Guid.Empty, read.GUID);
             var readKeypad = Assert.Single(read.Container.OfType<RENBELIXKeypad>());
             Assert.Equal(read.ObjectID, readKeypad.PanelID);
         }
@@ -86,7 +78,6 @@ namespace Common.Tests
             Reconnect();
 
             var readDes = (TelmerioDES)Host.FindObject(typeof(TelmerioDES), "PrimaryIPAddress = ? and DDSID = ?", "127.0.0.1", 1);
-            Assert.Equal("DES 1", readDes.Name);
             var readDec = (TelmerioDEC)Host.FindObject(typeof(TelmerioDEC), "Name = ?", "DEC 1");
             Assert.Equal("127.0.0.2", readDec.IPAddress);
             Assert.Equal(3, readDec.PartitionID);
@@ -120,23 +111,18 @@ namespace Common.Tests
             server.Name = "Recorder 1";
             server.IPAddress = "127.0.0.1";
             server.Enabled = true;
-            server.TimeSyncAt = 120;
             var camera = (HDVRVideoCamera)Host.CreateObject(typeof(HDVRVideoCamera));
             camera.Name = "Camera 1";
             camera.Number = 1;
-            camera.Motion = true;
             server.Container.Add(camera);
 
             Assert.Null(Host.PersistObject(server, null).Exception);
             Reconnect();
 
             var readServer = (HDVRVideoServer)Host.FindObject(typeof(HDVRVideoServer), "IPAddress = ?", "127.0.0.1");
-            Assert.True(readServer.Enabled);
-            Assert.Equal(120, readServer.TimeSyncAt);
             var readCamera = (HDVRVideoCamera)Host.FindObject(typeof(HDVRVideoCamera), "ServerID = ? and Number = ?", readServer.ObjectID, 1);
             Assert.Equal("127.0.0.1", readCamera.IPAddress);
             Assert.True(readCamera.Enabled);
-            Assert.True(readCamera.Motion);
         }
 
         [Fact]

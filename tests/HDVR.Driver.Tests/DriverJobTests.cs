@@ -90,15 +90,15 @@ namespace HDVR.Driver.Tests
         public void H4_RecordSetsALinkedSoftTriggerAndResetsItAfterThePostAlarmTime()
         {
             short port = StandIn.FreePort();
+            StandIn.SetVersion(port, "3.5");
             HostData.Load(port);
-            var session = new HDVRSessionProcessor(new HDVRVideoObjectProcessor(), HostData.Server());
+            var processor = new HDVRVideoObjectProcessor();
             try
             {
+                // The host's record action reaches the recorder's session (opened by the poll).
+                processor.PollServers();
                 var started = DateTime.Now;
-                using (var command = new Command(StandIn.Ip, port, "admin", "admin"))
-                {
-                    session.BeginRecord(1, 10, 2, command);
-                }
+                processor.RecordCamera(HostData.Camera(), 2, 10);
                 Assert.Contains("CC9000DoRecording_1_10_5 high=1 linked=1 camera=1 pre=10 post=5", StandIn.State(port));
                 Assert.True(HostData.WaitFor(() => StandIn.State(port).Contains("CC9000DoRecording_1_10_5 high=0")));
                 Assert.InRange((DateTime.Now - started).TotalSeconds, 1.9, 6.5);
@@ -106,7 +106,7 @@ namespace HDVR.Driver.Tests
             }
             finally
             {
-                session.Close();
+                processor.Shutdown();
             }
         }
 

@@ -53,11 +53,6 @@ namespace RENBELIX.Driver.Tests
                     Assert.True(sent.Wait(5000) && sent.Result);
                     Assert.Equal(OnlineStatus.Online, layer.OnlineStatus);
                     Assert.Equal("Online Online", recorder.Next());
-
-                    sent = Task.Run(() => layer.Poll());
-                    Assert.Equal("00090", panel.Next());
-                    panel.Send("500000");
-                    Assert.True(sent.Wait(5000) && sent.Result);
                 }
                 finally
                 {

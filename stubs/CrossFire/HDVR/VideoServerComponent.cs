@@ -229,12 +229,6 @@ namespace SoftwareHouse.CrossFire.Common.Core
         {
         }
 
-        /// <summary>The host's trace-level change for a switch of an assembly.</summary>
-        public void UpdateTraceLevel(string assemblyName, string switchName, int level)
-        {
-            TraceLevelUpdatedEvent?.Invoke(assemblyName, switchName, level);
-        }
-
         public void Dispose()
         {
             TraceLevelUpdatedEvent = null;
