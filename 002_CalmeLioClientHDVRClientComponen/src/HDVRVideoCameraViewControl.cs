@@ -343,7 +343,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                     // gives a negative offset, and setting that on the trackbar throws; the catch
                     // below swallows it.
                     int offset = (int)(_currentDateTime - _startTime).TotalSeconds;
-                    recordedVideoCurrentTime.Text = _currentDateTime.ToString("HH:mm:ss");
+                    recordedVideoCurrentTime.Text = _currentDateTime.ToString("hh:mm:ss");
                     if (offset <= recordedVideoTrack.Maximum)
                     {
                         recordedVideoTrack.Value = offset;

@@ -26,6 +26,10 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
         public DESClientComponentEditControl()
         {
             InitializeComponent();
+            // The device network's first two octets (appSetting PelnoLixDeviceNetwork, as the driver reads it).
+            string network = System.Configuration.ConfigurationManager.AppSettings["PelnoLixDeviceNetwork"];
+            if (!string.IsNullOrEmpty(network))
+                labelPrimaryIPHeader.Text = labelSecondaryIPHeader.Text = network;
         }
         #endregion
 

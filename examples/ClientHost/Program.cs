@@ -4,8 +4,6 @@
 // finds the client plug-ins (App.config ClientPluginPrefix) and shows the hardware tree through their
 // tree extenders, the client components' executors as context menus, their edit / view UIs in the
 // host form (OK / Cancel), and the action editors.
-//   mono ClientHost.exe                 the main window
-//   mono ClientHost.exe Type:ObjectID   only the editor of that object (Type: class name, e.g. RENBELIXPanel:1)
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -13,17 +11,15 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using SoftwareHouse.CrossFire.Client.ClientComponentsFramework;
 using SoftwareHouse.CrossFire.Client.Core;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
-using SoftwareHouse.CrossFire.Common.DataServiceLayer;
 
 namespace ClientHost
 {
     public static class Program
     {
         [STAThread]
-        public static int Main(string[] args)
+        public static int Main()
         {
             Application.EnableVisualStyles();
             if (!ClientServerConnection.Instance.ConnectToServer())
@@ -36,8 +32,6 @@ namespace ClientHost
             List<object> servers = StartServerComponents();
             try
             {
-                if (args.Length > 0)
-                    return OpenEditor(args[0]) ? 0 : 2;
                 Application.Run(new HostForm(plugins));
                 return 0;
             }
@@ -82,28 +76,6 @@ namespace ClientHost
             {
                 Console.Error.WriteLine("ClientHost: " + target.GetType().Name + "." + method + ": " + (ex.InnerException ?? ex).Message);
             }
-        }
-
-        /// <summary>Opens the editor of "Type:ObjectID" (Type: the class name or full name).</summary>
-        public static bool OpenEditor(string spec)
-        {
-            string[] parts = spec.Split(':');
-            int id;
-            Type type = ClientComponentsManager.ComponentDataTypes.FirstOrDefault(t => t.Name == parts[0] || t.FullName == parts[0]);
-            if (type == null || parts.Length != 2 || !int.TryParse(parts[1], out id))
-            {
-                Console.Error.WriteLine("ClientHost: no editor for " + spec + " (Type:ObjectID)");
-                return false;
-            }
-            var obj = ClientServerConnection.Instance.FindObject(type, id, true) as DataServiceObject;
-            if (obj == null)
-            {
-                Console.Error.WriteLine("ClientHost: " + spec + " not found");
-                return false;
-            }
-            var component = (PlatformClientComponent)ClientComponentsManager.GetComponent(type);
-            ClientComponentForm.ShowEditor(component, obj, false);
-            return true;
         }
     }
 }

@@ -305,7 +305,7 @@ namespace HDVR.Client.Tests
                 Ui.WithDialogs(() => export.PerformClick());
 
                 var progress = (ToolStripProgressBar)Ui.Field(view, "toolStripProgressBarExport");
-                Assert.True(Ui.WaitFor(() => Ui.MessageBoxes.Contains("[HDVR]") && export.Enabled, 10000), "export did not end");
+                Assert.True(Ui.WaitFor(() => Ui.MessageBoxes.Any(m => m.StartsWith("[HDVR]:")) && export.Enabled, 10000), "export did not end");
                 Assert.True(progress.Maximum >= 2, string.Join("\n", Ui.Log(port)) + string.Join(",", Ui.MessageBoxes));
                 Assert.Equal(progress.Maximum, progress.Value);
                 Assert.Equal(1, Count(port, "ExportSearch camera=1 frames=" + progress.Maximum));

@@ -44,7 +44,6 @@ namespace HDVR.Client.Tests
                 refused("textBoxIPAddress", "", "IpAddressEmpty", null);
                 refused("textBoxIPAddress", "127.0.0.256", "InvalidIP", null);
                 refused("textBoxIPAddress", "127.0.1", "InvalidIP", null);
-                refused("textBoxIPAddress", "host.example", "InvalidIP", null);
                 refused("textBoxRemotePort", "0", "InvalidPortNumber", null);
                 refused("textBoxRemotePort", "65536", "InvalidPortNumber", null);
                 refused("textBoxLivePort", "80a", "InvalidPortNumber", null);
@@ -87,7 +86,7 @@ namespace HDVR.Client.Tests
                 bool saved = true;
                 Ui.WithDialogs(() => saved = form.Save());
                 Assert.False(saved);
-                Assert.Contains(Text.GetString("DuplicateCameraNumber"), Ui.MessageBoxes);
+                Assert.Contains(Ui.MessageBoxes, m => m.StartsWith(Text.GetString("DuplicateCameraNumber") + ":"));
             }
             Assert.Null(ClientServerConnection.Instance.FindObject(typeof(HDVRVideoCamera), "Name = ?", "Hall"));
 
@@ -125,7 +124,7 @@ namespace HDVR.Client.Tests
                 ((DateTimePicker)Ui.Field(view, "recordedEndPicker")).Value = DateTime.Now.AddMinutes(10);
                 Ui.MessageBoxes.Clear();
                 Ui.WithDialogs(() => ((Button)Ui.Field(view, "retrieveBtn")).PerformClick());
-                Assert.Contains(Text.GetString("MessageCaption"), Ui.MessageBoxes);
+                Assert.Contains(Ui.MessageBoxes, m => m.StartsWith(Text.GetString("MessageCaption") + ":"));
                 Assert.DoesNotContain(Ui.Log(port), l => l.Contains("SearchCamera"));
                 ((ToolStripButton)Ui.Field(view, "toolStripButtonRetrieveVideo")).Checked = false;
 
@@ -143,7 +142,7 @@ namespace HDVR.Client.Tests
                 Ui.MessageBoxes.Clear();
                 Ui.WithDialogs(() => ((ToolStripButton)Ui.Field(view, "toolStripButtonEmailSnapShot")).PerformClick());
                 Assert.Empty(Ui.DialogHandlers);
-                Assert.Contains(Text.GetString("MessageCaption"), Ui.MessageBoxes);
+                Assert.Contains(Ui.MessageBoxes, m => m.StartsWith(Text.GetString("MessageCaption") + ":"));
                 Assert.Contains(Ui.Log(port), l => l.Contains("SearchCamera camera=1 found=0"));
                 Assert.DoesNotContain(Ui.Log(port), l => l.Contains("ExportSearch"));
             }

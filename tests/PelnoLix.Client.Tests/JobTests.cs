@@ -149,8 +149,8 @@ namespace PelnoLix.Client.Tests
             var des = (TelmerioDES)ClientServerConnection.Instance.FindObject(typeof(TelmerioDES), "Name = ?", "DES 2");
             Assert.Equal(1, des.DDSID);
             Assert.Equal(0, des.DESType);
-            Assert.EndsWith(".1.250", des.PrimaryIPAddress);
-            Assert.EndsWith(".1.251", des.SecondIPAddress);
+            Assert.Equal("127.0.1.250", des.PrimaryIPAddress);
+            Assert.Equal("127.0.1.251", des.SecondIPAddress);
 
             using (var driver = new Driver())
             {

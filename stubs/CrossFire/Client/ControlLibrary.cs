@@ -253,7 +253,6 @@ namespace SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrar
     {
         private readonly ListView _list;
         private IDataServiceObject _dataObject;
-        private readonly List<object[]> _constraints = new List<object[]>();
 
         public ActionControl()
         {
@@ -298,16 +297,13 @@ namespace SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrar
             }
         }
 
-        /// <summary>The action items listed.</summary>
-        public int ActionCount { get { return _list.Items.Count; } }
-
         public void AddActionConstraint(Type actionType, bool allowed) { AddActionConstraint(actionType, allowed, null, new object[0], false); }
 
         public void AddActionConstraint(Type actionType, bool allowed, object value) { AddActionConstraint(actionType, allowed, value, new object[0], false); }
 
         public void AddActionConstraint(Type actionType, bool allowed, object value, object[] args, bool flag)
         {
-            _constraints.Add(new object[] { actionType, allowed, value, args, flag });
+            // The stand-in list offers no adding of actions, so the constraints on what may be added are not kept.
         }
     }
 }
