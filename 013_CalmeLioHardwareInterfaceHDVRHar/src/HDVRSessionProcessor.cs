@@ -121,6 +121,9 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
 
         private void ReCreateCommandForDoRecording()
         {
+            // A closed session opens no connection again (a timer pass may still run after Close).
+            if (_needClose)
+                return;
             try
             {
                 // The inner finally ensures a new command is made even when disposing the old one
@@ -308,8 +311,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
                 catch (Exception ex)
                 {
                     HDVRServerComponentTrace.WriteLine(ex, System.Diagnostics.TraceLevel.Error);
-                    if (!_needClose)
-                        ReCreateCommandForCallback();
+                    ReCreateCommandForCallback();
                 }
             }
             HDVRServerComponentTrace.WriteLine(string.Format("StartCeaselesslySelect end hdvr:{0}", _server.IPAddress));
@@ -317,6 +319,10 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
 
         private void ReCreateCommandForCallback()
         {
+            // A closed session opens no connection again: the loop finds the closed command's
+            // socket at -1 when Close ran during its sleep.
+            if (_needClose)
+                return;
             try
             {
                 try

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using CalmeLio.Common.HDVR;
@@ -113,9 +114,11 @@ namespace HDVR.Driver.Tests
         [Fact]
         public void H5_PresetReachesTheRecorderAndDisableOrDeleteClosesTheSession()
         {
+            var ports = new List<short>();
             foreach (bool delete in new[] { false, true })
             {
                 short port = StandIn.FreePort();
+                ports.Add(port);
                 StandIn.SetVersion(port, "3.5");
                 HostData.Load(port);
                 var processor = new HDVRVideoObjectProcessor();
@@ -141,6 +144,10 @@ namespace HDVR.Driver.Tests
                     processor.Shutdown();
                 }
             }
+            // Closed for good: the session's loop, waking within a second, opens no connection again.
+            System.Threading.Thread.Sleep(1100);
+            foreach (short port in ports)
+                Assert.Contains("connections 0", StandIn.State(port));
         }
     }
 }
