@@ -162,11 +162,11 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
             RENBELIXCommunicationTrace.Trace.TraceInfo("Send: " + packet);
 
             _commadResponseType = CommadResponseType.None;
+            // Cleared, so a late reply to an earlier packet does not release this wait at once.
+            _eventSendCommand.Reset();
 
             _physicalLayerHandler.SendBytes(Encoding.UTF8.GetBytes(packet)); 
 
-             // This is an AutoResetEvent. A reply that arrives when no send is waiting leaves it
-             // signalled, and the next WaitOne then returns at once.
              bool eventHanderRet = _eventSendCommand.WaitOne(_commandWaitMilliseconds);
             RENBELIXCommunicationTrace.Trace.TraceInfo("eventHanderRet " + eventHanderRet);
         }

@@ -566,6 +566,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     // Gives the status request 10 s to populate partition states before deciding
                     // whether the automatic sync may enter installer mode.
                     Thread.Sleep(10000);
+                    _panel = ClientServerConnection.Instance.FindObject(_panel.ObjectKey) as RENBELIXPanel;
                     var isContainsPartitionWithSyncType = false;
                     foreach (var item in _panel.Container)
                     {

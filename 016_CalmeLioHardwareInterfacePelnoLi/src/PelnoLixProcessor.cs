@@ -130,6 +130,10 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                new[] { typeof(TelmerioFloorMapping).FullName },
                new EventHandler(TelmerioFloorMappingChanged)
                );
+            ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ObjectChangedEventArgs),
+               new[] { typeof(TelmerioFloorMapping).FullName },
+               new EventHandler(TelmerioFloorMappingChanged)
+               );
 
 
 
@@ -221,6 +225,8 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                new EventHandler(TelmerioFloorMappingChanged));
 
             ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectDeletedEventArgs),
+               new EventHandler(TelmerioFloorMappingChanged));
+            ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectChangedEventArgs),
                new EventHandler(TelmerioFloorMappingChanged));
 
             ClientServerConnection.Instance.UnregisterClientCallback(typeof(DECManualActionEventArgs),
@@ -655,7 +661,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                     {
                         SendUpdateSegmentMessage(des);
                     }
-                    else
+                    else if (des.OnlineStatus == TelmerioOnlineStatus.Offline)
                     {
                         SetAllDecState(des, TelmerioOnlineStatus.Offline, true);
                     }
