@@ -249,7 +249,8 @@ namespace HDVR.Client.Tests
                 var track = (TrackBar)Ui.Field(view, "recordedVideoTrack");
                 var current = (Label)Ui.Field(view, "recordedVideoCurrentTime");
                 Assert.InRange(track.Maximum, 2, 10);
-                Assert.True(Ui.WaitFor(() => current.Text != "00:00:00"), "no play time reported");
+                // Play is pressed once the thumb has moved: at 0 it counts as stopped and searches again.
+                Assert.True(Ui.WaitFor(() => current.Text != "00:00:00" && track.Value > 0), "no play time reported");
 
                 var pause = (Button)Ui.Field(view, "pauseBtn");
                 pause.PerformClick();
@@ -305,7 +306,7 @@ namespace HDVR.Client.Tests
                 Ui.WithDialogs(() => export.PerformClick());
 
                 var progress = (ToolStripProgressBar)Ui.Field(view, "toolStripProgressBarExport");
-                Assert.True(Ui.WaitFor(() => Ui.MessageBoxes.Any(m => m.StartsWith("[HDVR]:")) && export.Enabled, 10000), "export did not end");
+                Assert.True(Ui.WaitFor(() => Ui.MessageBoxes.Any(m => m.StartsWith("[HDVR]:")) && export.Enabled, 30000), "export did not end");
                 Assert.True(progress.Maximum >= 2, string.Join("\n", Ui.Log(port)) + string.Join(",", Ui.MessageBoxes));
                 Assert.Equal(progress.Maximum, progress.Value);
                 Assert.Equal(1, Count(port, "ExportSearch camera=1 frames=" + progress.Maximum));

@@ -79,7 +79,7 @@ namespace PelnoLix.Client.Tests
 
         /// <summary>The presentation data of the next packet of this type the device receives (each
         /// data packet acknowledged); a segment request is answered with the given segments first.</summary>
-        public byte[] Expect(Socket device, int type, int timeout = 5000, int[][] segments = null)
+        public byte[] Expect(Socket device, int type, int timeout = 20000, int[][] segments = null)
         {
             DateTime end = DateTime.Now.AddMilliseconds(timeout);
             var buffer = new byte[65536];

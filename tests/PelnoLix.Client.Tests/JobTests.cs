@@ -162,8 +162,9 @@ namespace PelnoLix.Client.Tests
                     Ui.WithDialogs(() =>
                     {
                         Ui.Control<System.Windows.Forms.Button>(form, "buttonDownloadSegment").PerformClick();
-                        Assert.NotNull(driver.Expect(driver.Des, 48, 5000, new[] { new[] { 1, 2 }, new[] { 3 } }));
-                        Assert.True(Ui.WaitFor(() => Ui.Control<DataGridView>(form, "dataGridViewSegment").Rows.Count == 2));
+                        Assert.NotNull(driver.Expect(driver.Des, 48, 20000, new[] { new[] { 1, 2 }, new[] { 3 } }));
+                        Assert.True(Ui.WaitFor(() => Ui.Control<DataGridView>(form, "dataGridViewSegment").Rows.Count == 2
+                                                     && Ui.MessageBoxes.Any(m => m.Contains("Operate DDS successfully"))));
                     });
                     Assert.Contains(Ui.MessageBoxes, m => m.Contains("Operate DDS successfully"));
                 }

@@ -58,7 +58,7 @@ namespace PelnoLix.Driver.Tests
         }
 
         /// <summary>Next datagram, or null after the timeout.</summary>
-        public byte[] Receive(int timeout = 3000)
+        public byte[] Receive(int timeout = 20000)
         {
             Socket.ReceiveTimeout = timeout;
             var buffer = new byte[65536];

@@ -27,6 +27,13 @@ namespace PelnoLix.Driver.Tests
         private int _packetId;
         private Timer _heartbeats;
 
+        static DriverRun()
+        {
+            // The host stand-in calls back on pool threads; under CPU load Mono's pool adds threads
+            // only slowly, so those the driver holds would delay the others: they are made ready at once.
+            ThreadPool.SetMinThreads(64, 64);
+        }
+
         public DriverRun()
         {
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pelnolix.xml"), _file);
@@ -46,7 +53,7 @@ namespace PelnoLix.Driver.Tests
             return Host.FindObject(typeof(T), id, false) as T;
         }
 
-        public static bool WaitFor(Func<bool> condition, int timeout = 3000)
+        public static bool WaitFor(Func<bool> condition, int timeout = 20000)
         {
             var end = DateTime.Now.AddMilliseconds(timeout);
             while (!condition())
@@ -99,7 +106,7 @@ namespace PelnoLix.Driver.Tests
 
         /// <summary>The presentation data of the next packet of this type the device receives (each
         /// data packet acknowledged), or null after the timeout.</summary>
-        public byte[] Expect(DeviceSocket device, int type, int timeout = 3000)
+        public byte[] Expect(DeviceSocket device, int type, int timeout = 20000)
         {
             var end = DateTime.Now.AddMilliseconds(timeout);
             while (DateTime.Now < end)

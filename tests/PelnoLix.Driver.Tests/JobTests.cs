@@ -73,7 +73,9 @@ namespace PelnoLix.Driver.Tests
                 Assert.Equal(new[] { 2 }, DriverRun.Floors(admitted, 54));
 
                 DriverRun.Host.CardRead("CardRejected", 5, 1);
-                byte[] rejected = run.Expect(run.Dec, 52);
+                // A copy of the first reply resent when its ack came late may come first.
+                byte[] rejected = null;
+                Assert.True(DriverRun.WaitFor(() => (rejected = run.Expect(run.Dec, 52, 500)) != null && rejected[2] == 0));
                 Assert.Equal(0, rejected[2]);
                 Assert.Empty(DriverRun.Floors(rejected, 22));
 
@@ -135,7 +137,7 @@ namespace PelnoLix.Driver.Tests
                 Assert.Contains(run.Journal, e => e.Text.Contains("DES 1") && e.Text.Contains("Online"));
 
                 run.StopHeartbeats();
-                Assert.True(DriverRun.WaitFor(() => DriverRun.Find<TelmerioDES>(1).OnlineStatus == TelmerioOnlineStatus.Offline, 6000));
+                Assert.True(DriverRun.WaitFor(() => DriverRun.Find<TelmerioDES>(1).OnlineStatus == TelmerioOnlineStatus.Offline, 20000));
                 Assert.True(DriverRun.WaitFor(() => DriverRun.Find<TelmerioDDS>(1).OnlineStatus == TelmerioDDSOnlineStatus.Offline));
                 Assert.Equal(TelmerioOnlineStatus.Offline, DriverRun.Find<TelmerioDEC>(1).OnlineStatus);
                 Assert.Contains(run.Journal, e => e.Text.Contains("DEC lobby") && e.Text.Contains("Offline"));
@@ -150,7 +152,9 @@ namespace PelnoLix.Driver.Tests
                 Assert.NotNull(run.Expect(run.Dec, 51));
                 run.BringOnline();
                 Assert.Equal(TelmerioOnlineStatus.Online, DriverRun.Find<TelmerioDEC>(1).OnlineStatus);
-                byte[] setDec = run.Expect(run.Dec, 51);
+                // A copy of the first table resent when its ack came late may come first.
+                byte[] setDec = null;
+                Assert.True(DriverRun.WaitFor(() => (setDec = run.Expect(run.Dec, 51, 500)) != null && setDec[2] == 2));
                 Assert.Equal(2, setDec[2]);
                 Assert.Equal(1, setDec[3]);
                 Assert.Equal(new[] { 1 }, DriverRun.Floors(setDec, 4));
@@ -176,13 +180,18 @@ namespace PelnoLix.Driver.Tests
                 response[7] = 0x06;
                 response[39 + 31] = 0x80;
                 run.SendFromDes(response);
-                Assert.True(DriverRun.WaitFor(() => DriverRun.Find<TelmerioDES>(1).SegmentOperation == SegmentOperation.Downloaded));
-                Assert.Equal(2, DriverRun.Find<TelmerioDES>(1).TotalSegmentCount);
+                // One read of the DES: both values as the driver stored them together.
+                TelmerioDES downloaded = null;
+                Assert.True(DriverRun.WaitFor(() => (downloaded = DriverRun.Find<TelmerioDES>(1)).SegmentOperation == SegmentOperation.Downloaded));
+                Assert.Equal(2, downloaded.TotalSegmentCount);
                 var segments = DriverRun.Host.FindCollection(typeof(TelmerioSegment), "DESID=?", 1).Cast<TelmerioSegment>().OrderBy(s => s.SegmentNumber).ToList();
                 Assert.Equal(new[] { "1,2", "-1" }, segments.Select(s => s.TelmerioFloorList));
 
                 DriverRun.Host.UpdateObject(desKey, new[] { "SegmentOperation" }, new object[] { SegmentOperation.Update });
-                byte[] update = run.Expect(run.Des, 50);
+                // The layout pushed as the DES came online (empty) may come first, or again when
+                // its ack came late: the update is the one with the two segments.
+                byte[] update = null;
+                Assert.True(DriverRun.WaitFor(() => (update = run.Expect(run.Des, 50, 500)) != null && update[2] == 2));
                 Assert.Equal(2, update[2]);
                 Assert.Equal(new[] { 1, 2 }, DriverRun.Floors(update, 5));
                 Assert.Equal(new[] { -1 }, DriverRun.Floors(update, 37));

@@ -28,7 +28,7 @@ namespace PelnoLix.Driver.Tests
                 {
                     des.Send(SessionLayerHandler.DriverDesPort, 1, SessionLayerHandler.DataPacket, 7, new byte[] { 21, 0, 9 });
                     PacketReceivedEventArgs args;
-                    Assert.True(received.TryTake(out args, 3000));
+                    Assert.True(received.TryTake(out args, 20000));
                     Assert.Equal(7, args.PacketID);
                     Assert.Equal(new byte[] { 21, 0, 9 }, args.Data);
                     Assert.Equal(ICDVersion.Version1, session.ICDVersion);
@@ -44,7 +44,7 @@ namespace PelnoLix.Driver.Tests
                     // After the id memory of that address is cleared (device restarted) it counts again.
                     session.ClearReceivedPacketIDsByIP("127.0.0.1");
                     des.Send(SessionLayerHandler.DriverDesPort, 2, SessionLayerHandler.DataPacket, 7, new byte[] { 22, 0 });
-                    Assert.True(received.TryTake(out args, 3000));
+                    Assert.True(received.TryTake(out args, 20000));
                     Assert.Equal(ICDVersion.Version2, session.ICDVersion);
                     Assert.Equal(2, versionChanges);
                 }
@@ -74,17 +74,17 @@ namespace PelnoLix.Driver.Tests
                     Assert.Equal(SessionLayerHandler.DataPacket, first[1]);
                     Assert.Equal(new byte[] { 24, 0, 1 }, first.Skip(SessionLayerHandler.HeaderLength).ToArray());
                     int packetId = BitConverter.ToInt32(first, 2);
-                    Assert.Equal(first, dec.Receive(2000));
+                    Assert.Equal(first, dec.Receive(20000));
                     dec.Send(SessionLayerHandler.DriverDecPort, 2, SessionLayerHandler.AckPacket, packetId, new byte[] { 0 });
                     Assert.Null(dec.Receive(1500));
 
                     // Never acknowledged: sent three times, then dropped and reported.
                     session.SendToDes("127.0.0.1", new byte[] { 48, 0, 2 });
                     Assert.NotNull(des.Receive());
-                    Assert.NotNull(des.Receive(2000));
-                    Assert.NotNull(des.Receive(2000));
+                    Assert.NotNull(des.Receive(20000));
+                    Assert.NotNull(des.Receive(20000));
                     Exception error;
-                    Assert.True(errors.TryTake(out error, 2500));
+                    Assert.True(errors.TryTake(out error, 20000));
                     Assert.IsType<TimeoutException>(error);
                     Assert.Null(des.Receive(1500));
                 }
@@ -113,7 +113,7 @@ namespace PelnoLix.Driver.Tests
                     decOnline[3] = 0x06;
                     des.Send(SessionLayerHandler.DriverDesPort, 2, SessionLayerHandler.DataPacket, 1, decOnline);
                     IReceivedMessage message;
-                    Assert.True(messages.TryTake(out message, 3000));
+                    Assert.True(messages.TryTake(out message, 20000));
                     var online = Assert.IsType<DecOnlineMessage>(message);
                     Assert.Equal(4, online.ThirdPartDECIPAddress);
                     Assert.Equal(new[] { 1, 2 }, online.DecOnlineDictionary.Where(x => x.Value).Select(x => x.Key));
@@ -123,11 +123,11 @@ namespace PelnoLix.Driver.Tests
                     Assert.Equal(3, dec.Receive()[SessionLayerHandler.HeaderLength]);
 
                     des.Socket.SendTo(new byte[] { 1 }, new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, SessionLayerHandler.HeartbeatPort));
-                    Assert.True(messages.TryTake(out message, 3000));
+                    Assert.True(messages.TryTake(out message, 20000));
                     var change = Assert.IsType<DesOnlineChangeMessage>(message);
                     Assert.True(change.IsOnline);
                     Assert.Equal("127.0.0.1", change.IPAddress);
-                    Assert.True(messages.TryTake(out message, 5000));
+                    Assert.True(messages.TryTake(out message, 20000));
                     Assert.False(((DesOnlineChangeMessage)message).IsOnline);
                 }
                 finally

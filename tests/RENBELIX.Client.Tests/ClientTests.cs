@@ -45,6 +45,9 @@ namespace RENBELIX.Client.Tests
 
         static ClientTests()
         {
+            // The host stand-in calls back on pool threads, which the dialogs hold (message boxes,
+            // Invoke); under CPU load Mono's pool adds threads only slowly: they are made ready at once.
+            ThreadPool.SetMinThreads(64, 64);
             ClientComponentsManager.LoadComponents(new[] { typeof(PanelClientComponentClientComponent).Assembly });
         }
 
@@ -134,7 +137,7 @@ namespace RENBELIX.Client.Tests
         }
 
         /// <summary>Pumps messages until done() or the timeout.</summary>
-        private static bool Pump(Func<bool> done, int ms = 5000)
+        private static bool Pump(Func<bool> done, int ms = 20000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
             while (DateTime.Now < end)
@@ -150,7 +153,7 @@ namespace RENBELIX.Client.Tests
         /// <summary>Runs start (which may block in a modal dialog) while step() is called every 50 ms
         /// on the UI thread; message boxes are recorded in _messages and answered with answer; after
         /// the timeout every open form is closed so nothing hangs. False when it timed out.</summary>
-        private bool WhileModal(Action start, Action step, string answer = "OK", int ms = 8000)
+        private bool WhileModal(Action start, Action step, string answer = "OK", int ms = 30000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -159,15 +162,24 @@ namespace RENBELIX.Client.Tests
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
                 {
-                    if (!answered.Add(box))
-                        continue;
-                    FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    _messages.Add(text == null ? box.Text : (string)text.GetValue(box));
+                    if (answered.Add(box))
+                    {
+                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        _messages.Add(text == null ? box.Text : (string)text.GetValue(box));
+                    }
+                    // Clicked again while it stays open: a box shown on a callback thread may be
+                    // visible before its own loop runs, and a click before that is lost.
                     Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer) ?? box.Controls.OfType<Button>().First();
-                    if (box.InvokeRequired)
-                        box.BeginInvoke((Action)button.PerformClick);
-                    else
-                        button.PerformClick();
+                    try
+                    {
+                        if (box.InvokeRequired)
+                            box.BeginInvoke((Action)button.PerformClick);
+                        else
+                            button.PerformClick();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
                 }
                 step();
                 if (DateTime.Now > end)
@@ -468,7 +480,12 @@ namespace RENBELIX.Client.Tests
                 Notify(panel, new OperationResultEventArgs(typeof(RENBELIXPanel), IT100IssuedCommandType.ArmingSpecialArmed, panel.ObjectID, 1));
                 Assert.False(Pump(() => !form.Visible, 500), "closed on another direction or partition");
 
-                Assert.True(WhileModal(() => Notify(panel, new InvalidAccesCodeEventArgs(typeof(RENBELIXPanel), panel.ObjectID, 2)), () => { }, "OK", 1500));
+                // The message boxes open on the callback threads: they are answered while waiting.
+                Assert.True(WhileModal(() =>
+                {
+                    Notify(panel, new InvalidAccesCodeEventArgs(typeof(RENBELIXPanel), panel.ObjectID, 2));
+                    Pump(() => _messages.Count >= 2 && Find<Button>(form, "buttonOK").Enabled);
+                }, () => { }));
                 Assert.True(Pump(() => Find<Button>(form, "buttonOK").Enabled), "OK not enabled again after a wrong code");
                 // Each OK click registers the form's callbacks again (first commit), so the stand-in
                 // host, which keeps every registration, shows the message once per click.
@@ -519,7 +536,7 @@ namespace RENBELIX.Client.Tests
                     return;
                 if (step == 0)
                     Notify(panel, new GetRelationShipFeedbackEventArgs(typeof(RENBELIXPanel), panel.ObjectID, false, 1, 1, 2));
-                else if (step == 5)
+                else if (step >= 5 && shown == null && Field<Label>(form, "labelTotal").Text == "2")
                 {
                     shown = Field<Label>(form, "labelCurrent").Text + "/" + Field<Label>(form, "labelFinish").Text + "/" + Field<Label>(form, "labelTotal").Text;
                     Notify(panel, new GetRelationShipFeedbackEventArgs(typeof(RENBELIXPanel), panel.ObjectID, true, 2, 2, 2));
@@ -565,7 +582,7 @@ namespace RENBELIX.Client.Tests
                         return;
                     if (step == 0)
                         Notify(panel, new GetRelationShipFeedbackEventArgs(typeof(RENBELIXPanel), panel.ObjectID, true, -1, -1, -1));
-                    else if (step == 5)
+                    else if (step >= 5 && !string.IsNullOrEmpty(Field<Label>(form, "labelError").Text))
                     {
                         error = Field<Label>(form, "labelError").Text;
                         form.Close();
@@ -591,13 +608,17 @@ namespace RENBELIX.Client.Tests
                 Button one = Field<Button>(edit, "buttonOne");
                 MethodInfo raise = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
                 raise.Invoke(one, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                // Each request reaches the driver on its own callback thread: the release is pressed
+                // once the key has arrived, as a user's click does.
+                Assert.True(Pump(() => keys.Count == 1), "key not sent");
                 typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(one, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
                 Assert.True(Pump(() => keys.Count == 2), "keys sent: " + keys.Count);
                 Assert.Equal(new[] { '1', '^' }, keys);
 
-                Notify(panel, new LCDUpdateEventArgs(typeof(RENBELIXPanel), panel.ObjectID, 0, 0, 16, "System is Ready"));
-                Notify(panel, new LCDUpdateEventArgs(typeof(RENBELIXPanel), panel.ObjectID, 1, 0, 16, "to Arm"));
                 RichTextBox lcd = Field<RichTextBox>(edit, "richTextBoxLCD");
+                Notify(panel, new LCDUpdateEventArgs(typeof(RENBELIXPanel), panel.ObjectID, 0, 0, 16, "System is Ready"));
+                Assert.True(Pump(() => lcd.Text.Contains("System is Ready")), "LCD: " + lcd.Text);
+                Notify(panel, new LCDUpdateEventArgs(typeof(RENBELIXPanel), panel.ObjectID, 1, 0, 16, "to Arm"));
                 Assert.True(Pump(() => lcd.Text.Contains("System is Ready") && lcd.Text.Contains("to Arm")), "LCD: " + lcd.Text);
             }
         }
@@ -615,6 +636,7 @@ namespace RENBELIX.Client.Tests
                 if (form != null)
                     Find<Button>(form, "buttonSynSystemTime").PerformClick();
             });
+            Assert.True(Pump(() => times.Count == 1), "times sent: " + times.Count);
             RunExecutor(panel, typeof(PanelSetTime).FullName, () =>
             {
                 var form = OpenForm<PanelOperationForm>();

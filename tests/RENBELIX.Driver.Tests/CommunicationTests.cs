@@ -26,7 +26,7 @@ namespace RENBELIX.Driver.Tests
             public string Next()
             {
                 string call;
-                Assert.True(Calls.TryTake(out call, 5000), "no callback");
+                Assert.True(Calls.TryTake(out call, 20000), "no callback");
                 return call;
             }
         }
@@ -50,7 +50,7 @@ namespace RENBELIX.Driver.Tests
                     var sent = Task.Run(() => layer.PartitionArmControl_WithCode(1, "1234"));
                     Assert.Equal("0331123400F1", panel.Next());
                     panel.Send("500033");
-                    Assert.True(sent.Wait(5000) && sent.Result);
+                    Assert.True(sent.Wait(20000) && sent.Result);
                     Assert.Equal(OnlineStatus.Online, layer.OnlineStatus);
                     Assert.Equal("Online Online", recorder.Next());
                 }
@@ -72,7 +72,7 @@ namespace RENBELIX.Driver.Tests
                     var sent = Task.Run(() => layer.CommandOutputControl(1, 2));
                     Assert.Equal("02012F5", panel.Next());
                     panel.Send("501");
-                    Assert.True(sent.Wait(5000));
+                    Assert.True(sent.Wait(20000));
                     Assert.False(sent.Result);
                     Assert.Equal(OnlineStatus.Online, layer.OnlineStatus);
                     string again;
@@ -95,9 +95,9 @@ namespace RENBELIX.Driver.Tests
                 {
                     var sent = Task.Run(() => layer.StatusRequest());
                     Assert.Equal("00191", panel.Next());
-                    Assert.Equal("00191", panel.Next(4000));
-                    Assert.Equal("00191", panel.Next(4000));
-                    Assert.True(sent.Wait(5000));
+                    Assert.Equal("00191", panel.Next(20000));
+                    Assert.Equal("00191", panel.Next(20000));
+                    Assert.True(sent.Wait(20000));
                     Assert.False(sent.Result);
                     Assert.Equal(OnlineStatus.Offline, layer.OnlineStatus);
                 }

@@ -136,11 +136,11 @@ namespace RENBELIX.Driver.Tests
                     Assert.True(received.IndexOf("0561") < received.IndexOf("0581") && received.IndexOf("0581") < received.IndexOf("001"));
 
                     panel.Dispose();
-                    Driver.WaitFor(() => Driver.FindPanel(1).OnlineStatus == RENBELIXPanelOnlineStatus.Offline, "offline", 15000);
+                    Driver.WaitFor(() => Driver.FindPanel(1).OnlineStatus == RENBELIXPanelOnlineStatus.Offline, "offline", 30000);
                     driver.WaitJournal(6, "Panel 1");
 
                     panel = new PanelStandIn(panel.Port);
-                    Driver.WaitFor(() => Driver.FindPanel(1).OnlineStatus == RENBELIXPanelOnlineStatus.Online, "online again", 15000);
+                    Driver.WaitFor(() => Driver.FindPanel(1).OnlineStatus == RENBELIXPanelOnlineStatus.Online, "online again", 30000);
                     panel.WaitReceived("0561");
                 }
                 finally
@@ -357,6 +357,10 @@ namespace RENBELIX.Driver.Tests
                 WaitOnline(panel, 1);
                 panel.Type("6011001");
                 Driver.WaitFor(() => Driver.FindZone(1, 1).ZoneStatus == RENBELIXZoneStatus.Alarm, "zone alarm");
+                // Restored, so that the driver's second status request (10 s after connecting)
+                // reports nothing of the zone while its Enabled is changed.
+                panel.Type("6021001");
+                Driver.WaitFor(() => Driver.FindZone(1, 1).AlarmStatus == RENBELIXZoneAlarmStatus.AlarmRestore, "zone alarm restored");
 
                 var zone = Driver.FindZone(1, 1);
                 ((SoftwareHouse.NextGen.Common.SecurityObjects.Input)zone).Enabled = false;

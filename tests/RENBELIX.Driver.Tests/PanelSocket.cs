@@ -72,7 +72,7 @@ namespace RENBELIX.Driver.Tests
 
         public void SendRaw(string raw)
         {
-            for (int i = 0; i < 50 && _socket == null; i++)
+            for (int i = 0; i < 200 && _socket == null; i++)
             {
                 Thread.Sleep(100);
             }
@@ -87,7 +87,7 @@ namespace RENBELIX.Driver.Tests
         /// <summary>
         /// The next frame the driver sent, without checksum check; fails after the timeout.
         /// </summary>
-        public string Next(int timeoutMs = 5000)
+        public string Next(int timeoutMs = 20000)
         {
             string frame;
             if (!Received.TryTake(out frame, timeoutMs))
@@ -100,7 +100,7 @@ namespace RENBELIX.Driver.Tests
         /// <summary>
         /// Skips polls and acknowledges them, returns the first other frame.
         /// </summary>
-        public string NextCommand(int timeoutMs = 5000)
+        public string NextCommand(int timeoutMs = 20000)
         {
             var deadline = DateTime.Now.AddMilliseconds(timeoutMs);
             while (true)

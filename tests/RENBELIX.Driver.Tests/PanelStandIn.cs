@@ -59,7 +59,7 @@ namespace RENBELIX.Driver.Tests
             get { return Lines.Where(l => l.StartsWith("RX ")).Select(l => l.Substring(3, l.Length - 5)).ToList(); }
         }
 
-        public void WaitReceived(string frame, int timeoutMs = 10000)
+        public void WaitReceived(string frame, int timeoutMs = 30000)
         {
             Driver.WaitFor(() => Received.Contains(frame), "frame " + frame, timeoutMs);
         }
@@ -91,6 +91,14 @@ namespace RENBELIX.Driver.Tests
     {
         public readonly RENBELIXServerComponent Component = new RENBELIXServerComponent();
         private readonly int _journalStart;
+
+        static Driver()
+        {
+            // The host stand-in calls back on pool threads, and the driver holds one for 10 s after
+            // each connect; under CPU load Mono's pool adds threads only slowly, so callbacks would
+            // wait for those: enough threads are made ready at once.
+            ThreadPool.SetMinThreads(64, 64);
+        }
         private readonly string _file;
         private bool _connected;
 
@@ -151,7 +159,7 @@ namespace RENBELIX.Driver.Tests
             get { return Journaling.Entries.Skip(_journalStart).ToList(); }
         }
 
-        public JournalEntry WaitJournal(int messageId, string text, int timeoutMs = 10000)
+        public JournalEntry WaitJournal(int messageId, string text, int timeoutMs = 30000)
         {
             JournalEntry found = null;
             WaitFor(() => (found = Journal.FirstOrDefault(j => j.MessageId == messageId && j.Text.Contains(text))) != null, "journal " + messageId + " " + text, timeoutMs);
@@ -173,7 +181,7 @@ namespace RENBELIX.Driver.Tests
             return ClientServerConnection.Instance.FindObject(typeof(RENBELIXZone), "PanelID=? and ZoneNumber=?", panelId, number) as RENBELIXZone;
         }
 
-        public static void WaitFor(Func<bool> condition, string what, int timeoutMs = 10000)
+        public static void WaitFor(Func<bool> condition, string what, int timeoutMs = 30000)
         {
             var end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (!condition())

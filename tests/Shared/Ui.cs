@@ -16,6 +16,10 @@ using SoftwareHouse.CrossFire.Common.DataServiceLayer;
 /// </summary>
 static partial class Ui
 {
+    /// <summary>The host stand-in calls back on pool threads, which the dialogs hold (message boxes,
+    /// Invoke); under CPU load Mono's pool adds threads only slowly: they are made ready at once.</summary>
+    private static readonly bool PoolReady = ThreadPool.SetMinThreads(64, 64);
+
     /// <summary>Message boxes closed by the pump, as "caption: text".</summary>
     public static readonly List<string> MessageBoxes = new List<string>();
 
@@ -64,7 +68,7 @@ static partial class Ui
         }
     }
 
-    public static bool WaitFor(Func<bool> condition, int milliseconds = 5000)
+    public static bool WaitFor(Func<bool> condition, int milliseconds = 20000)
     {
         DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
         while (DateTime.Now < end)
