@@ -244,6 +244,8 @@ namespace RENBELIX.Driver.Tests
 
                     // another client's key is dropped while the keypad is owned
                     Notify(1, new PanelVisualKeypadEventArgs(typeof(RENBELIXPanel), 1, '#', Guid.NewGuid(), false));
+                    // Each Notify runs on its own worker thread: the owner's close goes after the other key was handled.
+                    System.Threading.Thread.Sleep(1500);
                     Notify(1, new PanelVisualKeypadEventArgs(typeof(RENBELIXPanel), 1, '#', owner, true));
                     Driver.WaitFor(() => Driver.FindPanel(1).ClientVisualKeyPadGUID == Guid.Empty, "keypad released");
                     Assert.DoesNotContain("070#", panel.Received);
