@@ -47,7 +47,6 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             // The key is the executor's full type name, matching how the removed executors are
             // keyed.
             Executors.Add(typeof(GetPartitionZoneMapping).FullName, new GetPartitionZoneMapping());
-            Executors.Add(typeof(PanelSetTime).FullName, new PanelSetTime());
 
         }
 

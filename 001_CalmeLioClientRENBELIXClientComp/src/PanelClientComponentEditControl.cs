@@ -987,8 +987,9 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                 {
                     SetControlTextDelegate setControlText = new SetControlTextDelegate(SetControlText);
 
-                    // The driver sends one LCD line per update (line 0 or 1).
-                    if (args.LineNumber == 0) line1 = args.Message; else line2 = args.Message;
+                    // The message is split at a fixed 16-character boundary into two LCD lines.
+                    line1 = args.Message.Substring(0, Math.Min(16, args.Message.Length));
+                    line2 = args.Message.Substring(line1.Length);
                     string lcdString = line1 + System.Environment.NewLine + line2;
                     // Callbacks arrive off the UI thread, so the update is marshalled through
                     // Invoke; calling SetControlText directly would touch the control from the

@@ -116,7 +116,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                         return ClientComponent.Properties.Resources.PartitionBusy;
                     case RENBELIXPartitionStatus.NotReady:
                         return ClientComponent.Properties.Resources.PartitionNotReady;
-                    // Arming deliberately shares the armed icon; there is no separate arming
+                    // Away and stay armed share the armed icon; there is no separate stay
                     // image.
                     case RENBELIXPartitionStatus.AwayArmed:
                         return ClientComponent.Properties.Resources.PartitionArmed;

@@ -66,9 +66,8 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
 					return image;
 			}
 
-			// Negative values have no icon of their own. disable_changed maps to disabled and any
-			// other negative value maps to unknown. For example, disable_changed shows
-			// ZoneDisabled.
+			// Negative values have no icon of their own. -2 (disable changed) maps to Disabled and
+			// any other negative value maps to Unknown. For example, -2 shows ZoneDisabled.
 			if (stateEnumValue < 0)
 			{
 				if (stateEnumValue == -2)

@@ -541,7 +541,7 @@ namespace RENBELIXPanelStandIn
                     var code = frame.Substring(0, 3);
                     var data = frame.Substring(3);
                     Zone zone = null;
-                    if (code.StartsWith("60") && data.Length >= 3)
+                    if ((code.StartsWith("60") || code == "610") && data.Length >= 3)
                     {
                         Zones.TryGetValue(int.Parse(data.Substring(data.Length - 3)), out zone);
                     }

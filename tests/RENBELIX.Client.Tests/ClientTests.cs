@@ -616,47 +616,12 @@ namespace RENBELIX.Client.Tests
                 Assert.Equal(new[] { '1', '^' }, keys);
 
                 RichTextBox lcd = Field<RichTextBox>(edit, "richTextBoxLCD");
-                Notify(panel, new LCDUpdateEventArgs(typeof(RENBELIXPanel), panel.ObjectID, 0, 0, 16, "System is Ready"));
-                Assert.True(Pump(() => lcd.Text.Contains("System is Ready")), "LCD: " + lcd.Text);
-                Notify(panel, new LCDUpdateEventArgs(typeof(RENBELIXPanel), panel.ObjectID, 1, 0, 16, "to Arm"));
-                Assert.True(Pump(() => lcd.Text.Contains("System is Ready") && lcd.Text.Contains("to Arm")), "LCD: " + lcd.Text);
+                // The panel sends its 32-character display as one message; a short one too.
+                Notify(panel, new LCDUpdateEventArgs(typeof(RENBELIXPanel), panel.ObjectID, 0, 0, 32, "System is Ready to Arm          "));
+                Assert.True(Pump(() => lcd.Lines.Length == 2 && lcd.Lines[0] == "System is Ready " && lcd.Lines[1].TrimEnd() == "to Arm"), "LCD: " + lcd.Text);
+                Notify(panel, new LCDUpdateEventArgs(typeof(RENBELIXPanel), panel.ObjectID, 0, 0, 5, "Ready"));
+                Assert.True(Pump(() => lcd.Lines[0] == "Ready"), "LCD: " + lcd.Text);
             }
-        }
-
-        // C7: Set Panel Time sends the client's clock (or the chosen time) to the driver.
-        [Fact]
-        public void C7_SetPanelTimeSendsTheTime()
-        {
-            RENBELIXPanel panel = SavedPanel("P7", true);
-            var times = new List<DateTime>();
-            OnRequest<PanelSetTimeDateEventArgs>(panel, r => times.Add(r.TimeDate));
-            RunExecutor(panel, typeof(PanelSetTime).FullName, () =>
-            {
-                var form = OpenForm<PanelOperationForm>();
-                if (form != null)
-                    Find<Button>(form, "buttonSynSystemTime").PerformClick();
-            });
-            Assert.True(Pump(() => times.Count == 1), "times sent: " + times.Count);
-            RunExecutor(panel, typeof(PanelSetTime).FullName, () =>
-            {
-                var form = OpenForm<PanelOperationForm>();
-                if (form == null)
-                    return;
-                Find<NumericUpDown>(form, "numericUpDownHour").Value = 7;
-                Find<NumericUpDown>(form, "numericUpDownMinute").Value = 5;
-                Find<Button>(form, "buttonSetSelectedTime").PerformClick();
-            });
-            Assert.True(Pump(() => times.Count == 2), "times sent: " + times.Count);
-            Assert.InRange((DateTime.Now - times[0]).TotalSeconds, 0, 30);
-            Assert.Equal(new TimeSpan(7, 5, 0), times[1].TimeOfDay);
-            Assert.Equal(DateTime.Today, times[1].Date);
-
-            panel.OnlineStatus = RENBELIXPanelOnlineStatus.Offline;
-            Host.PersistObject(panel);
-            bool opened = false;
-            RunExecutor(panel, typeof(PanelSetTime).FullName, () => opened |= OpenForm<PanelOperationForm>() != null);
-            Assert.False(opened);
-            Assert.Single(_messages);
         }
 
         // C8: each object's state icon follows its own status; every status has an icon.
