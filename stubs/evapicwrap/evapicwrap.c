@@ -4,15 +4,14 @@
  * DllImport. It is not the vendor's library and draws no window.
  *
  * It keeps a simulated recorder per address (ip:port) in this process, shared by every connection
- * opened to that address: version, cameras, PTZ presets, soft triggers and the recordings they
- * cause, queued events that evapi_select delivers through the callback, playback position and
+ * opened to that address: version (4.2 unless a test sets another), four cameras (odd numbers
+ * fixed, even numbers PTZ), PTZ presets, soft triggers and the recordings they cause, queued events that evapi_select delivers through the callback, playback position and
  * export progress. Everything is computed from the calls it gets.
  *
  * Control (for tests and runs):
  *   evapi_standin_queue_event / _set_version / _drop / _state  called directly (tests), or
  *   EVAPICWRAP_EVENTS=file   lines "ip port tag value camera [age-seconds]" appended to the file are
  *                            queued on the next open/select (tag: motion, videoloss, mode, or a number)
- *   EVAPICWRAP_VERSION=x.y   version of recorders not set otherwise (default 4.2)
  *   EVAPICWRAP_LOG=-|file    one line per recorder call (stderr for "-")
  * Build: stubs/evapicwrap/build.sh (gcc, gives stubs/evapicwrap/libevapicwrap.so).
  */
@@ -118,15 +117,14 @@ static recorder_t *find_rec(const char *ip, int port, int create)
     for (i = 0; i < MAX_REC; i++) {
         if (!recs[i].used) {
             recorder_t *r = &recs[i]; int c;
-            const char *v = getenv("EVAPICWRAP_VERSION");
             memset(r, 0, sizeof *r);
             r->used = 1; copy_out(r->ip, sizeof r->ip, ip); r->port = port;
-            copy_out(r->version, sizeof r->version, v && *v ? v : "4.2");
+            copy_out(r->version, sizeof r->version, "4.2");
             r->ncams = 4;
             for (c = 0; c < r->ncams; c++) {
                 r->cams[c].id = (unsigned int)(c + 1);
                 snprintf(r->cams[c].name, sizeof r->cams[c].name, "Camera %d", c + 1);
-                r->cams[c].ptz = 1; r->cams[c].next_preset = 1; r->cams[c].last_goto = -1;
+                r->cams[c].ptz = c % 2; r->cams[c].next_preset = 1; r->cams[c].last_goto = -1;
                 r->cams[c].pan_speed = r->cams[c].tilt_speed = r->cams[c].zoom_speed = 31;
             }
             return r;
@@ -256,7 +254,7 @@ int evapi_select(int h, int timeout_ms, evapi_callback cb)
             double t = now_s();
             c->play_pos += (t - c->play_tick) * c->play_speed / 100.0; c->play_tick = t;
             if (c->play_pos >= (double)c->play_end) { c->play_pos = (double)c->play_end; c->playing = 0; }
-            if (c->nq < MAX_EVT) {
+            if (c->play_speed > 0 && c->nq < MAX_EVT) {
                 event_t e; e.param = TAG_PLAY_TIME; e.value = c->play_speed;
                 e.payload.camera = c->play_cam; e.payload.utc = (long long)c->play_pos; c->q[c->nq++] = e;
             }

@@ -150,10 +150,13 @@ namespace HDVR.Client.Tests
             var hall = (HDVRVideoCamera)ClientServerConnection.Instance.FindObject(typeof(HDVRVideoCamera), "Name = ?", "Hall");
             Assert.Equal(4, hall.Number);
             Assert.Equal(1, hall.ServerID);
+            Assert.Equal(CameraTypes.SpeedDome, hall.CameraType);
 
             var stored = (HDVRVideoCamera)ClientServerConnection.Instance.FindObject(typeof(HDVRVideoCamera), "Name = ?", "Door");
             Assert.Equal(3, stored.Number);
             Assert.Equal(1, stored.ServerID);
+            // The recorder's camera 3 has no PTZ: it is stored as a fixed camera.
+            Assert.Equal(CameraTypes.VideoCamera, stored.CameraType);
             Assert.Equal("127.0.0.1", stored.IPAddress);
 
             // The next new camera is offered the numbers not yet taken.
@@ -263,8 +266,12 @@ namespace HDVR.Client.Tests
                 Assert.Equal(2, Count(port, "SearchCamera camera=1 found=1"));
 
                 ((Button)Ui.Field(view, "stopBtn")).PerformClick();
+                Ui.Pump(1500);
                 Assert.Equal(0, track.Value);
                 Assert.Equal("00:00:00", current.Text);
+                // Play after Stop searches again from the start.
+                ((Button)Ui.Field(view, "playBtn")).PerformClick();
+                Assert.Equal(3, Count(port, "SearchCamera camera=1 found=1"));
             }
         }
 

@@ -128,10 +128,11 @@ namespace HDVR.Driver.Tests
                     Assert.True(HostData.WaitFor(() => StandIn.State(port).Contains("connections 2")), StandIn.State(port));
                     using (var command = new Command(StandIn.Ip, port, "admin", "admin"))
                     {
-                        command.PTZCreatePreset(1, "Door");
+                        command.PTZCreatePreset(2, "Door");
                     }
-                    ClientServerConnection.Instance.UpdateObject(HostData.Camera().ObjectKey, new[] { "CurrentPreset" }, new object[] { 1 });
-                    Assert.True(HostData.WaitFor(() => StandIn.State(port).Contains("goto 1 1")), StandIn.State(port));
+                    // The stand-in's camera 2 is a PTZ camera.
+                    ClientServerConnection.Instance.UpdateObject(HostData.Camera().ObjectKey, new[] { "Number", "CurrentPreset" }, new object[] { 2, 1 });
+                    Assert.True(HostData.WaitFor(() => StandIn.State(port).Contains("goto 2 1")), StandIn.State(port));
 
                     if (delete)
                         ClientServerConnection.Instance.DeleteObject(HostData.Server().ObjectKey);
