@@ -62,6 +62,8 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
 
             //initialize presentation layer
             _presentationLayer = new PresentationLayerHandler(MessageReceived);
+            _presentationLayer.SessionLayerHandler.ICDVersion =
+                _dds.ICDVersion == ((int)ICDVersion.Version1).ToString() ? ICDVersion.Version1 : ICDVersion.Version2;
             _presentationLayer.SessionLayerHandler.ICDVersionChanged += SessionLayerHandler_ICDVersionChanged;
             _presentationLayer.SessionLayerHandler.ErrorOccur += (SessionLayerHandler_ErrorOccur);
 

@@ -26,9 +26,13 @@ namespace ServerHost
                 while ((line = Console.ReadLine()) != null)
                 {
                     string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    int personnelId, elevatorId;
                     if (words.Length == 3 && words[0].StartsWith("Card"))
                     {
-                        ClientServerConnection.Instance.CardRead(words[0], int.Parse(words[1]), int.Parse(words[2]));
+                        if (int.TryParse(words[1], out personnelId) && int.TryParse(words[2], out elevatorId))
+                            ClientServerConnection.Instance.CardRead(words[0], personnelId, elevatorId);
+                        else
+                            Console.Error.WriteLine("ServerHost: skipped (ids are numbers): " + line);
                     }
                 }
                 stop.Set();

@@ -14,8 +14,8 @@ namespace PelnoLix.Driver.Tests
 {
     /// <summary>
     /// One run of the driver as the host starts it: the host stand-in loaded with a copy of
-    /// examples/data/pelnolix.xml, the session layer pointed at two device sockets on 127.0.0.1,
-    /// PelnoLixServerComponent connected; disposing shuts it down.
+    /// examples/data/pelnolix.xml (the DDS storing the ICD version given), the session layer pointed
+    /// at two device sockets on 127.0.0.1, PelnoLixServerComponent connected; disposing shuts it down.
     /// </summary>
     internal sealed class DriverRun : IDisposable
     {
@@ -34,9 +34,10 @@ namespace PelnoLix.Driver.Tests
             ThreadPool.SetMinThreads(64, 64);
         }
 
-        public DriverRun()
+        public DriverRun(string icdVersion = "2")
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pelnolix.xml"), _file);
+            File.WriteAllText(_file, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pelnolix.xml"))
+                                         .Replace("\"ICDVersion\">2<", "\"ICDVersion\">" + icdVersion + "<"));
             ClientServerConnection.Instance.ConnectToServer(_file);
             DeviceSocket.Configure(Des, Dec);
             PresentationLayerHandler.DeviceNetwork = "127.0.";

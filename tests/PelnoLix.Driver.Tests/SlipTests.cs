@@ -36,6 +36,17 @@ namespace PelnoLix.Driver.Tests
         }
 
         [Fact]
+        public void StoredIcdVersionIsSpokenFromTheFirstPacket()
+        {
+            using (var run = new DriverRun("1"))
+            {
+                // The floor table pushed at start: ICD version 1 in the header, a SetDec V1 (type 24).
+                byte[] first = run.Dec.Receive();
+                Assert.Equal(new byte[] { 1, SessionLayerHandler.DataPacket, 24 }, new[] { first[0], first[1], first[SessionLayerHandler.HeaderLength] });
+            }
+        }
+
+        [Fact]
         public void HeartbeatLostOnTheOldAddressLeavesTheDecsOfAnOnlineDesOnline()
         {
             using (var run = new DriverRun())

@@ -55,7 +55,8 @@ namespace CalmeLio.HardwareInterface.PelnoLix.Communication.SessionLayer
 
         public event EventHandler<ErrorEventArgs> ErrorOccur;
 
-        public ICDVersion ICDVersion { get; private set; }
+        /// <summary>Set by the driver to the version it has stored; then follows the devices.</summary>
+        public ICDVersion ICDVersion { get; set; }
 
         public SessionLayerHandler(PacketReceivedCallBack desCallBack, PacketReceivedCallBack decCallBack,
                                    BytesReceivedCallBack heartbeatCallBack)
