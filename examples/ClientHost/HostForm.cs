@@ -89,6 +89,8 @@ namespace ClientHost
                     expanded.Add(n.FullPath);
             string selected = _tree.SelectedNode == null ? null : _tree.SelectedNode.FullPath;
             _tree.BeginUpdate();
+            // Mono's Clear() leaves SelectedNode on the removed node (no TreeView): cleared first.
+            _tree.SelectedNode = null;
             _tree.Nodes.Clear();
             foreach (Type rootType in _extenders.SelectMany(x => x.SupportedTypesForNode(null) ?? new Type[0]).Distinct())
                 foreach (DataServiceObject root in Find(rootType))

@@ -62,6 +62,21 @@ namespace HDVR.Client.Tests
                 Assert.Contains(recorder + @"\HDVR Cameras\Lobby", paths);
                 Assert.Contains(recorder + @"\HDVR Cameras\Dome", paths);
                 Assert.Contains(recorder + @"\\Door contact", paths);
+
+                // The selected object renamed, then deleted: each rebuild after that runs (Mono
+                // leaves the removed node selected).
+                var lobby = (HDVRVideoCamera)ClientServerConnection.Instance.FindObject(typeof(HDVRVideoCamera), "Name = ?", "Lobby");
+                host.Tree.SelectedNode = All(host.Tree.Nodes).Single(n => n.Text == "Lobby");
+                lobby.Name = "Hall";
+                ClientServerConnection.Instance.PersistObject(lobby);
+                host.BuildTree();
+                host.Tree.SelectedNode = All(host.Tree.Nodes).Single(n => n.Text == "Hall");
+                ClientServerConnection.Instance.DeleteObject(lobby.ObjectKey);
+                host.BuildTree();
+                host.BuildTree();
+                paths = All(host.Tree.Nodes).Select(n => n.FullPath).ToArray();
+                Assert.DoesNotContain(recorder + @"\HDVR Cameras\Hall", paths);
+                Assert.Contains(recorder + @"\HDVR Cameras\Dome", paths);
             }
         }
 
