@@ -151,6 +151,7 @@ namespace PelnoLix.Client.Tests
             Assert.Equal(0, des.DESType);
             Assert.Equal("127.0.1.250", des.PrimaryIPAddress);
             Assert.Equal("127.0.1.251", des.SecondIPAddress);
+            Assert.True(des.Enabled);
 
             using (var driver = new Driver())
             {

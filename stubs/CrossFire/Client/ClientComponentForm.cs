@@ -73,7 +73,7 @@ namespace SoftwareHouse.CrossFire.Client.ClientComponentsFramework
 
             var nameLabel = new Label { Text = "Name:", Location = new Point(10, 12), Size = new Size(50, 20) };
             nameTextBox = new TextBox { Name = "nameTextBox", Location = new Point(65, 10), Size = new Size(300, 22), Text = obj.Name };
-            enabledCheckBox = new CheckBox { Name = "enabledCheckBox", Text = "Enabled", Location = new Point(380, 10), Size = new Size(90, 22), Checked = obj.Enabled };
+            enabledCheckBox = new CheckBox { Name = "enabledCheckBox", Text = "Enabled", Location = new Point(380, 10), Size = new Size(90, 22) };
             checkBoxMaintenanceMode = new CheckBox { Name = "checkBoxMaintenanceMode", Text = "Maintenance mode", Location = new Point(480, 10), Size = new Size(150, 22) };
             errorLabel = new Label { Name = "errorLabel", ForeColor = Color.DarkRed, Location = new Point(10, 38), Size = new Size(640, 20) };
             okButton = new Button { Name = "okButton", Text = "OK", Size = new Size(90, 28), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
@@ -95,6 +95,8 @@ namespace SoftwareHouse.CrossFire.Client.ClientComponentsFramework
                     obj["PartitionID"] = 1;
                 GiveErrorProvider(control, builder.ComponentErrorProvider);
             }
+            // The object's state as its edit control has bound it (an editor may set Enabled).
+            enabledCheckBox.Checked = obj.Enabled;
             control.Dock = DockStyle.Fill;
             Controls.Add(control);
             Controls.Add(nameLabel);
