@@ -90,10 +90,15 @@ namespace PelnoLix.Client.Tests
                     Assert.Equal(3, Ui.Control<DataGridView>(form, "dataGridViewFloorMapping").Rows.Count);
                     Ui.Control<NumericUpDown>(form, "numericUpDownHour").Value = 4;
                     Ui.Control<NumericUpDown>(form, "numericUpDownMinute").Value = 15;
-                    Ui.DialogHandlers.Enqueue(Ui.Pick("Bob Example"));
+                    Ui.Tab(form, "DefaultFloorTabPage");
+                    Ui.DialogHandlers.Enqueue(Ui.Pick("Ann Example", "Bob Example"));
                     Ui.WithDialogs(() => Ui.Click(form.EditControl, "toolStripButtonAddDefaultFloor"));
-                    Assert.Equal(1, Ui.Control<DataGridView>(form, "dataGridViewDefaultFloorMapping").Rows.Count);
+                    DataGridView defaultFloors = Ui.Control<DataGridView>(form, "dataGridViewDefaultFloorMapping");
+                    Assert.Equal(2, defaultFloors.Rows.Count);
+                    // A personnel cell clicked: the first row keeps its person (Mono edits it since the add).
+                    defaultFloors.CurrentCell = defaultFloors.Rows[1].Cells[0];
 
+                    Ui.Tab(form, "GeneralPage");
                     Ui.WithDialogs(() => Ui.Control<System.Windows.Forms.Button>(form, "btReinitializeAllAllowedFloor").PerformClick());
                     Assert.NotNull(driver.Expect(driver.Dec, 51));
                     Assert.Contains(Ui.MessageBoxes, m => m.Contains("Operate DDS successfully"));
@@ -105,6 +110,7 @@ namespace PelnoLix.Client.Tests
             var defaultFloor = (TelmerioDefaultFloor)ClientServerConnection.Instance.FindObject(typeof(TelmerioDefaultFloor), "PersonnelID = ?", 6);
             Assert.Equal(1, defaultFloor.DDSID);
             Assert.Equal(1, defaultFloor.DefaultFloor);
+            Assert.NotNull(ClientServerConnection.Instance.FindObject(typeof(TelmerioDefaultFloor), "PersonnelID = ?", 5));
             Assert.Equal(3, ClientServerConnection.Instance.FindCollection(typeof(TelmerioFloorMapping), "DDSID = ?", 1).Count);
         }
 

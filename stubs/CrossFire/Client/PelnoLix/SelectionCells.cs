@@ -97,6 +97,7 @@ namespace SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrar
                 control.GroupsEnabled = column.EnableGroupButton;
             }
             var item = GetValue(rowIndex) as ListViewItem;
+            control.EditingControlValueChanged = false;
             control.Value = item == null ? null : item.Tag;
             control.Text = item == null ? "" : item.Text;
         }
@@ -107,6 +108,9 @@ namespace SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrar
     {
         public DataGridViewSelectionEditingControl()
         {
+            // Mono begins an edit on a row's first cell when the row is added, before the code makes
+            // the cell read-only: a read-only cell opens no picker.
+            SelectionPressedHandler += () => EditingControlDataGridView == null || !EditingControlDataGridView.CurrentCell.ReadOnly;
             AcceptHandler += (s, e) =>
             {
                 EditingControlValueChanged = true;
@@ -117,9 +121,10 @@ namespace SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrar
 
         public System.Windows.Forms.DataGridView EditingControlDataGridView { get; set; }
 
+        /// <summary>The picked item; without a pick the cell keeps its item (Mono commits every edit).</summary>
         public object EditingControlFormattedValue
         {
-            get { return new ListViewItem(Text) { Tag = Value }; }
+            get { return EditingControlValueChanged || EditingControlDataGridView == null ? new ListViewItem(Text) { Tag = Value } : EditingControlDataGridView.CurrentCell.Value; }
             set { var item = DataGridViewSelectionCell.ToItem(value); Text = item == null ? "" : item.Text; }
         }
 
