@@ -230,9 +230,6 @@ namespace SoftwareHouse.CrossFire.Client.Core
             }
         }
 
-        /// <summary>The stored classes that have a client component.</summary>
-        public static ICollection<Type> ComponentDataTypes { get { return _components.Keys; } }
-
         /// <summary>A new component for the class (or its nearest base that has one), with its
         /// executors registered; null when none serves it.</summary>
         public static IClientComponent GetComponent(Type dataType)

@@ -77,18 +77,11 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
         /// <summary>Raised when the connection to the host is lost (never, in process).</summary>
         public static event EventHandler LostServerCommunication;
 
-        /// <summary>Other parts of the stand-in add service methods here (method name -> handler
-        /// taking the request's arguments); see ServiceRequest.</summary>
-        public static readonly Dictionary<string, Func<object[], ServerResult>> ServiceMethods = new Dictionary<string, Func<object[], ServerResult>>(StringComparer.OrdinalIgnoreCase);
-
         private ClientServerConnection() { }
 
         public bool HeartBeat { get; set; }
 
         public bool IsConnected { get; private set; }
-
-        /// <summary>The data file in use (full path), or null when the store is kept in memory only.</summary>
-        public string DataFile { get { return _store.FileName; } }
 
         /// <summary>Connects: loads the store from the file named by the app setting StandInDataFile
         /// (relative to the program's folder) when it is set.</summary>
@@ -117,11 +110,6 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
         public void Dispose()
         {
             IsConnected = false;
-        }
-
-        internal static void RaiseLostServerCommunication()
-        {
-            LostServerCommunication?.Invoke(Instance, System.EventArgs.Empty);
         }
 
         #region Finds
@@ -531,7 +519,7 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
         /// <summary>A request to a host service. Handled here: "Notify" (args: the object, the
         /// event args, a bool) delivers the event args to every callback registered for their type
         /// and the object's key (or type); "IsOptionLicensed" answers false (refused);
-        /// "DeleteObject" (args: key or object) deletes; other methods from ServiceMethods.</summary>
+        /// "DeleteObject" (args: key or object) deletes.</summary>
         public ServerResult ServiceRequest(string serviceTypeFullName, string method, params object[] args)
         {
             try
@@ -555,9 +543,6 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
                     case "DeleteObject":
                         return DeleteObject(args[0] as ObjectKey ?? ((DataServiceObject)args[0]).ObjectKey);
                 }
-                Func<object[], ServerResult> service;
-                if (ServiceMethods.TryGetValue(method, out service))
-                    return service(args);
                 throw new NotSupportedException("The stand-in host has no service method " + serviceTypeFullName + "." + method);
             }
             catch (Exception e)
