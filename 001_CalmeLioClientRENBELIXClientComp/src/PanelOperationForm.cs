@@ -50,11 +50,9 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
 			int hour = (int)numericUpDownHour.Value;
 			int minute = (int)numericUpDownMinute.Value;
 			int second = (int)numericUpDownSecond.Value;
-			string time = hour.ToString() + ":" + minute.ToString() + ":" + second.ToString();
-			// The picker's text and the "H:m:s" string are joined and parsed with the invariant
-			// culture. For example, 7, 5 and 0 give "7:5:0". The picker's text must be in a form
-			// the invariant culture accepts, or Parse throws.
-			DateTime selectedTime = DateTime.Parse(dateTimePickerPanel.Text + " " + time, System.Globalization.CultureInfo.InvariantCulture);
+			// The picker's date and the hour, minute and second values are combined. For example,
+			// 7, 5 and 0 give 07:05:00 on the picked date, whatever the culture.
+			DateTime selectedTime = dateTimePickerPanel.Value.Date + new TimeSpan(hour, minute, second);
 			PanelSetTimeDateEventArgs args = new PanelSetTimeDateEventArgs(typeof(RENBELIXPanel), _panel.ObjectID, selectedTime);
 
 			var clientResult = ClientServerConnection.Instance.ServiceRequest(
