@@ -809,7 +809,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
 
                 // Save and New clears the page for the next camera. It reopens the number list,
                 // clears presets, disables PTZ, shows camera 0 and sets both speeds to 0.
-                if (args.SaveOption == SaveOption.SaveAndNew)
+                if (args.SaveOption == SaveOption.SaveAndNew && args.CancelArgs.Cancel == false)
                 {
                     comboBoxCameraID.Enabled = true;
                     FillCameraIDCombox();
@@ -989,7 +989,9 @@ namespace CalmeLio.Client.HDVR.ClientComponent
 
         private void buttonGoTo_Click(object sender, EventArgs e)
         {
-            int presetID = int.Parse(comboBoxPresets.Text);
+            int presetID;
+            if (!int.TryParse(comboBoxPresets.Text, out presetID))
+                return;
             videoControl.PTZGotoPreset(presetID);
         }
 

@@ -210,6 +210,8 @@ namespace HDVR.Client.Tests
                 Ui.Control<Button>(form, "buttonDeletePreset").PerformClick();
                 Assert.Equal(1, Count(port, "PTZDeletePreset camera=2 id=1"));
                 Assert.Empty(presets.Items);
+                // Go To with no preset left does nothing.
+                Ui.Control<Button>(form, "buttonGoTo").PerformClick();
             }
 
             // The live view: the PTZ buttons of the view and a press on the picture's top-left zone.

@@ -87,6 +87,12 @@ namespace HDVR.Client.Tests
                 Ui.WithDialogs(() => saved = form.Save());
                 Assert.False(saved);
                 Assert.Contains(Ui.MessageBoxes, m => m.StartsWith(Text.GetString("DuplicateCameraNumber") + ":"));
+
+                // Save and New refused the same way keeps the entries on the page.
+                string picked = numbers.Text;
+                Ui.WithDialogs(() => saved = form.SaveAndNew());
+                Assert.False(saved);
+                Assert.Equal(picked, numbers.Text);
             }
             Assert.Null(ClientServerConnection.Instance.FindObject(typeof(HDVRVideoCamera), "Name = ?", "Hall"));
 
