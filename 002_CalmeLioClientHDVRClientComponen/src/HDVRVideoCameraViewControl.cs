@@ -352,7 +352,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                     {
                         recordedVideoTrack.Value = recordedVideoTrack.Maximum;
                     }
-                    _currentVideoTrackValue = offset;
+                    _currentVideoTrackValue = recordedVideoTrack.Value;
                 }
             }
             catch (System.Exception exception)
@@ -814,6 +814,13 @@ namespace CalmeLio.Client.HDVR.ClientComponent
             catch (CalmeLio.Common.HDVR.evAPIException ex)
             {
                 Trace.WriteLine("Export failed! " + ex.ToString());
+                if (!this.IsDisposed)
+                {
+                    SetControlVisibleValueDelegate visibleDele = new SetControlVisibleValueDelegate(SetControlVisible);
+                    this.Invoke(visibleDele, new object[] { toolStripButtonEmailSnapShot, true });
+                    this.Invoke(visibleDele, new object[] { statusStripExport, false });
+                    MessageBox.Show(ex.Message, Properties.Resources.MessageCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
 
         }
@@ -992,6 +999,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                             // VideoLossEvent disconnects when the value is true and reconnects
                             // when it is false.
                             string[] objectPropertiesToListen = new string[] { "Videoloss" };
+                            ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectChangedEventArgs), VideoLossEvent);
                             ClientServerConnection.Instance.RegisterObjectKeyClientCallback(typeof(ObjectChangedEventArgs),
                                                                                     camera.ObjectKey,
                                                                                     new EventHandler(VideoLossEvent),
