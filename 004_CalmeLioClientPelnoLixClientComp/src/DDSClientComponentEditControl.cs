@@ -908,6 +908,12 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                     TelmerioFloorMappingDSO.DDSID = (int)((object[])((ObjectIdentifier)_telmerioDDS.ObjectKey).Values)[0];
                     TelmerioFloorMappingDSO.FloorID = (int)((object[])((ObjectIdentifier)floorObjectKey).Values)[0];
                     TelmerioFloorMappingDSO.TelmerioFloorNumber = Int32.Parse((row.Cells[3] as DataGridViewTextBoxCell).Value.ToString());
+                    if (null == row.Cells[4].Value)
+                    {
+                        row.ErrorText = Resources.SaveTelmerioFloorMappingError;
+                        TabControl.SelectedTab = TelmerioFloorTabPage;
+                        return false;
+                    }
                     if (row.Cells[4].Value.ToString() == TelmerioDoorType.Front.ToString())
                     {
                         TelmerioFloorMappingDSO.DoorType = TelmerioDoorType.Front;
@@ -1002,12 +1008,12 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
         /// </summary>
         private void ValidateCleanBlankRows(object sender, SaveObjectEventArgs args)
         {
-            if (dataGridViewDefaultFloorMapping.Rows.Count == 0)
+            if (dataGridViewDefaultFloorMapping.Rows.Count == 0 && dataGridViewFloorMapping.Rows.Count == 0)
             {
                 return;
             }
             DataGridViewRowCollection defaultFloorRowCollection = dataGridViewDefaultFloorMapping.Rows;
-            foreach (DataGridViewRow row in defaultFloorRowCollection)
+            foreach (DataGridViewRow row in new ArrayList(defaultFloorRowCollection))
             {
                 //a blank row, delete from container, delete local and not a deleted grid data
                 if (row.Cells[0].Value == null &&
@@ -1037,7 +1043,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                 return;
             }
             DataGridViewRowCollection telmerioFloorRowCollection = dataGridViewFloorMapping.Rows;
-            foreach (DataGridViewRow row in telmerioFloorRowCollection)
+            foreach (DataGridViewRow row in new ArrayList(telmerioFloorRowCollection))
             {
                 //a blank row, delete from container, delete local and not a deleted grid data
                 if (row.Cells[1].Value == null &&
@@ -1076,7 +1082,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                 bool isGroup = Convert.ToBoolean(row.Cells[0].Value);
                 ObjectKey eleOK = row.Cells[1].Tag as ObjectKey;
                 ObjectKey floorOK = row.Cells[2].Tag as ObjectKey;
-                string isOverride = row.Cells[4].Value.ToString();
+                string isOverride = Convert.ToString(row.Cells[4].Value);
                 // Convert.ToInt32 turns a null cell into 0. ValidateFloorNumber has already
                 // rejected null cells before this runs during a save.
                 int floorNumber = Convert.ToInt32(row.Cells[3].Value);
@@ -1151,6 +1157,10 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             foreach (DataGridViewRow row in rowCollection)
             {
                 ObjectKey elevatorKey = row.Cells[1].Tag as ObjectKey;
+                if (null == elevatorKey || null == (row.Cells[2].Tag as ObjectKey))
+                {
+                    continue;
+                }
                 int floorID = Convert.ToInt32(((object[])((ObjectIdentifier)(row.Cells[2].Tag as ObjectKey)).Values)[0]);
                 
                 if (!mappingPair.ContainsKey(elevatorKey)) 

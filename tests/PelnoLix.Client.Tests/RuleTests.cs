@@ -76,11 +76,14 @@ namespace PelnoLix.Client.Tests
                 grid.Rows[2].Cells[3].Value = "128";
                 Assert.False(Ui.Save(form));
                 Assert.Equal("Invalid Telmerio Floor Number", grid.Rows[2].ErrorText);
+                // A row added and left blank is dropped, also with no default floors.
+                Ui.Click(form.EditControl, "toolStripButtonAddTelmerioFloor");
                 grid.Rows[2].Cells[3].Value = "-127";
                 Assert.True(Ui.Save(form), form.LastError);
             }
-            Assert.Contains(ClientServerConnection.Instance.FindCollection(typeof(TelmerioFloorMapping), "DDSID = ?", 1).Cast<TelmerioFloorMapping>(),
-                            m => m.TelmerioFloorNumber == -127);
+            var stored = ClientServerConnection.Instance.FindCollection(typeof(TelmerioFloorMapping), "DDSID = ?", 1).Cast<TelmerioFloorMapping>();
+            Assert.Contains(stored, m => m.TelmerioFloorNumber == -127);
+            Assert.Equal(3, stored.Count());
         }
 
         [Fact]
