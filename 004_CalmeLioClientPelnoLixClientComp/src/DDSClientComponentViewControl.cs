@@ -172,27 +172,25 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                     // matches all audit rows for this system.
                     if (privCount > 0)
                     {
-                        FilterString += " AND (";
+                        string partitionClause = string.Empty;
                         foreach (int entID in privList)
                         {
                             Privilege priv = ClientServerConnection.Instance.FindObject(typeof(Privilege),
                                 entID) as Privilege;
-                            // privCount counts down only for privileges that are found. If a later
-                            // ID is not found after an earlier one was added, the clause ends in "
-                            // OR )". For example, with IDs 5 (found, partition 2) and 7 (missing),
-                            // the filter becomes "DDSID = 9 AND (PartitionID = 2 OR ) ".
+                            // Only privileges that are found add a partition term. Terms are
+                            // joined with " OR ", and privileges that are not found are skipped.
                             if (priv != null)
                             {
-                                FilterString += "PartitionID = " + priv.PartitionID.ToString();
-                                privCount--;
-                                if (privCount > 0)
-                                    FilterString += " OR ";
+                                if (partitionClause.Length > 0)
+                                    partitionClause += " OR ";
+                                partitionClause += "PartitionID = " + priv.PartitionID.ToString();
                                 // partitionIDs is only used by the trace line below. It ends with
                                 // a trailing " , ".
                                 partitionIDs += priv.PartitionID.ToString() + " , ";
                             }
                         }
-                        FilterString += ") ";
+                        if (partitionClause.Length > 0)
+                            FilterString += " AND (" + partitionClause + ") ";
                     }
                     Trace.WriteLine("Audit View : Current user all partition are : " + partitionIDs);
                     // FilterString is used as the format string with no arguments, so any brace it
