@@ -834,10 +834,9 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                 }
                 else if (!String.IsNullOrEmpty(selectionControlReader.Text))
                 {
-                    // A saved DEC can match its own stored record, so some matches are tolerated.
-                    // The limit is more than two when the control shows text and more than one
-                    // when it is empty.
-                    if (telmerioDECCollection != null && telmerioDECCollection.Count > 2)
+                    // A saved DEC can match its own stored record, so one match is tolerated.
+                    // The limit is more than one whether or not the control shows text.
+                    if (telmerioDECCollection != null && telmerioDECCollection.Count > 1)
                     {
                         DECComponentErrorProvider.SetError(selectionControlReader, Properties.Resources.ReaderUsed);
                         args.CancelArgs.Cancel = true;

@@ -125,6 +125,16 @@ namespace PelnoLix.Client.Tests
             using (ClientComponentForm form = Ui.Open(Ui.Find<TelmerioDEC>(1)))
                 Assert.True(Ui.Save(form), form.LastError);
             Assert.Equal(1, Ui.Find<TelmerioDEC>(1).ReaderID);
+
+            // Once another controller holds the same reader, it is refused to both.
+            dec = (TelmerioDEC)ClientServerConnection.Instance.CreateObject(typeof(TelmerioDEC));
+            dec.ParentID = 1;
+            dec.Name = "DEC shared";
+            dec.ReaderID = 1;
+            dec.IPAddress = "127.0.0.2";
+            Assert.Null(ClientServerConnection.Instance.PersistObject(dec).Exception);
+            using (ClientComponentForm form = Ui.Open(Ui.Find<TelmerioDEC>(1)))
+                Assert.False(Ui.Save(form));
         }
     }
 }
