@@ -106,7 +106,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                 }
                 else if (_component.DataObjectKeys.Count == 1)
                 {
-                    string title = string.Format(System.Globalization.CultureInfo.CurrentCulture, CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.MessageDeleteDECConfirm, CoreUtilities.GetTranslatedNameFromType(_component.ObjectClass));
+                    string title = string.Format(System.Globalization.CultureInfo.CurrentCulture, CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.MessageDeleteDECConfirm, _component.DataObjectKeys.Count, CoreUtilities.GetTranslatedNameFromType(_component.ObjectClass));
                     if (System.Windows.Forms.MessageBox.Show(title, string.Format(System.Globalization.CultureInfo.CurrentCulture, CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.DeletingTitle, CoreUtilities.GetTranslatedNameFromType(_component.ObjectClass)), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1, mboptions) == System.Windows.Forms.DialogResult.No)
                         return null;
                 }
@@ -128,12 +128,17 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                 {
                     _workerThread.CancelAsync();
 
-                    while (_workerThread.IsBusy)
+                    while (_workerThread != null && _workerThread.IsBusy)
+                    {
                         Thread.Sleep(100);
+                        System.Windows.Forms.Application.DoEvents();
+                    }
 
-                    _workerThread.Dispose();
+                    if (_workerThread != null)
+                        _workerThread.Dispose();
                 }
 
+                _objectIndex = 0;
                 _workerThread = new BackgroundWorker();
                 _workerThread.DoWork += new DoWorkEventHandler(this.workerThread_DoWork);
                 _workerThread.ProgressChanged += new ProgressChangedEventHandler(this._workerThread_ProgressChanged);
