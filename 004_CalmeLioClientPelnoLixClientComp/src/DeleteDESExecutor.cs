@@ -136,7 +136,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                         {
                             label = CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.MessageDeleteDERConfirm;
                         }
-                        string title = string.Format(System.Globalization.CultureInfo.CurrentCulture, label, CoreUtilities.GetTranslatedNameFromType(_component.ObjectClass));
+                        string title = string.Format(System.Globalization.CultureInfo.CurrentCulture, label, _component.DataObjectKeys.Count, CoreUtilities.GetTranslatedNameFromType(_component.ObjectClass));
                         if (System.Windows.Forms.MessageBox.Show(title, string.Format(System.Globalization.CultureInfo.CurrentCulture, CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.DeletingTitle, CoreUtilities.GetTranslatedNameFromType(_component.ObjectClass)), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1, mboptions) == System.Windows.Forms.DialogResult.No)
                             return null;
                     }
@@ -156,10 +156,14 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                     {
                         _workerThread.CancelAsync();
 
-                        while (_workerThread.IsBusy)
+                        while (_workerThread != null && _workerThread.IsBusy)
+                        {
                             Thread.Sleep(100);
+                            System.Windows.Forms.Application.DoEvents();
+                        }
 
-                        _workerThread.Dispose();
+                        if (_workerThread != null)
+                            _workerThread.Dispose();
                     }
 
                     _workerThread = new BackgroundWorker();
@@ -168,6 +172,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                     _workerThread.WorkerReportsProgress = true;
                     _workerThread.WorkerSupportsCancellation = true;
                     _workerThread.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this._workerThread_RunWorkerCompleted);
+                    _objectIndex = 0;
                     _workerThread.RunWorkerAsync();
                 }
             }
