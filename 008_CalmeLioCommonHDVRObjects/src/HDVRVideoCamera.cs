@@ -104,7 +104,7 @@ namespace CalmeLio.Common.HDVR.Objects
 		/// <summary>
 		/// Speed records that match this camera's ObjectID are marked for deletion and added to the
 		/// container, so they are removed along with the camera. Any exception, including one from
-		/// base.Delete, is only traced and not passed on.
+		/// base.Delete, is traced and then passed on.
 		/// </summary>
 		protected override void Delete()
 		{
@@ -129,6 +129,7 @@ namespace CalmeLio.Common.HDVR.Objects
 			catch (Exception ex)
 			{
 				Trace.WriteLine(ex.ToString());
+				throw;
 			}
 		}
 
