@@ -82,9 +82,10 @@ namespace CalmeLio.Common.HDVR.Objects
 			}
 			catch ( Exception ex )
 			{
-				// Errors are only traced, so a failed delete can leave some settings or dry
-				// contacts behind.
+				// Errors are traced and passed on to the caller, since a failed delete can leave
+				// some settings or dry contacts behind.
 				System.Diagnostics.Trace.WriteLine( ex.ToString( ) );
+				throw;
 			}
 		}
 
