@@ -507,7 +507,7 @@ namespace CalmeLio.Common.PelnoLix.Objects
 
         /// <summary>
         /// Only a change to PartitionID is checked; the old value comes from the change record and
-        /// is cast directly to int.
+        /// is cast directly to int. A record with no previous partition has none to leave.
         /// </summary>
         protected override void Validate(IDataServiceObject currentOperator)
         {
@@ -515,9 +515,12 @@ namespace CalmeLio.Common.PelnoLix.Objects
             {
                 PropertyChangedEventArgs changedPartitionID = ChangedPropertyDictionary["PartitionID"];
 
-                int oldPartitionID = (int)changedPartitionID.OldValue;
+                if (changedPartitionID.OldValue != null)
+                {
+                    int oldPartitionID = (int)changedPartitionID.OldValue;
 
-                this.ValidateChangePartition(currentOperator, oldPartitionID, this.PartitionID);
+                    this.ValidateChangePartition(currentOperator, oldPartitionID, this.PartitionID);
+                }
 
             }
           

@@ -102,6 +102,14 @@ namespace Common.Tests
 
             Assert.Null(Host.PersistObject(moved, member).Exception);
             Assert.Equal(2, ((TelmerioDES)Host.FindObject(des.ObjectKey)).PartitionID);
+
+            // A server stored with no partition has none to leave.
+            var loose = (TelmerioDES)Host.CreateObject(typeof(TelmerioDES));
+            loose.Name = "DES 3";
+            Assert.Null(Host.PersistObject(loose).Exception);
+            loose = (TelmerioDES)Host.FindObject(loose.ObjectKey);
+            loose.PartitionID = 2;
+            Assert.Null(Host.PersistObject(loose, stranger).Exception);
         }
 
         [Fact]
