@@ -193,13 +193,14 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
             CheckComportIsOpen();
 
             int bytesRead = -1;
+            var port = _serialPort;
             try
             {
                 while (true)
                 {
                     try
                     {
-                        bytesRead = _serialPort.Read(buffer, 0, buffer.Length);
+                        bytesRead = port.Read(buffer, 0, buffer.Length);
                         break;
                     }
                     catch (TimeoutException)
@@ -214,8 +215,19 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
             }
             catch
             {
-                ReStart();
+                ReStartIfCurrent(port);
                 throw;
+            }
+        }
+
+        private void ReStartIfCurrent(SerialPort port)
+        {
+            lock (_disposeLocker)
+            {
+                if (ReferenceEquals(port, _serialPort))
+                {
+                    ReStart();
+                }
             }
         } 
         #endregion
