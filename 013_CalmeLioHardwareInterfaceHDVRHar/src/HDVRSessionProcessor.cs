@@ -185,11 +185,17 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
                         }
                         catch (Exception ex)
                         {
-                            // A trigger that cannot be linked is deleted, so the next attempt
-                            // finds none by that name.
+                            // A trigger that cannot be linked is deleted and, while attempts
+                            // remain, created again for the next attempt.
                             command.DeleteSoftTrigger(softTriggerId);
                             HDVRServerComponentTrace.WriteLine(string.Format("DeleteSoftTrigger softTriggerId={0}", softTriggerId));
                             HDVRServerComponentTrace.WriteLine(ex, System.Diagnostics.TraceLevel.Error);
+                            softTriggerId = -1;
+                            if (i < 2)
+                            {
+                                command.CreateSoftTrigger(triggerName);
+                                HDVRServerComponentTrace.WriteLine(string.Format("CreateSoftTrigger triggerName={0}", triggerName));
+                            }
                             continue;
                         }
                         break;
