@@ -180,6 +180,7 @@ namespace CalmeLio.HardwareInterface.HDVR.WindowsService
                          _traceLogger = new ErrorLogger(true);
                          _traceLogger.TraceLevelUpdatedEvent += new ErrorLogger.TraceLevelUpdatedEventHandler(TraceSwitchEventHandler);
 
+                         AppDomain.CurrentDomain.UnhandledException -= new UnhandledExceptionEventHandler(UnhandledExceptionEventHandler);
                          AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(UnhandledExceptionEventHandler);
 
                          _driverInstance = new HDVRVideoServerComponent();
@@ -190,6 +191,8 @@ namespace CalmeLio.HardwareInterface.HDVR.WindowsService
                     catch (Exception ex)
                     {
                          Trace.WriteLine("VideoDriverWindowsService.StartProcess got exception as " + ex.Message);
+                         if (_traceLogger != null)
+                              _traceLogger.Dispose();
                     }
                }
           }
@@ -261,14 +264,16 @@ namespace CalmeLio.HardwareInterface.HDVR.WindowsService
                               if (ClientServerConnection.Instance.ConnectToServer())
                               {
 					ClientServerConnection.Instance.HeartBeat = true;
-					// Static event. Its handler tears the driver and connection down directly.
+					// Static event. Its handler stops the service.
+					ClientServerConnection.LostServerCommunication -= ClientServerConnection_LostServerCommunication;
 					ClientServerConnection.LostServerCommunication += ClientServerConnection_LostServerCommunication;
 
-                                   // Disposed inside its own callback to stop further ticks once
-                                   // connected.
-                                   _commTimer.Dispose();
-
                                    StartProcess();
+
+                                   // Disposed inside its own callback to stop further ticks once
+                                   // the driver is loaded.
+                                   if (_loaded)
+                                        _commTimer.Dispose();
                               }
                          }
                     }
@@ -321,12 +326,12 @@ namespace CalmeLio.HardwareInterface.HDVR.WindowsService
           }
 
 		/// <summary>
-		/// Calls OnStop directly rather than Stop, so the service controller is not asked to stop
-		/// the service.
+		/// Calls Stop, so the service controller sees the service stop.
 		/// </summary>
 		private void ClientServerConnection_LostServerCommunication(object sender, System.EventArgs e)
 		{
-                OnStop();
+                ClientServerConnection.LostServerCommunication -= ClientServerConnection_LostServerCommunication;
+                Stop();
 		}
 
           /// <summary>
@@ -362,6 +367,7 @@ namespace CalmeLio.HardwareInterface.HDVR.WindowsService
                     // the service as LocalSystem.
                     EventLog.CreateEventSource(source, "Application");
                }
+               appLog.Source = source;
                appLog.WriteEntry(sb.ToString(), EventLogEntryType.Error);
 
                Stop();
