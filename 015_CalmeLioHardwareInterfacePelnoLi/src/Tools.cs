@@ -21,6 +21,8 @@ namespace CalmeLio.HardwareInterface.PelnoLix.Communication
             object tempO;
             foreach (PropertyInfo pi in propertyInfos)
             {
+                if (pi.GetIndexParameters().Length > 0)
+                    continue;
                 tempO = pi.GetValue(ob, null);
                 sortedD.Add(pi.Name, tempO);
             }
