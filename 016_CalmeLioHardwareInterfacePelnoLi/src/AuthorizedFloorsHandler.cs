@@ -310,7 +310,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                         else
                         {
                            var scheduleItem = ClientServerConnection.Instance.FindObject(item.ScheduleKey, false) as ScheduleItem;
-                           isScheduleActive = scheduleItem.Active;
+                           isScheduleActive = scheduleItem != null && scheduleItem.Active;
                         }
                         if (isScheduleActive)
                         {

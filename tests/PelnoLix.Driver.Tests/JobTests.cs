@@ -79,6 +79,16 @@ namespace PelnoLix.Driver.Tests
                 Assert.Equal(0, rejected[2]);
                 Assert.Empty(DriverRun.Floors(rejected, 22));
 
+                // A clearance item whose schedule cannot be found grants nothing; the others still do.
+                var item = DriverRun.Find<ClearanceItem>(2);
+                item.ScheduleID = 9;
+                DriverRun.Host.PersistObject(item);
+                DriverRun.Host.CardRead("CardAdmitted", 5, 1);
+                byte[] partly = null;
+                Assert.True(DriverRun.WaitFor(() => (partly = run.Expect(run.Dec, 52, 500)) != null && partly[2] == 1));
+                Assert.Equal(new[] { 1 }, DriverRun.Floors(partly, 22));
+                Assert.Empty(DriverRun.Floors(partly, 54));
+
                 // A DEC that is not online gets no reply.
                 run.SendFromDes(DriverRun.DecOnline(false));
                 Assert.True(DriverRun.WaitFor(() => DriverRun.Find<TelmerioDEC>(1).OnlineStatus == TelmerioOnlineStatus.Offline));
