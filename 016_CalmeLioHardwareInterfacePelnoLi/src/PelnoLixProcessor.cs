@@ -83,7 +83,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                                                                            new[] { typeof(JournalLog).FullName },
                                                                            new EventHandler(CardSwiped));
             }
-            else if (DriverManager.Instance.CrossFireVersion > new Version(1, 92) &&
+            else if (DriverManager.Instance.CrossFireVersion >= new Version(1, 92) &&
                      DriverManager.Instance.CrossFireVersion < new Version(2,0))
             {
                 RegisterJournalCallbackFor192();
