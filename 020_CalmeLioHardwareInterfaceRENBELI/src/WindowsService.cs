@@ -109,8 +109,9 @@ namespace CalmeLio.HardwareInterface.RENBELIX.DriverService
             catch (Exception ex)
             {
                 // Exceptions are swallowed: result stays false, so the driver is not connected and
-                // no stop is requested.
+                // the service asks to stop itself.
                 Trace.WriteLine("RENBELIXDriverWindowsService.ConnectToServer got exception as " + ex.Message);
+                Stop();
             }
 
             return result;
@@ -128,9 +129,9 @@ namespace CalmeLio.HardwareInterface.RENBELIX.DriverService
         private void ClientServerConnection_LostServerCommunication(object sender, EventArgs e)
         {
             Trace.WriteLine("RENBELIXDriverWindowsService ClientServerConnection_LostServerCommunication");
-            // Calls OnStop directly, not Stop, so the driver and connection are released without
-            // the SCM being told the service stopped.
-            this.OnStop();
+            // Calls Stop, so the driver and connection are released and the SCM is told the
+            // service stopped.
+            this.Stop();
         }
 
 
