@@ -359,9 +359,10 @@ namespace CalmeLio.Common.RENBELIX.Objects
             }
             catch (Exception e)
             {
-                // Exceptions are written to the trace and not rethrown. The caller sees no failure
-                // and cannot tell whether the panel was deleted.
+                // Exceptions are written to the trace and then rethrown, so the caller sees the
+                // failure.
                 Trace.WriteLine(e.ToString());
+                throw;
             }
         }
 
