@@ -166,7 +166,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
             {
                 // Polls ("000") are sent every few seconds; every other command goes through
                 // GetCommandForLog first.
-                if (command == "000")
+                if (command == CommandCode.Poll)
                 {
                     RENBELIXCommunicationTrace.Trace.TraceInfo("Send: " + command);
                 }
@@ -203,7 +203,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         private static string GetCommandForLog(string command)
         {
             if (command != null && command.Length > 4
-                && (command.StartsWith("033") || command.StartsWith("040") || command.StartsWith("200")))
+                && (command.StartsWith(CommandCode.PartitionArmControl_WithCode) || command.StartsWith(CommandCode.PartitionDisarmControl_WithCode) || command.StartsWith(CommandCode.CodeSend)))
             {
                 return command.Substring(0, 4) + new string('*', command.Length - 4);
             }
@@ -218,10 +218,10 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         public void ReceivedCommand(Message message)
         {
             string messageMaybeWithTime = message.messageMaybeWithTime;
-            string CommandCode = message.commandCode;
+            string commandCode = message.commandCode;
             string Data = message.messageData;
 
-            if (CommandCode == "500" && Data == "000")//Command Aknowledge for Poll command
+            if (commandCode == CommandCode.CommandAcknowledge && Data == CommandCode.Poll)//Command Aknowledge for Poll command
             {
                 RENBELIXCommunicationTrace.Trace.TraceInfo("Receive: " + messageMaybeWithTime);
             }
@@ -234,41 +234,41 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
              // count as a sign of life.
              _lastReceivedCommandTime=DateTime.Now;
 
-             _commandProcessor.ReceivedCommand(messageMaybeWithTime, CommandCode, Data);
+             _commandProcessor.ReceivedCommand(messageMaybeWithTime, commandCode, Data);
             
             // Fixed-width parsing: int.Parse and Substring throw on short or non-numeric data.
             // That exception propagates to the caller after the raw message has already been
             // handed on.
-            switch (CommandCode)
+            switch (commandCode)
             {
-                case "500":
+                case CommandCode.CommandAcknowledge:
                     //acknowledge・command acknowledge
 
                     _commandProcessor.CommandAcknowledge(Data.Substring(0, 3));
                     break;
-                case "501":
+                case CommandCode.CommandError:
                     //command error
 
                     _commandProcessor.CommandError();
                     break;
-                case "502":
+                case CommandCode.SystemError:
                     //system error
 
                     _commandProcessor.SystemError(Data.Substring(0, 3));
                     break;
-                case "550":
+                case CommandCode.TimeBroadcast:
                     //time broadcast
 
                     DateTime time = GetTimeFormRENBELIXString(Data);
                     _commandProcessor.TimeBroadcast(time);
                     break;
-                case "560":
+                case CommandCode.RingDetected:
                     //ring detected
 
                     DateTime timeRing = GetTimeFormRENBELIXString(Data);
                     _commandProcessor.RingDetected(timeRing);
                     break;
-                case "561":
+                case CommandCode.IndoorTemperatureBroadcast:
                     //indoor temperature broadcast
 
                     int indoorTherModule = int.Parse(Data.Substring(0, 1));
@@ -277,14 +277,14 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                     sbyte indoorTherTemperature = GetSignedByteFormRENBELIXByteString(Data.Substring(1, 3));
                     _commandProcessor.IndoorTemperatureBroadcast(indoorTherModule, indoorTherTemperature);
                     break;
-                case "562":
+                case CommandCode.OutdoorTemperatureBroadcast:
                     //outdoor temperature broadcast
 
                     int outdoorTherModule = int.Parse(Data.Substring(0, 1));
                     sbyte outdoorTherTemperature = GetSignedByteFormRENBELIXByteString(Data.Substring(1, 3));
                     _commandProcessor.OutdoorTemperatureBroadcast(outdoorTherModule, outdoorTherTemperature);
                     break;
-                case "563":
+                case CommandCode.ThermostatSetPoints:
                     //thermostat set points
 
                     int thermostatsThermostat = int.Parse(Data.Substring(0, 1));
@@ -294,130 +294,130 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                     sbyte thermostatsThermostatHeavyTemp = GetSignedByteFormRENBELIXByteString(Data.Substring(4, 3));
                     _commandProcessor.ThermostatSetPoints(thermostatsThermostat, thermostatsThermostatCoolTemp, thermostatsThermostatHeavyTemp);
                     break;
-                case "570":
+                case CommandCode.BroadcastLabels:
                     //broadcast labels
 
                     int labelsId = int.Parse(Data.Substring(0, 3));
                     string labelsName = Data.Substring(3);
                     _commandProcessor.BroadcastLabels(labelsId, labelsName);
                     break;
-                case "580":
+                case CommandCode.BaudRateSet:
                     //baut current
 
                     BaudRate currentBaud = (BaudRate)int.Parse(Data);
                     _commandProcessor.BautRateSet(currentBaud);
                     break;
-                case "601":
+                case CommandCode.ZoneAlarm:
                     //zone alarm
 
                     int zonePartition = int.Parse(Data.Substring(0, 1));
                     int zoneNum = int.Parse(Data.Substring(1, 3));
                     _commandProcessor.ZoneAlarm(zonePartition, zoneNum);
                     break;
-                case "602":
+                case CommandCode.ZoneAlarmRestore:
                     //zone alarm restore
 
                     int zoneRestorePartition = int.Parse(Data.Substring(0, 1));
                     int zoneRestoreNum = int.Parse(Data.Substring(1, 3));
                     _commandProcessor.ZoneAlarmRestore(zoneRestorePartition, zoneRestoreNum);
                     break;
-                case "603":
+                case CommandCode.ZoneTamper:
                     //zone tamper
 
                     int zoneTamperPartition = int.Parse(Data.Substring(0, 1));
                     int zoneTamperZone = int.Parse(Data.Substring(1, 3));
                     _commandProcessor.ZoneTamper(zoneTamperPartition, zoneTamperZone);
                     break;
-                case "604":
+                case CommandCode.ZoneTamperRestore:
                     //zone tamper restore
 
                     int zoneTamperRestorePartition = int.Parse(Data.Substring(0, 1));
                     int zoneTamperRestoreZone = int.Parse(Data.Substring(1, 3));
                     _commandProcessor.ZoneTamperRestore(zoneTamperRestorePartition, zoneTamperRestoreZone);
                     break;
-                case "605":
+                case CommandCode.ZoneFault:
                     //zone fault
 
                     int zoneFaultZone = int.Parse(Data);
                     _commandProcessor.ZoneFault(zoneFaultZone);
                     break;
-                case "606":
+                case CommandCode.ZoneFaultRestore:
                     //zone fault restore
 
                     int zoneFaultRestoreZone = int.Parse(Data);
                     _commandProcessor.ZoneFaultRestore(zoneFaultRestoreZone);
                     break;
-                case "609":
+                case CommandCode.ZoneOpen:
                     //zone open
 
                     int zoneOpenZone = int.Parse(Data);
                     _commandProcessor.ZoneOpen(zoneOpenZone);
                     break;
-                case "610":
+                case CommandCode.ZoneRestore:
                     //zone restore
 
                     int zoneRestoreZone = int.Parse(Data);
                     _commandProcessor.ZoneRestore(zoneRestoreZone);
                     break;
-                case "620":
+                case CommandCode.DuressAlarm:
                     //duress alarm
 
 
                     _commandProcessor.DuressAlarm(Data);
                     break;
-                case "621":
+                case CommandCode.KeyAlarm_Fire:
                     //fire key alarm
 
                     _commandProcessor.KeyAlarm_Fire();
                     break;
-                case "622":
+                case CommandCode.KeyRestoral_Fire:
                     //fire key alarm retoral
 
                     _commandProcessor.KeyRestoral_Fire();
                     break;
-                case "623":
+                case CommandCode.KeyAlarm_Auxiliary:
                     //auxiliary key alarm
 
                     _commandProcessor.KeyAlarm_Auxiliary();
                     break;
-                case "624":
+                case CommandCode.KeyRestoral_Auxiliary:
                     //auxiliary key alarm retoral
 
                     _commandProcessor.KeyRestoral_Auxiliary();
                     break;
-                case "625":
+                case CommandCode.KeyAlarm_Panic:
                     //panic key alarm
 
                     _commandProcessor.KeyAlarm_Panic();
                     break;
-                case "626":
+                case CommandCode.KeyRestoral_Panic:
                     //panic key alarm restoral
 
                     _commandProcessor.KeyRestoral_Panic();
                     break;
-                case "631":
+                case CommandCode.AuxiliaryInputAlarm:
                     //auxiliary input alarm
 
                     _commandProcessor.AuxiliaryInputAlarm();
                     break;
-                case "632":
+                case CommandCode.AuxiliaryInputAlarmRestore:
                     //auxiliary input alarm restore
 
                     _commandProcessor.AuxiliaryInputAlarmRestore();
                     break;
-                case "650":
+                case CommandCode.PartitionReady:
                     //partition ready
 
                     int readyPartition = int.Parse(Data);
                     _commandProcessor.PartitionReady(readyPartition);
                     break;
-                case "651":
+                case CommandCode.PartitionNotReady:
                     //partition not ready
 
                     int notReadyPartition = int.Parse(Data);
                     _commandProcessor.PartitionNotReady(notReadyPartition);
                     break;
-                case "652":
+                case CommandCode.PartitionArmed:
                     //partition armed
 
                     int armedPartition = int.Parse(Data.Substring(0, 1));
@@ -426,79 +426,79 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                     ArmMode armMode = (ArmMode)int.Parse(Data.Substring(1, 1));
                     _commandProcessor.PartitionArmed(armedPartition, armMode);
                     break;
-                case "653":
+                case CommandCode.PartitionInReadyToForceArm:
                     //partition ready to force arm
 
                     int readyRoceArmPartition = int.Parse(Data);
                     _commandProcessor.PartitionInReadyToForceArm(readyRoceArmPartition);
                     break;
-                case "654":
+                case CommandCode.PartitionInAlarm:
                     //partition in alarm
 
                     int alarmPartition = int.Parse(Data);
                     _commandProcessor.PartitionInAlarm(alarmPartition);
                     break;
-                case "655":
+                case CommandCode.PartitionDisarmed:
                     //partition disarmed
 
                     int disarmedPartition = int.Parse(Data);
                     _commandProcessor.PartitionDisarmed(disarmedPartition);
                     break;
-                case "656":
+                case CommandCode.ExitDelayInProcess:
                     //excit delay in process
 
                     int exitDelayPartition = int.Parse(Data);
                     _commandProcessor.ExitDelayInProcess(exitDelayPartition);
                     break;
-                case "657":
+                case CommandCode.EntryDelayInProcess:
                     //entry delay in process
 
                     int entryDelayPartition = int.Parse(Data);
                     _commandProcessor.EntryDelayInProcess(entryDelayPartition);
                     break;
-                case "658":
+                case CommandCode.KeypadLockout:
                     //keypad lockout
 
                     int keypadLockoutPartition = int.Parse(Data);
                     _commandProcessor.KeypadLockout(keypadLockoutPartition);
                     break;
-                case "659":
+                case CommandCode.KeypadBlanking:
                     //keypad blanking
 
                     int keypadBlankingPartition = int.Parse(Data);
                     _commandProcessor.KeypadBlanking(keypadBlankingPartition);
                     break;
-                case "660":
+                case CommandCode.CommandOutputInProcess:
                     //command output in process
 
                     int commandOutputPartition = int.Parse(Data);
                     _commandProcessor.CommandOutputInProcess(commandOutputPartition);
                     break;
-                case "670":
+                case CommandCode.InvalidAccessCode:
                     //invalid access code
 
                     int invalidAccessCodePartition = int.Parse(Data);
                     _commandProcessor.InvalidAccessCode(invalidAccessCodePartition);
                     break;
-                case "671":
+                case CommandCode.FunctionNotAvailable:
                     //function not available
 
                     int functionNotAvailablePartition = int.Parse(Data);
                     _commandProcessor.FunctionNotAvailable(functionNotAvailablePartition);
                     break;
-                case "672":
+                case CommandCode.FailToArm:
                     //fail to arm
 
                     int failToArmPartition = int.Parse(Data);
                     _commandProcessor.FailToArm(failToArmPartition);
                     break;
-                case "673":
+                case CommandCode.PartitionBusy:
                     //partition busy
 
                     int partitionBusyPartition = int.Parse(Data);
                     _commandProcessor.PartitionBusy(partitionBusyPartition);
                     break;
-                case "700":
+                case CommandCode.UserClosing:
                     //user closing
 
                     int userClosingPartition = int.Parse(Data.Substring(0, 1));
@@ -507,177 +507,177 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                     string userClosingCode = Data.Substring(1);
                     _commandProcessor.UserClosing(userClosingPartition, userClosingCode);
                     break;
-                case "701":
+                case CommandCode.SpecialClosing:
                     //special closing
 
                     int specialClosingPartition = int.Parse(Data);
                     _commandProcessor.SpecialClosing(specialClosingPartition);
                     break;
-                case "702":
+                case CommandCode.PartialClosing:
                     //partial closing
 
                     int partialClosingPartition = int.Parse(Data);
                     _commandProcessor.PartialClosing(partialClosingPartition);
                     break;
-                case "750":
+                case CommandCode.UserOpening:
                     //user opening
 
                     int userOpeningPartition = int.Parse(Data.Substring(0, 1));
                     string userOpeningCode = Data.Substring(1);
                     _commandProcessor.UserOpening(userOpeningPartition, userOpeningCode);
                     break;
-                case "751":
+                case CommandCode.SpecialOpening:
                     //special opening
 
                     int specialOpeningPartition = int.Parse(Data);
                     _commandProcessor.SpecialOpening(specialOpeningPartition);
                     break;
-                case "800":
+                case CommandCode.PanelBatteryTrouble:
                     //panel battery trouble
 
                     _commandProcessor.PanelBatteryTrouble();
                     break;
-                case "801":
+                case CommandCode.PanelBatteryTroubleRestore:
                     //panel battery trouble restore
 
                     _commandProcessor.PanelBatteryTroubleRestore();
                     break;
-                case "802":
+                case CommandCode.PanelACTrouble:
                     //panel AC trouble
 
                     _commandProcessor.PanelACTrouble();
                     break;
-                case "803":
+                case CommandCode.PanelACTroubleRestore:
                     //panel AC trouble restore
 
                     _commandProcessor.PanelACTroubleRestore();
                     break;
-                case "806":
+                case CommandCode.SystemBellTrouble:
                     //system bell trouble
 
                     _commandProcessor.SystemBellTrouble();
                     break;
-                case "807":
+                case CommandCode.SystemBellTroubleRestore:
                     //system bell trouble restore
 
                     _commandProcessor.SystemBellTroubleRestore();
                     break;
-                case "810":
+                case CommandCode.TLMLine1Trouble:
                     //TLM(line 1) trouble
 
                     _commandProcessor.TLMLine1Trouble();
                     break;
-                case "811":
+                case CommandCode.TLMLine1TroubleRestore:
                     //TLM(line 1) trouble restore
 
                     _commandProcessor.TLMLine1TroubleRestore();
                     break;
-                case "812":
+                case CommandCode.TLMLine2Trouble:
                     //TLM(line 2) trouble
 
                     _commandProcessor.TLMLine2Trouble();
                     break;
-                case "813":
+                case CommandCode.TLMLine2TroubleRestore:
                     //TLM(line 2) trouble restore
 
                     _commandProcessor.TLMLine2TroubleRestore();
                     break;
-                case "814":
+                case CommandCode.FTCTrouble:
                     //ftc trouble
 
                     _commandProcessor.FTCTrouble();
                     break;
-                case "816":
+                case CommandCode.BufferNearFull:
                     //buffer near full
 
                     _commandProcessor.BufferNearFull();
                     break;
-                case "821":
+                case CommandCode.GeneralDeviceLowBattery:
                     //general device low battery
 
                     int lowBatteryZone = int.Parse(Data);
                     _commandProcessor.GeneralDeviceLowBattery(lowBatteryZone);
                     break;
-                case "822":
+                case CommandCode.GeneralDeviceLowBatteryRestore:
                     //general device low battery restore
 
                     int lowBatteryRestoreZone = int.Parse(Data);
                     _commandProcessor.GeneralDeviceLowBatteryRestore(lowBatteryRestoreZone);
                     break;
-                case "825":
+                case CommandCode.WirelessKeyLowBattery:
                     //wireless key low battery trouble 
 
                     int lowBatteryWirelessKey = int.Parse(Data);
                     _commandProcessor.WirelessKeyLowBattery(lowBatteryWirelessKey);
                     break;
-                case "826":
+                case CommandCode.WirelessKeyLowBatteryRestore:
                     //wireless key low battery trouble restore
 
                     int lowBatteryWirelessKeyRestore = int.Parse(Data);
                     _commandProcessor.WirelessKeyLowBatteryRestore(lowBatteryWirelessKeyRestore);
                     break;
-                case "827":
+                case CommandCode.HandheldKeypadLowBattery:
                     //handheld keypad low battery
 
                     int lowBatteryHandheldKeypad = int.Parse(Data);
                     _commandProcessor.HandheldKeypadLowBattery(lowBatteryHandheldKeypad);
                     break;
-                case "828":
+                case CommandCode.HandheldKeypadLowBatteryRestore:
                     //handheld keypad low battery restore
 
                     int lowBatteryHandheldKeypadRestore = int.Parse(Data);
                     _commandProcessor.HandheldKeypadLowBatteryRestore(lowBatteryHandheldKeypadRestore);
                     break;
-                case "829":
+                case CommandCode.GeneralSystemTamper:
                     //general system tamper
 
                     _commandProcessor.GeneralSystemTamper();
                     break;
-                case "830":
+                case CommandCode.GeneralSystemTamperRestore:
                     //general system tamper restore
 
                     _commandProcessor.GeneralSystemTamperRestore();
                     break;
-                case "831":
+                case CommandCode.HomeAutomationTrouble:
                     //home automation trouble
 
                     _commandProcessor.HomeAutomationTrouble();
                     break;
-                case "832":
+                case CommandCode.HomeAutomationTroubleRestore:
                     //home automation trouble restore
 
                     _commandProcessor.HomeAutomationTroubleRestore();
                     break;
-                case "840":
+                case CommandCode.TroubleStatus_LEDON:
                     //trouble status (LED ON)
 
                     int troubleLEDONpartition = int.Parse(Data);
                     _commandProcessor.TroubleStatus_LEDON(troubleLEDONpartition);
                     break;
-                case "841":
+                case CommandCode.TroubleStatus_LEDOFF:
                     //trouble status (LED OFF)
 
                     int troubleLEDOFFpartition = int.Parse(Data);
                     _commandProcessor.TroubleStatus_LEDOFF(troubleLEDOFFpartition);
                     break;
-                case "842":
+                case CommandCode.FireTroubleAlarm:
                     //fire trouble alarm
 
                     _commandProcessor.FireTroubleAlarm();
                     break;
-                case "843":
+                case CommandCode.FireTroubleAlarmRestore:
                     //fire trouble alarm restore
 
                     _commandProcessor.FireTroubleAlarmRestore();
                     break;
-                case "900":
+                case CommandCode.CodeRequest:
                     //code required
 
                     int codeRequiredPartition = int.Parse(Data.Substring(0, 1));
                     int codeLength = int.Parse(Data.Substring(1, 1));
                     _commandProcessor.CodeRequest(codeRequiredPartition, codeLength);
                     break;
-                case "901":
+                case CommandCode.LCDUpdate:
                     //LCD update 
 
                     int lcdUpdateKeypad = int.Parse(Data.Substring(0, 1));
@@ -689,7 +689,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                     string lcdUpdateText = Data.Substring(5);
                     _commandProcessor.LCDUpdate(lcdUpdateKeypad, lcdUpdateLine, lcdUpdateColumn, lcdUpdateText);
                     break;
-                case "902":
+                case CommandCode.LCDCursor:
                     //LCD cursor
 
                     CurorType lcdCurorType = (CurorType)int.Parse(Data.Substring(0, 1));
@@ -697,20 +697,20 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                     int lcdCurorColumn = int.Parse(Data.Substring(2, 2));
                     _commandProcessor.LCDCursor(lcdCurorType, lcdCurorKeypad, lcdCurorColumn);
                     break;
-                case "903":
+                case CommandCode.LEDStatus:
                     //LED Status
 
                     LED led = (LED)int.Parse(Data.Substring(0, 1));
                     LEDStatus ledStatus = (LEDStatus)int.Parse(Data.Substring(1, 1));
                     _commandProcessor.LEDStatus(led, ledStatus);
                     break;
-                case "904":
+                case CommandCode.BeepStatus:
                     //beep status
 
                     int beepStatuDuration = int.Parse(Data);
                     _commandProcessor.BeepStatus(beepStatuDuration);
                     break;
-                case "905":
+                case CommandCode.ToneStatus:
                     //tone status
 
                     bool toneStatu = ChangeNumberToBool(int.Parse(Data.Substring(0, 1)));
@@ -718,24 +718,24 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                     int interval = int.Parse(Data.Substring(2, 2));
                     _commandProcessor.ToneStatus(toneStatu, numberOfBeeps, interval);
                     break;
-                case "906":
+                case CommandCode.BuzzerStatus:
                     //buzzer status
 
                     int buzzerStatuDuration = int.Parse(Data);
                     _commandProcessor.BuzzerStatus(buzzerStatuDuration);
                     break;
-                case "907":
+                case CommandCode.DoorChimeStatus:
                     //door chime status
 
                     _commandProcessor.DoorChimeStatus();
                     break;
-                case "908":
+                case CommandCode.SoftwareVersion:
                     //software version
 
                     _commandProcessor.SoftwareVersion(Data.Substring(0, 2), Data.Substring(2, 2), Data.Substring(4, 2));
                     break;
                 default:
-                    RENBELIXCommunicationTrace.Trace.TraceInfo("Not supported commmad code " + CommandCode);
+                    RENBELIXCommunicationTrace.Trace.TraceInfo("Not supported commmad code " + commandCode);
                     break;
             }
 
@@ -847,7 +847,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
 
         public bool Poll()
         {            
-            return SendCommand( "000");
+            return SendCommand( CommandCode.Poll);
         }
 
         /// <summary>
@@ -856,7 +856,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool StatusRequest()
         {
-            return SendCommand( "001");
+            return SendCommand( CommandCode.StatusRequest);
         }
 
         /// <summary>
@@ -865,7 +865,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool LabelsReqeust()
         {
-            return SendCommand("002");
+            return SendCommand(CommandCode.LabelsReqeust);
         }
 
         /// <summary>
@@ -877,7 +877,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         {
             // The "HHmmMMddyy" format matches the hhmmMMDDYY layout that GetTimeFormRENBELIXString
             // reads back.
-            return SendCommand("010" + time.ToString("HHmmMMddyy"));
+            return SendCommand(CommandCode.SetTimeAndDate + time.ToString("HHmmMMddyy"));
         }
 
         /// <summary>
@@ -888,7 +888,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool CommandOutputControl(int partition, int output)
         {
-            return SendCommand("020" + partition.ToString()+output.ToString());
+            return SendCommand(CommandCode.CommandOutputControl + partition.ToString()+output.ToString());
 
         }
 
@@ -899,7 +899,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool PartitionArmControl_Away(int partition)
         {
-            return SendCommand("030" + partition.ToString() );
+            return SendCommand(CommandCode.PartitionArmControl_Away + partition.ToString() );
         }
 
         /// <summary>
@@ -909,7 +909,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool PartitionArmControl_Stay(int partition)
         {
-            return SendCommand("031" + partition.ToString());
+            return SendCommand(CommandCode.PartitionArmControl_Stay + partition.ToString());
         }
 
         /// <summary>
@@ -919,7 +919,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool PartitionArmControl_NoEntryDelay(int partition)
         {
-            return SendCommand("032" + partition.ToString());
+            return SendCommand(CommandCode.PartitionArmControl_NoEntryDelay + partition.ToString());
         }
 
         /// <summary>
@@ -932,7 +932,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         {
             // Codes are padded with '0' or cut to exactly six characters. A null code throws here.
             code = code.PadRight(6, '0').Substring(0, 6);
-            return SendCommand("033" + partition.ToString() + code);
+            return SendCommand(CommandCode.PartitionArmControl_WithCode + partition.ToString() + code);
         }
 
         /// <summary>
@@ -944,7 +944,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         public bool PartitionDisarmControl_WithCode(int partition, string code)
         {
             code = code.PadRight(6, '0').Substring(0, 6);
-            return SendCommand("040" + partition.ToString() +code);
+            return SendCommand(CommandCode.PartitionDisarmControl_WithCode + partition.ToString() +code);
         }
 
 
@@ -955,7 +955,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool TimestampControl(bool enabled)
         {
-            return SendCommand("055" + ChangeBoolToNumber(enabled).ToString());
+            return SendCommand(CommandCode.TimestampControl + ChangeBoolToNumber(enabled).ToString());
         }
 
         /// <summary>
@@ -965,7 +965,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool TimeBroadcastContrl(bool enabled)
         {
-            return SendCommand("056" + ChangeBoolToNumber(enabled).ToString());            
+            return SendCommand(CommandCode.TimeBroadcastContrl + ChangeBoolToNumber(enabled).ToString());            
         }
 
         /// <summary>
@@ -975,7 +975,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool TemperatureBroadcastContrl(bool enabled)
         {
-            return SendCommand("057" + ChangeBoolToNumber(enabled).ToString());
+            return SendCommand(CommandCode.TemperatureBroadcastContrl + ChangeBoolToNumber(enabled).ToString());
         }
 
         /// <summary>
@@ -985,7 +985,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool VirtualKeypadControl(bool enabled)
         {
-            return SendCommand("058" + ChangeBoolToNumber(enabled).ToString());
+            return SendCommand(CommandCode.VirtualKeypadControl + ChangeBoolToNumber(enabled).ToString());
         }
 
         /// <summary>
@@ -996,7 +996,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         public bool TriggerPanicAlarm(AlarmKey alarmKey)
         {
             // Relies on AlarmKey's explicit string conversion for the key's wire character.
-            return SendCommand("060"+ (string)alarmKey);
+            return SendCommand(CommandCode.TriggerPanicAlarm+ (string)alarmKey);
         }
 
         /// <summary>
@@ -1008,7 +1008,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         {
             lock (_virtualKeyPressdLocker)
             {
-                return SendCommand("070" + key.ToString()); 
+                return SendCommand(CommandCode.KeyPressd + key.ToString()); 
             }
 
         }
@@ -1020,7 +1020,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool BaudRateChange(BaudRate baudRate)
         {
-            return SendCommand("080" + ((int)baudRate).ToString());
+            return SendCommand(CommandCode.BaudRateChange + ((int)baudRate).ToString());
         }
 
         /// <summary>
@@ -1030,7 +1030,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool GetTemperatureSetPoint(int thermostat)
         {
-            return SendCommand("095" + thermostat.ToString());
+            return SendCommand(CommandCode.GetTemperatureSetPoint + thermostat.ToString());
         }
 
 
@@ -1046,7 +1046,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         {
             // No separators are placed between the fields; the temperature always takes three
             // digits.
-            return SendCommand(string.Concat("096", thermostat, type, mode, GetByteStringFormRENBELIXSignedByte(specifiedTemperature)));
+            return SendCommand(string.Concat(CommandCode.TemperatureChange, thermostat, type, mode, GetByteStringFormRENBELIXSignedByte(specifiedTemperature)));
         }
 
         /// <summary>
@@ -1056,7 +1056,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// <returns></returns>
         public bool SaveTemperatureSetting(int thermostat)
         {
-            return SendCommand("097" + thermostat.ToString());
+            return SendCommand(CommandCode.SaveTemperatureSetting + thermostat.ToString());
         }
 
         /// <summary>
@@ -1068,7 +1068,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         public bool CodeSend(int partition,string code)
         {
             code = code.PadRight(6, '0').Substring(0, 6);
-            return SendCommand("200" + partition.ToString()+code);
+            return SendCommand(CommandCode.CodeSend + partition.ToString()+code);
         }
 
         #endregion
