@@ -437,58 +437,58 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     switch (stateCode)
                     {
                         case JournalLogDeviceStateCodes.DuressAlarm:
-                            num = 1;
+                            num = (int)DeviceActivityMessageFormats.DuressAlarm;
                             break;
                         case JournalLogDeviceStateCodes.FKeyAlarm:
-                            num = 2;
+                            num = (int)DeviceActivityMessageFormats.FKeyAlarm;
                             break;
                         case JournalLogDeviceStateCodes.AKeyAlarm:
-                            num = 3;
+                            num = (int)DeviceActivityMessageFormats.AKeyAlarm;
                             break;
                         case JournalLogDeviceStateCodes.PKeyAlarm:
-                            num = 4;
+                            num = (int)DeviceActivityMessageFormats.PKeyAlarm;
                             break;
                         case JournalLogDeviceStateCodes.FKeyRestoral:
-                            num = 5;
+                            num = (int)DeviceActivityMessageFormats.FKeyRestoral;
                             break;
                         case JournalLogDeviceStateCodes.AKeyRestoral:
-                            num = 6;
+                            num = (int)DeviceActivityMessageFormats.AKeyRestoral;
                             break;
                         case JournalLogDeviceStateCodes.PKeyRestoral:
-                            num = 7;
+                            num = (int)DeviceActivityMessageFormats.PKeyRestoral;
                             break;
                         case JournalLogDeviceStateCodes.AuxiliaryInputAlarm:
-                            num = 8;
+                            num = (int)DeviceActivityMessageFormats.AuxiliaryInputAlarm;
                             break;
                         case JournalLogDeviceStateCodes.AuxiliaryInputAlarmRestoral:
-                            num = 9;
+                            num = (int)DeviceActivityMessageFormats.AuxiliaryInputAlarmRestoral;
                             break;
                         case JournalLogDeviceStateCodes.ExitDelayInProgress:
-                            num = 10;
+                            num = (int)DeviceActivityMessageFormats.ExitDelayInProgress;
                             break;
                         case JournalLogDeviceStateCodes.EntryDelayInProgress:
-                            num = 11;
+                            num = (int)DeviceActivityMessageFormats.EntryDelayInProgress;
                             break;
                         case JournalLogDeviceStateCodes.KeypadLockout:
-                            num = 12;
+                            num = (int)DeviceActivityMessageFormats.KeypadLockout;
                             break;
                         case JournalLogDeviceStateCodes.KeypadBlanking:
-                            num = 13;
+                            num = (int)DeviceActivityMessageFormats.KeypadBlanking;
                             break;
                         case JournalLogDeviceStateCodes.CommandOutputInProgress:
-                            num = 14;
+                            num = (int)DeviceActivityMessageFormats.CommandOutputInProgress;
                             break;
                         case JournalLogDeviceStateCodes.InvalidAccessCode:
-                            num = 15;
+                            num = (int)DeviceActivityMessageFormats.InvalidAccessCode;
                             break;
                         case JournalLogDeviceStateCodes.FunctionNotAvailable:
-                            num = 16;
+                            num = (int)DeviceActivityMessageFormats.FunctionNotAvailable;
                             break;
                         case JournalLogDeviceStateCodes.FailToArm:
-                            num = 17;
+                            num = (int)DeviceActivityMessageFormats.FailToArm;
                             break;
                         case JournalLogDeviceStateCodes.UserClosing:
-                            num = 18;
+                            num = (int)DeviceActivityMessageFormats.UserClosing;
                             // For UserClosing, UserOpening, WirelessKeyLowBatteryTrouble and
                             // WirelessKeyLowBatteryTroubleRestore, parameter overwrites the secondary name set
                             // above. This switch must stay after the object assignment for that to
@@ -496,97 +496,97 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                             journaling.SecondaryObjectName = parameter;
                             break;
                         case JournalLogDeviceStateCodes.SpecialClosing:
-                            num = 19;
+                            num = (int)DeviceActivityMessageFormats.SpecialClosing;
                             break;
                         case JournalLogDeviceStateCodes.PartialClosing:
-                            num = 20;
+                            num = (int)DeviceActivityMessageFormats.PartialClosing;
                             break;
                         case JournalLogDeviceStateCodes.UserOpening:
-                            num = 21;
+                            num = (int)DeviceActivityMessageFormats.UserOpening;
                             journaling.SecondaryObjectName = parameter;
                             break;
                         case JournalLogDeviceStateCodes.SpecialOpening:
-                            num = 22;
+                            num = (int)DeviceActivityMessageFormats.SpecialOpening;
                             break;
                         case JournalLogDeviceStateCodes.PanelBatteryTrouble:
-                            num = 23;
+                            num = (int)DeviceActivityMessageFormats.PanelBatteryTrouble;
                             break;
                         case JournalLogDeviceStateCodes.PanelBatteryTroubleRestore:
-                            num = 24;
+                            num = (int)DeviceActivityMessageFormats.PanelBatteryTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.PanelACTrouble:
-                            num = 25;
+                            num = (int)DeviceActivityMessageFormats.PanelACTrouble;
                             break;
                         case JournalLogDeviceStateCodes.PanelACTroubleRestore:
-                            num = 26;
+                            num = (int)DeviceActivityMessageFormats.PanelACTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.SystemBellTrouble:
-                            num = 27;
+                            num = (int)DeviceActivityMessageFormats.SystemBellTrouble;
                             break;
                         case JournalLogDeviceStateCodes.SystemBellTroubleRestore:
-                            num = 28;
+                            num = (int)DeviceActivityMessageFormats.SystemBellTroubleRestoral;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine1Trouble:
-                            num = 29;
+                            num = (int)DeviceActivityMessageFormats.TLMLine1Trouble;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine1TroubleRestored:
-                            num = 30;
+                            num = (int)DeviceActivityMessageFormats.TLMLine1TroubleRestored;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine2Trouble:
-                            num = 31;
+                            num = (int)DeviceActivityMessageFormats.TLMLine2Trouble;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine2TroubleRestored:
-                            num = 32;
+                            num = (int)DeviceActivityMessageFormats.TLMLine2TroubleRestored;
                             break;
                         case JournalLogDeviceStateCodes.FTCTrouble:
-                            num = 33;
+                            num = (int)DeviceActivityMessageFormats.FTCTrouble;
                             break;
                         case JournalLogDeviceStateCodes.BufferNearFull:
-                            num = 34;
+                            num = (int)DeviceActivityMessageFormats.BufferNearFull;
                             break;
                         case JournalLogDeviceStateCodes.GeneralDeviceLowBattery:
-                            num = 35;
+                            num = (int)DeviceActivityMessageFormats.GeneralDeviceLowBattery;
                             break;
                         case JournalLogDeviceStateCodes.GeneralDeviceLowBatteryRestore:
-                            num = 36;
+                            num = (int)DeviceActivityMessageFormats.GeneralDeviceLowBatteryRestore;
                             break;
                         case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTrouble:
-                            num = 37;
+                            num = (int)DeviceActivityMessageFormats.WirelessKeyLowBatteryTrouble;
                             journaling.SecondaryObjectName = parameter;
                             break;
                         case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTroubleRestore:
-                            num = 38;
+                            num = (int)DeviceActivityMessageFormats.WirelessKeyLowBatteryTroubleRestore;
                             journaling.SecondaryObjectName = parameter;
                             break;
                         case JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTrouble:
-                            num = 39;
+                            num = (int)DeviceActivityMessageFormats.HandheldKeypadLowBatteryTrouble;
                             break;
                         case JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTroubleRestore:
-                            num = 40;
+                            num = (int)DeviceActivityMessageFormats.HandheldKeypadLowBatteryTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.GeneralSystemTamper:
-                            num = 41;
+                            num = (int)DeviceActivityMessageFormats.GeneralSystemTamper;
                             break;
                         case JournalLogDeviceStateCodes.GeneralSystemTamperRestore:
-                            num = 42;
+                            num = (int)DeviceActivityMessageFormats.GeneralSystemTamperRestore;
                             break;
                         case JournalLogDeviceStateCodes.HomeAutomationTrouble:
-                            num = 43;
+                            num = (int)DeviceActivityMessageFormats.HomeAutomationTrouble;
                             break;
                         case JournalLogDeviceStateCodes.HomeAutomationTroubleRestore:
-                            num = 44;
+                            num = (int)DeviceActivityMessageFormats.HomeAutomationTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.TroubleStatus:
-                            num = 45;
+                            num = (int)DeviceActivityMessageFormats.TroubleStatus;
                             break;
                         case JournalLogDeviceStateCodes.TroubleStatusRestore:
-                            num = 46;
+                            num = (int)DeviceActivityMessageFormats.TroubleStatusRestore;
                             break;
                         case JournalLogDeviceStateCodes.FireTroubleAlarm:
-                            num = 47;
+                            num = (int)DeviceActivityMessageFormats.FireTroubleAlarm;
                             break;
                         case JournalLogDeviceStateCodes.FireTroubleAlarmRestore:
-                            num = 48;
+                            num = (int)DeviceActivityMessageFormats.FireTroubleAlarmRestore;
                             break;
                     }
                     // The raw enum name is added as an item as well as being part of the message
@@ -669,155 +669,155 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     switch (stateCode)
                     {
                         case JournalLogDeviceStateCodes.DuressAlarm:
-                            num = 1;
+                            num = (int)DeviceActivityMessageFormats.DuressAlarm;
                             break;
                         case JournalLogDeviceStateCodes.FKeyAlarm:
-                            num = 2;
+                            num = (int)DeviceActivityMessageFormats.FKeyAlarm;
                             break;
                         case JournalLogDeviceStateCodes.AKeyAlarm:
-                            num = 3;
+                            num = (int)DeviceActivityMessageFormats.AKeyAlarm;
                             break;
                         case JournalLogDeviceStateCodes.PKeyAlarm:
-                            num = 4;
+                            num = (int)DeviceActivityMessageFormats.PKeyAlarm;
                             break;
                         case JournalLogDeviceStateCodes.FKeyRestoral:
-                            num = 5;
+                            num = (int)DeviceActivityMessageFormats.FKeyRestoral;
                             break;
                         case JournalLogDeviceStateCodes.AKeyRestoral:
-                            num = 6;
+                            num = (int)DeviceActivityMessageFormats.AKeyRestoral;
                             break;
                         case JournalLogDeviceStateCodes.PKeyRestoral:
-                            num = 7;
+                            num = (int)DeviceActivityMessageFormats.PKeyRestoral;
                             break;
                         case JournalLogDeviceStateCodes.AuxiliaryInputAlarm:
-                            num = 8;
+                            num = (int)DeviceActivityMessageFormats.AuxiliaryInputAlarm;
                             break;
                         case JournalLogDeviceStateCodes.AuxiliaryInputAlarmRestoral:
-                            num = 9;
+                            num = (int)DeviceActivityMessageFormats.AuxiliaryInputAlarmRestoral;
                             break;
                         case JournalLogDeviceStateCodes.ExitDelayInProgress:
-                            num = 10;
+                            num = (int)DeviceActivityMessageFormats.ExitDelayInProgress;
                             break;
                         case JournalLogDeviceStateCodes.EntryDelayInProgress:
-                            num = 11;
+                            num = (int)DeviceActivityMessageFormats.EntryDelayInProgress;
                             break;
                         case JournalLogDeviceStateCodes.KeypadLockout:
-                            num = 12;
+                            num = (int)DeviceActivityMessageFormats.KeypadLockout;
                             break;
                         case JournalLogDeviceStateCodes.KeypadBlanking:
-                            num = 13;
+                            num = (int)DeviceActivityMessageFormats.KeypadBlanking;
                             break;
                         case JournalLogDeviceStateCodes.CommandOutputInProgress:
-                            num = 14;
+                            num = (int)DeviceActivityMessageFormats.CommandOutputInProgress;
                             break;
                         case JournalLogDeviceStateCodes.InvalidAccessCode:
-                            num = 15;
+                            num = (int)DeviceActivityMessageFormats.InvalidAccessCode;
                             break;
                         case JournalLogDeviceStateCodes.FunctionNotAvailable:
-                            num = 16;
+                            num = (int)DeviceActivityMessageFormats.FunctionNotAvailable;
                             break;
                         case JournalLogDeviceStateCodes.FailToArm:
-                            num = 17;
+                            num = (int)DeviceActivityMessageFormats.FailToArm;
                             break;
                         case JournalLogDeviceStateCodes.UserClosing:
-                            num = 18;
+                            num = (int)DeviceActivityMessageFormats.UserClosing;
                             // UserClosing and UserOpening need at least one element in paramObject. With
                             // an empty array, IndexOutOfRangeException escapes the catch blocks.
                             // The value is stored as the "UserCode" item.
                             journaling.AddMessageItem("UserCode", paramObject[0].ToString());
                             break;
                         case JournalLogDeviceStateCodes.SpecialClosing:
-                            num = 19;
+                            num = (int)DeviceActivityMessageFormats.SpecialClosing;
                             break;
                         case JournalLogDeviceStateCodes.PartialClosing:
-                            num = 20;
+                            num = (int)DeviceActivityMessageFormats.PartialClosing;
                             break;
                         case JournalLogDeviceStateCodes.UserOpening:
-                            num = 21;
+                            num = (int)DeviceActivityMessageFormats.UserOpening;
                             journaling.AddMessageItem("UserCode", paramObject[0].ToString());
                             break;
                         case JournalLogDeviceStateCodes.SpecialOpening:
-                            num = 22;
+                            num = (int)DeviceActivityMessageFormats.SpecialOpening;
                             break;
                         case JournalLogDeviceStateCodes.PanelBatteryTrouble:
-                            num = 23;
+                            num = (int)DeviceActivityMessageFormats.PanelBatteryTrouble;
                             break;
                         case JournalLogDeviceStateCodes.PanelBatteryTroubleRestore:
-                            num = 24;
+                            num = (int)DeviceActivityMessageFormats.PanelBatteryTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.PanelACTrouble:
-                            num = 25;
+                            num = (int)DeviceActivityMessageFormats.PanelACTrouble;
                             break;
                         case JournalLogDeviceStateCodes.PanelACTroubleRestore:
-                            num = 26;
+                            num = (int)DeviceActivityMessageFormats.PanelACTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.SystemBellTrouble:
-                            num = 27;
+                            num = (int)DeviceActivityMessageFormats.SystemBellTrouble;
                             break;
                         case JournalLogDeviceStateCodes.SystemBellTroubleRestore:
-                            num = 28;
+                            num = (int)DeviceActivityMessageFormats.SystemBellTroubleRestoral;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine1Trouble:
-                            num = 29;
+                            num = (int)DeviceActivityMessageFormats.TLMLine1Trouble;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine1TroubleRestored:
-                            num = 30;
+                            num = (int)DeviceActivityMessageFormats.TLMLine1TroubleRestored;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine2Trouble:
-                            num = 31;
+                            num = (int)DeviceActivityMessageFormats.TLMLine2Trouble;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine2TroubleRestored:
-                            num = 32;
+                            num = (int)DeviceActivityMessageFormats.TLMLine2TroubleRestored;
                             break;
                         case JournalLogDeviceStateCodes.FTCTrouble:
-                            num = 33;
+                            num = (int)DeviceActivityMessageFormats.FTCTrouble;
                             break;
                         case JournalLogDeviceStateCodes.BufferNearFull:
-                            num = 34;
+                            num = (int)DeviceActivityMessageFormats.BufferNearFull;
                             break;
                         case JournalLogDeviceStateCodes.GeneralDeviceLowBattery:
-                            num = 35;
+                            num = (int)DeviceActivityMessageFormats.GeneralDeviceLowBattery;
                             break;
                         case JournalLogDeviceStateCodes.GeneralDeviceLowBatteryRestore:
-                            num = 36;
+                            num = (int)DeviceActivityMessageFormats.GeneralDeviceLowBatteryRestore;
                             break;
                         case JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTrouble:
-                            num = 39;
+                            num = (int)DeviceActivityMessageFormats.HandheldKeypadLowBatteryTrouble;
                             break;
                         case JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTroubleRestore:
-                            num = 40;
+                            num = (int)DeviceActivityMessageFormats.HandheldKeypadLowBatteryTroubleRestore;
                             break;
                         // The cases are listed out of numeric order, but the mapping is the same
                         // as in the other overload: WirelessKeyLowBatteryTrouble 37, its restore 38.
                         case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTrouble:
-                            num = 37;
+                            num = (int)DeviceActivityMessageFormats.WirelessKeyLowBatteryTrouble;
                             break;
                         case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTroubleRestore:
-                            num = 38;
+                            num = (int)DeviceActivityMessageFormats.WirelessKeyLowBatteryTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.GeneralSystemTamper:
-                            num = 41;
+                            num = (int)DeviceActivityMessageFormats.GeneralSystemTamper;
                             break;
                         case JournalLogDeviceStateCodes.GeneralSystemTamperRestore:
-                            num = 42;
+                            num = (int)DeviceActivityMessageFormats.GeneralSystemTamperRestore;
                             break;
                         case JournalLogDeviceStateCodes.HomeAutomationTrouble:
-                            num = 43;
+                            num = (int)DeviceActivityMessageFormats.HomeAutomationTrouble;
                             break;
                         case JournalLogDeviceStateCodes.HomeAutomationTroubleRestore:
-                            num = 44;
+                            num = (int)DeviceActivityMessageFormats.HomeAutomationTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.TroubleStatus:
-                            num = 45;
+                            num = (int)DeviceActivityMessageFormats.TroubleStatus;
                             break;
                         case JournalLogDeviceStateCodes.TroubleStatusRestore:
-                            num = 46;
+                            num = (int)DeviceActivityMessageFormats.TroubleStatusRestore;
                             break;
                         case JournalLogDeviceStateCodes.FireTroubleAlarm:
-                            num = 47;
+                            num = (int)DeviceActivityMessageFormats.FireTroubleAlarm;
                             break;
                         case JournalLogDeviceStateCodes.FireTroubleAlarmRestore:
-                            num = 48;
+                            num = (int)DeviceActivityMessageFormats.FireTroubleAlarmRestore;
                             break;
                     }
                     RENBELIXServerComponentTrace.WriteLine("StateCode: " + (object)stateCode);
@@ -869,7 +869,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 journaling.AddMessageItem("StateCode", errorCode.ToString());
                 // The free-text errorMessage is the message key, with the fixed format id 2, so
                 // distinct texts produce distinct keys.
-                journaling.SetMessageCode(SystemErrorJournalTags.ActivityCode.ToString(), errorMessage, 2);
+                journaling.SetMessageCode(SystemErrorJournalTags.ActivityCode.ToString(), errorMessage, (int)DeviceErrorMessageFormats.InvalidPanel);
                 ServerResult serverResult = journaling.Send();
                 if (serverResult != null && serverResult.Exception != null)
                     RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceError.result.Exception:" + serverResult.Exception.ToString());
@@ -911,7 +911,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             };
             journaling.AddMessageItem("Node", Environment.MachineName);
             // Format id 5520 is fixed. Only the activity code name varies the key.
-            journaling.SetMessageCode(SystemActivityJournalTags.ActivityCode.ToString(), activityCode.ToString(), 5520);
+            journaling.SetMessageCode(SystemActivityJournalTags.ActivityCode.ToString(), activityCode.ToString(), (int)SystemActivityMessageFormats.DriverActivity);
             ServerResult serverResult = journaling.Send();
             if (serverResult != null && serverResult.Exception != null)
                 RENBELIXServerComponentTrace.WriteLine("Journal.JournalDriverActivity.result.Exception:" + serverResult.Exception.ToString());
@@ -936,7 +936,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 // The error text is stored under the "Node" item name, not the machine name as in
                 // JournalDriverActivity.
                 journaling.AddMessageItem("Node", errorMessage);
-                journaling.SetMessageCode(SystemErrorJournalTags.ActivityCode.ToString(), activityCode.ToString(), 5520);
+                journaling.SetMessageCode(SystemErrorJournalTags.ActivityCode.ToString(), activityCode.ToString(), (int)SystemErrorMessageFormats.DriverError);
                 ServerResult serverResult = journaling.Send();
                 if (serverResult != null && serverResult.Exception != null)
                     RENBELIXServerComponentTrace.WriteLine("Journal.JournalDriverError.result.Exception:" + serverResult.Exception.ToString());
