@@ -6,9 +6,9 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
 	/// </summary>
 	public class AlarmKey
 	{
-		public static readonly AlarmKey Fire = (AlarmKey) "F";
-		public static readonly AlarmKey Ambulance = (AlarmKey) "A";
-		public static readonly AlarmKey Panic = (AlarmKey) "P";
+		public static readonly AlarmKey Fire = "F";
+		public static readonly AlarmKey Ambulance = "A";
+		public static readonly AlarmKey Panic = "P";
 
 		private string _value;
 

@@ -139,7 +139,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
 			StringBuilder sb = new StringBuilder();
 			foreach (byte b in data)
 			{
-				sb.Append(((int)b).ToString("x") + " ");
+				sb.Append(b.ToString("x") + " ");
 			}
 			return sb.ToString();
 		}

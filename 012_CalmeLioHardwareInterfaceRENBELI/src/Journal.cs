@@ -29,10 +29,10 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             try
             {
-                RENBELIXServerComponentTrace.WriteLine("Journal.JournalPanelObjectChangeState name: " + ((RENBELIXPanel)primaryObject).Name + ", statecode:" + (object)stateCode);
+                RENBELIXServerComponentTrace.WriteLine("Journal.JournalPanelObjectChangeState name: " + ((RENBELIXPanel)primaryObject).Name + ", statecode:" + stateCode);
                 // A panel is neither a zone nor a partition, so with a null secondary this check
                 // returns true and the message is always written.
-                if (!Journal.IsNeedJournal((DataServiceObject)primaryObject, (DataServiceObject)null))
+                if (!Journal.IsNeedJournal(primaryObject, null))
                 {
                     RENBELIXServerComponentTrace.WriteLine("Journal.JournalObjectChangeState end without record journal.");
                 }
@@ -79,7 +79,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     // The message key is the enum's full type name joined to the value name by
                     // "_", e.g. the RENBELIXPanelStatus full name + "_Online". The int is the
                     // matching format id, so the key and the id must change together.
-                    journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(RENBELIXPanelStatus).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
+                    journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(RENBELIXPanelStatus).FullName + "_" + stateCode, (int)stateMessageFormats);
                     ServerResult serverResult = journaling.Send();
                     // A failed send is reported through the result rather than thrown, so here it
                     // is only traced and the caller sees success.
@@ -113,10 +113,10 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             try
             {
-                RENBELIXServerComponentTrace.WriteLine("Journal.JournalPartitionObjectChangeState panel: " + panel.Name + " partitionNumber: " + (object)partitionNumber + ", statecode:" + (object)stateCode);
+                RENBELIXServerComponentTrace.WriteLine("Journal.JournalPartitionObjectChangeState panel: " + panel.Name + " partitionNumber: " + partitionNumber + ", statecode:" + stateCode);
                 // The partition's SendMonitoringStation flag decides whether to write. A null
                 // primaryObject always passes.
-                if (!Journal.IsNeedJournal((DataServiceObject)primaryObject, (DataServiceObject)null))
+                if (!Journal.IsNeedJournal(primaryObject, null))
                 {
                     RENBELIXServerComponentTrace.WriteLine("Journal.JournalObjectChangeState end without record journal.");
                 }
@@ -142,7 +142,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     {
                         // Without a partition object, the panel itself is the primary key and
                         // type. The partition is known only by its number, e.g. "3".
-                        journaling.PrimaryObjectKey = ((DataServiceObject)panel).ObjectKey;
+                        journaling.PrimaryObjectKey = panel.ObjectKey;
                         journaling.PrimaryObjectType = typeof(RENBELIXPanel).FullName;
                         journaling.PrimaryObjectName = panel.Name;
                         journaling.SecondaryObjectName = partitionNumber.ToString();
@@ -185,7 +185,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                             // propagates past the catch blocks below.
                             throw new ServerComponentException("Unsupported object type for JournalObjectChangeState");
                     }
-                    journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(JournalLogPartitionObjectChangeStateCodes).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
+                    journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(JournalLogPartitionObjectChangeStateCodes).FullName + "_" + stateCode, (int)stateMessageFormats);
                     ServerResult serverResult = journaling.Send();
                     if (serverResult != null && serverResult.Exception != null)
                         RENBELIXServerComponentTrace.WriteLine("Journal.JournalPartitionObjectChangeState.result.Exception:" + serverResult.Exception.ToString());
@@ -217,7 +217,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             try
             {
-                RENBELIXServerComponentTrace.WriteLine("Journal.JournalZoneObjectChangeState, panel: " + panel.Name + " partitionNumber: " + (object)partitionNumber + " zoneNumber: " + (object)zoneNumber + " statecode:" + (object)stateCode);
+                RENBELIXServerComponentTrace.WriteLine("Journal.JournalZoneObjectChangeState, panel: " + panel.Name + " partitionNumber: " + partitionNumber + " zoneNumber: " + zoneNumber + " statecode:" + stateCode);
                 // The zone's SendToMonitorStation flag takes precedence over the partition flag
                 // here, because IsNeedJournal tests zones first.
                 if (!Journal.IsNeedJournal(primaryObject, secondaryObject))
@@ -276,7 +276,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                         journaling.SecondaryObjectType = typeof(RENBELIXPartition).FullName;
                         journaling.SecondaryObjectName = zoneNumber.ToString();
                     }
-                    journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(JournalLogZoneObjectChangeStateCodes).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
+                    journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(JournalLogZoneObjectChangeStateCodes).FullName + "_" + stateCode, (int)stateMessageFormats);
                     ServerResult serverResult = journaling.Send();
                     if (serverResult != null && serverResult.Exception != null)
                         RENBELIXServerComponentTrace.WriteLine("Journal.JournalZoneObjectChangeState.result.Exception:" + serverResult.Exception.ToString());
@@ -306,10 +306,10 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             try
             {
-                RENBELIXServerComponentTrace.WriteLine("Journal.JournalZoneObjectChangeState, panel: " + panel.Name + " zoneNumber: " + (object)zoneNumber + " , statecode:" + (object)stateCode);
+                RENBELIXServerComponentTrace.WriteLine("Journal.JournalZoneObjectChangeState, panel: " + panel.Name + " zoneNumber: " + zoneNumber + " , statecode:" + stateCode);
                 // A zone's SendToMonitorStation flag decides whether to write. A null
                 // primaryObject always passes.
-                if (!Journal.IsNeedJournal((DataServiceObject)primaryObject, (DataServiceObject)null))
+                if (!Journal.IsNeedJournal(primaryObject, null))
                 {
                     RENBELIXServerComponentTrace.WriteLine("Journal.JournalObjectChangeState end without record journal.");
                 }
@@ -330,7 +330,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     }
                     else
                     {
-                        journaling.PrimaryObjectKey = ((DataServiceObject)panel).ObjectKey;
+                        journaling.PrimaryObjectKey = panel.ObjectKey;
                         journaling.PrimaryObjectName = panel.Name;
                         journaling.PrimaryObjectType = typeof(RENBELIXPanel).FullName;
                         journaling.SecondaryObjectType = typeof(RENBELIXZone).FullName;
@@ -366,7 +366,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                         default:
                             throw new ServerComponentException("Unsupported object type for JournalObjectChangeState");
                     }
-                    journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(JournalLogZoneObjectChangeStateCodes).FullName + "_" + (object)stateCode, (int)stateMessageFormats);
+                    journaling.SetMessageCode(ObjectChangeStateJournalTags.StateCode.ToString(), typeof(JournalLogZoneObjectChangeStateCodes).FullName + "_" + stateCode, (int)stateMessageFormats);
                     ServerResult serverResult = journaling.Send();
                     if (serverResult != null && serverResult.Exception != null)
                         RENBELIXServerComponentTrace.WriteLine("Journal.JournalZoneObjectChangeState.result.Exception:" + serverResult.Exception.ToString());
@@ -397,7 +397,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             try
             {
-                RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceActivity,  panel: " + panel.Name + " , stateCode=" + (object)stateCode);
+                RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceActivity,  panel: " + panel.Name + " , stateCode=" + stateCode);
                 // Either object being a zone with monitoring off, or a partition with monitoring
                 // off, suppresses the message. Zone flags are checked first.
                 if (!Journal.IsNeedJournal(primaryObject, secondaryObject))
@@ -415,7 +415,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     // the panel's, not the primaryObject's.
                     if (primaryObject != null)
                     {
-                        journaling.PrimaryObjectKey = ((DataServiceObject)panel).ObjectKey;
+                        journaling.PrimaryObjectKey = panel.ObjectKey;
                         journaling.PrimaryObjectName = panel.Name;
                     }
                     if (secondaryObject != null)
@@ -592,7 +592,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     // The raw enum name is added as an item as well as being part of the message
                     // key.
                     journaling.AddMessageItem("StateCode", stateCode.ToString());
-                    journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), typeof(JournalLogDeviceStateCodes).FullName + "_" + (object)stateCode, num);
+                    journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), typeof(JournalLogDeviceStateCodes).FullName + "_" + stateCode, num);
                     ServerResult serverResult = journaling.Send();
                     if (serverResult != null && serverResult.Exception != null)
                         RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceActivity.result.Exception:" + serverResult.Exception.ToString());
@@ -622,7 +622,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             try
             {
-                RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceActivity , stateCode=" + (object)stateCode);
+                RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceActivity , stateCode=" + stateCode);
                 if (!Journal.IsNeedJournal(primaryObject, secondaryObject))
                 {
                     RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceActivity end without record journal.");
@@ -820,9 +820,9 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                             num = (int)DeviceActivityMessageFormats.FireTroubleAlarmRestore;
                             break;
                     }
-                    RENBELIXServerComponentTrace.WriteLine("StateCode: " + (object)stateCode);
+                    RENBELIXServerComponentTrace.WriteLine("StateCode: " + stateCode);
                     journaling.AddMessageItem("StateCode", stateCode.ToString());
-                    journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), typeof(JournalLogDeviceStateCodes).FullName + "_" + (object)stateCode, num);
+                    journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), typeof(JournalLogDeviceStateCodes).FullName + "_" + stateCode, num);
                     ServerResult serverResult = journaling.Send();
                     if (serverResult != null && serverResult.Exception != null)
                         RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceActivity.result.Exception:" + serverResult.Exception.ToString());
@@ -853,7 +853,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             try
             {
-                RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceError, panel: " + panel.Name + ", error: " + (object)errorCode);
+                RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceError, panel: " + panel.Name + ", error: " + errorCode);
                 // primaryObject must not be null. Otherwise the NullReferenceException lands in
                 // the general catch and the error goes unrecorded.
                 Journaling journaling = new Journaling(typeof(RENBELIXDeviceError))
@@ -903,7 +903,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         public static void JournalDriverActivity(
           JournalLogSystemActivityCodes activityCode)
         {
-            RENBELIXServerComponentTrace.WriteLine("Journal:" + (object)activityCode);
+            RENBELIXServerComponentTrace.WriteLine("Journal:" + activityCode);
             Journaling journaling = new Journaling(typeof(SystemActivity))
             {
                 MessageUTC = DateTime.UtcNow,
@@ -927,7 +927,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             try
             {
-                RENBELIXServerComponentTrace.WriteLine("Journal.JournalDriverError:" + (object)activityCode + ", errorMessage:" + errorMessage);
+                RENBELIXServerComponentTrace.WriteLine("Journal.JournalDriverError:" + activityCode + ", errorMessage:" + errorMessage);
                 Journaling journaling = new Journaling(typeof(SystemError))
                 {
                     MessageUTC = DateTime.UtcNow,

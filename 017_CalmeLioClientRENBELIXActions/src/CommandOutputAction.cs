@@ -25,7 +25,7 @@ namespace CalmeLio.Client.RENBELIX.Actions
         {
             // Stores this class's full name, so renaming or moving the class changes the recorded
             // configuration type.
-            this._action.ConfigurationType = (string)typeof(CommandOutputAction).FullName;
+            this._action.ConfigurationType = typeof(CommandOutputAction).FullName;
             this.ActionObject = _action;
         }
 

@@ -24,7 +24,7 @@ namespace CalmeLio.Client.RENBELIX.Actions
         {
             // Stores this class's full name, so renaming or moving the class changes the recorded
             // configuration type.
-            this._action.ConfigurationType = (string)typeof(RENBELIXDisarmedAction).FullName;
+            this._action.ConfigurationType = typeof(RENBELIXDisarmedAction).FullName;
             this.ActionObject = _action;
         }
 

@@ -98,7 +98,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["PanelGuid"] = (object)value;
+				this["PanelGuid"] = value;
 			}
 		}
 
@@ -125,7 +125,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 			{
 				// The key type is kept as a plain int; nothing here restricts it to the three key
 				// values.
-				this["KeyType"] = (object)value;
+				this["KeyType"] = value;
 			}
 		}
 		#endregion

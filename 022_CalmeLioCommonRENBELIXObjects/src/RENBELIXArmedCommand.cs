@@ -123,7 +123,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["PartitionGuid"] = (object)value;
+				this["PartitionGuid"] = value;
 			}
 		}
 
@@ -174,7 +174,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["AccessCode"] = (object)value;
+				this["AccessCode"] = value;
 			}
 		}
 		#endregion

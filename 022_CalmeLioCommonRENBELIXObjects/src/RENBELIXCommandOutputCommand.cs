@@ -99,7 +99,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["PartitionGuid"] = (object)value;
+				this["PartitionGuid"] = value;
 			}
 		}
 
@@ -126,7 +126,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 			set
 			{
 				// The value is stored boxed as int, matching the Int32 column declared above.
-				this["OutputNumber"] = (object)value;
+				this["OutputNumber"] = value;
 			}
 		}
 		#endregion

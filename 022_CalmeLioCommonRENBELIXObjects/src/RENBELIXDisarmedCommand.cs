@@ -98,7 +98,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["PartitionGuid"] = (object)value;
+				this["PartitionGuid"] = value;
 			}
 		}
 
@@ -124,7 +124,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 			set
 			{
 				// Length is not checked here even though the column holds 50 characters.
-				this["AccessCode"] = (object)value;
+				this["AccessCode"] = value;
 			}
 		}
 		#endregion

@@ -116,7 +116,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["Name"] = (object)value;
+				this["Name"] = value;
 			}
 		}
 
@@ -140,7 +140,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["Description"] = (object)value;
+				this["Description"] = value;
 			}
 		}
 
@@ -189,7 +189,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["Enabled"] = (object)value;
+				this["Enabled"] = value;
 			}
 		}
 
@@ -216,7 +216,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["PanelID"] = (object)value;
+				this["PanelID"] = value;
 			}
 		}
 
@@ -240,7 +240,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["Template"] = (object)value;
+				this["Template"] = value;
 			}
 		}
 
@@ -267,7 +267,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["PartitionID"] = (object)value;
+				this["PartitionID"] = value;
 			}
 		}
 

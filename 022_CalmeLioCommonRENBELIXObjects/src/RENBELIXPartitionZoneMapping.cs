@@ -120,7 +120,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["PanelID"] = (object)value;
+				this["PanelID"] = value;
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 			{
 				// Partition ID, number and name are set separately, and nothing here keeps them in
 				// step with one another.
-				this["RENBELIXPartitionID"] = (object)value;
+				this["RENBELIXPartitionID"] = value;
 			}
 		}
 
@@ -178,7 +178,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["RENBELIXPartitionNumber"] = (object)value;
+				this["RENBELIXPartitionNumber"] = value;
 			}
 		}
 		
@@ -205,7 +205,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 			set
 			{
 				// Length is not checked here even though the column holds 100 characters.
-				this["RENBELIXPartitionName"] = (object)value;
+				this["RENBELIXPartitionName"] = value;
 			}
 		}
 
@@ -235,7 +235,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 			{
 				// Zone ID, number and name are set separately, and nothing here keeps them in step
 				// with one another.
-				this["RENBELIXZoneID"] = (object)value;
+				this["RENBELIXZoneID"] = value;
 			}
 		}
 
@@ -263,7 +263,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["RENBELIXZoneNumber"] = (object)value;
+				this["RENBELIXZoneNumber"] = value;
 			}
 		}
 
@@ -289,7 +289,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 
 			set
 			{
-				this["RENBELIXZoneName"] = (object)value;
+				this["RENBELIXZoneName"] = value;
 			}
 		}
 
