@@ -111,7 +111,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             // The checks are in priority order: disabled wins over everything, then alarm, tamper,
             // fault and open. A zone that is in alarm and also tampered reports Alarm.
-            if (!((Input)zone).Enabled)
+            if (!zone.Enabled)
             {
                 return RENBELIXZoneStatus.Disabled;
             }

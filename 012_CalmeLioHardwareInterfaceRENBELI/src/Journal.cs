@@ -268,7 +268,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     {
                         journaling.SecondaryObjectKey = primaryObject.ObjectKey;
                         journaling.SecondaryObjectType = typeof(RENBELIXPartition).FullName;
-                        journaling.SecondaryObjectName = ((Input)(RENBELIXZone)secondaryObject).Name;
+                        journaling.SecondaryObjectName = ((RENBELIXZone)secondaryObject).Name;
                     }
                     else
                     {
@@ -326,7 +326,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                         journaling.PrimaryObjectName = panel.Name;
                         journaling.PrimaryObjectType = typeof(RENBELIXZone).FullName;
                         journaling.SecondaryObjectType = typeof(RENBELIXZone).FullName;
-                        journaling.SecondaryObjectName = ((Input)(RENBELIXZone)primaryObject).Name;
+                        journaling.SecondaryObjectName = ((RENBELIXZone)primaryObject).Name;
                     }
                     else
                     {
@@ -428,7 +428,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                         if (secondaryObject is RENBELIXZone)
                         {
                             journaling.SecondaryObjectKey = secondaryObject.ObjectKey;
-                            journaling.SecondaryObjectName = ((Input)(RENBELIXZone)secondaryObject).Name;
+                            journaling.SecondaryObjectName = ((RENBELIXZone)secondaryObject).Name;
                         }
                     }
                     // Unlisted codes have no default case, so they are sent with format id 0
@@ -654,7 +654,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                         journaling.PrimaryObjectName = ((RENBELIXPanel)primaryObject).Name;
                         journaling.SecondaryObjectKey = primaryObject.ObjectKey;
                         journaling.SecondaryObjectType = typeof(RENBELIXPanel).FullName;
-                        journaling.SecondaryObjectName = ((Input)(RENBELIXZone)secondaryObject).Name;
+                        journaling.SecondaryObjectName = ((RENBELIXZone)secondaryObject).Name;
                     }
                     else
                     {
@@ -963,9 +963,9 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
           DataServiceObject secondaryObject)
         {
             if (primaryObject is RENBELIXZone)
-                return ((Input)(primaryObject as RENBELIXZone)).SendToMonitorStation;
+                return (primaryObject as RENBELIXZone).SendToMonitorStation;
             if (secondaryObject is RENBELIXZone)
-                return ((Input)(secondaryObject as RENBELIXZone)).SendToMonitorStation;
+                return (secondaryObject as RENBELIXZone).SendToMonitorStation;
             if (primaryObject is RENBELIXPartition)
                 return (primaryObject as RENBELIXPartition).SendMonitoringStation;
             // Both objects null, or neither a zone nor a partition, yields true, so such messages

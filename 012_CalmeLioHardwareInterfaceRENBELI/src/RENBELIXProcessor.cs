@@ -484,9 +484,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 {
                     if (ea.ChangedProperties.Any(x => x.Property == "Enabled"))
                     {
-                        // Enabled is read through Input, the type other code here also uses to
-                        // access it.
-                        if ((zone as Input).Enabled)
+                        if (zone.Enabled)
                         {
                             _presentationLayer.StatusRequest();
                         }
@@ -686,7 +684,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBZone = GetDbZone(zone, true);
             if (dBZone != null)
             {
-                if ((dBZone as Input).Enabled)
+                if (dBZone.Enabled)
                 {
                     RemoveZoneUnknownStatus(dBZone);
                     var previousSataus = dBZone.AlarmStatus;
@@ -713,7 +711,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBZone = GetDbZone(zone, false);
             if (dBZone != null)
             {
-                if ((dBZone as Input).Enabled)
+                if (dBZone.Enabled)
                 {
                     RemoveZoneUnknownStatus(dBZone);
                     var previousSataus = dBZone.AlarmStatus;
@@ -736,7 +734,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBZone = GetDbZone(zone, true);
             if (dBZone != null)
             {
-                if ((dBZone as Input).Enabled)
+                if (dBZone.Enabled)
                 {
                     RemoveZoneUnknownStatus(dBZone);
                     var previousSataus = dBZone.TamperStatus;
@@ -759,7 +757,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBZone = GetDbZone(zone, false);
             if (dBZone != null)
             {
-                if ((dBZone as Input).Enabled)
+                if (dBZone.Enabled)
                 {
                     RemoveZoneUnknownStatus(dBZone);
                     var previousSataus = dBZone.TamperStatus;
@@ -781,7 +779,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBZone = GetDbZone(zone, true);
             if (dBZone != null)
             {
-                if ((dBZone as Input).Enabled)
+                if (dBZone.Enabled)
                 {
                     RemoveZoneUnknownStatus(dBZone);
                     var previousSataus = dBZone.FaultStatus;
@@ -803,7 +801,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBZone = GetDbZone(zone, false);
             if (dBZone != null)
             {
-                if ((dBZone as Input).Enabled)
+                if (dBZone.Enabled)
                 {
                     RemoveZoneUnknownStatus(dBZone);
                     var previousSataus = dBZone.FaultStatus;
@@ -825,7 +823,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBZone = GetDbZone(zone, true);
             if (dBZone != null)
             {
-                if ((dBZone as Input).Enabled)
+                if (dBZone.Enabled)
                 {
                     RemoveZoneUnknownStatus(dBZone);
                     var previousSataus = dBZone.OpenStatus;
@@ -847,7 +845,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             var dBZone = GetDbZone(zone, false);
             if (dBZone != null)
             {
-                if ((dBZone as Input).Enabled)
+                if (dBZone.Enabled)
                 {
                     // A closed report does not mark the zone Used. Only active events like open,
                     // alarm, tamper or fault do.
@@ -1579,18 +1577,18 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             {
                 var newZone = ClientServerConnection.Instance.CreateObject(typeof(RENBELIXZone)) as RENBELIXZone;
 
-                (newZone as Input).Enabled = true;
+                newZone.Enabled = true;
                 newZone.PanelID = _panel.ObjectID;
-                (newZone as Input).TimeZoneID = _panel.TimeZone;
+                newZone.TimeZoneID = _panel.TimeZone;
                 newZone.ParentObjectID = _panel.ObjectID;
                 newZone.ParentObjectType = typeof(RENBELIXPanel);
-                (newZone as Input).Name = _panel.Name + "_Zone_" + zoneNumber;
+                newZone.Name = _panel.Name + "_Zone_" + zoneNumber;
                 int j = 2;
                 // Same unique-name scheme as partitions: "P_Zone_5", then "P_Zone_5_(2)", and so
                 // on.
-                while ((ClientServerConnection.Instance.FindObject(typeof(RENBELIXZone), "Name=?", (newZone as Input).Name) as RENBELIXZone) != null)
+                while ((ClientServerConnection.Instance.FindObject(typeof(RENBELIXZone), "Name=?", newZone.Name) as RENBELIXZone) != null)
                 {
-                    (newZone as Input).Name = _panel.Name + "_Zone_" + zoneNumber + "_(" + j + ")";
+                    newZone.Name = _panel.Name + "_Zone_" + zoneNumber + "_(" + j + ")";
                     j++;
                 }
                 newZone.ZoneNumber = zoneNumber;
@@ -1599,7 +1597,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                 newZone.FaultStatus = RENBELIXZoneFaultStatus.FaultRestore;
                 newZone.OpenStatus = RENBELIXZoneOpenStatus.OpenRestore;
                 newZone.ZoneStatus = RENBELIXZoneStatus.Normal;
-                (newZone as Input).SendToMonitorStation = true;
+                newZone.SendToMonitorStation = true;
                 Helper.PersistObject(newZone);
 
                 dBZone = ClientServerConnection.Instance.FindObject(typeof(RENBELIXZone), "PanelID=? and ZoneNumber=?", _panel.ObjectID, zoneNumber) as RENBELIXZone;
