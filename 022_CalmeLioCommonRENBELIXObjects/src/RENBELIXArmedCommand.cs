@@ -116,7 +116,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 				// An unset partition reads as the all-zero Guid rather than null, so callers test
 				// against Guid.Empty instead of null.
 				if (val == null)
-					return new System.Guid("00000000000000000000000000000000");
+					return System.Guid.Empty;
 				else
 					return (System.Guid)val;
 			}

@@ -114,7 +114,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
                 if (propertyValue == null)
                 {
                     // A missing GUID reads as the empty Guid rather than throwing.
-                    return new Guid("00000000000000000000000000000000");
+                    return Guid.Empty;
                 }
                 return (Guid)propertyValue;
             }

@@ -86,7 +86,7 @@ namespace CalmeLio.Common.RENBELIX.Objects
 				
 				// An unset GUID reads as the all-zero Guid rather than null.
 				if (val == null)
-					return new System.Guid("00000000000000000000000000000000");
+					return System.Guid.Empty;
 				else
 					return (System.Guid)val;
 			}
