@@ -250,7 +250,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
 
             if (_renbelixPanel != null && _renbelixPanel.Template == true)
             {
-                var result = MessageBox.Show(ParentForm, Resources.MessageTemplateUnavailableError, Resources.MessageBoxCaption,
+                MessageBox.Show(ParentForm, Resources.MessageTemplateUnavailableError, Resources.MessageBoxCaption,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 args.CancelArgs.Cancel = true;
@@ -568,7 +568,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             // once per click rather than twice.
             if (CheckVisualKeypad())
             {
-                var result = MessageBox.Show(Resources.MessageVisaulKeypadUsed, Resources.MessageBoxCaption,
+                MessageBox.Show(Resources.MessageVisaulKeypadUsed, Resources.MessageBoxCaption,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -721,7 +721,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
 
             if (_renbelixPanel != null && _renbelixPanel.Template == true && ParentForm != null)
             {
-                var result = MessageBox.Show(ParentForm, Resources.MessageTemplateUnavailableError, Resources.MessageBoxCaption,
+                MessageBox.Show(ParentForm, Resources.MessageTemplateUnavailableError, Resources.MessageBoxCaption,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -883,7 +883,6 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
 
         private void CreateControlRegion()
         {
-            var bitmapReigon = new BitmapRegion();
             BitmapRegion.CreateControlRegion(panelKeypad, Resources.Keypad);
             BitmapRegion.CreateControlRegion(buttonOne, Resources.button1);
             BitmapRegion.CreateControlRegion(buttonTwo, Resources.button2);
@@ -1374,7 +1373,6 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
         private void PanelClientComponentEditControl_Load(object sender, EventArgs e)
         {
             IClientComponent clientComponent = ClientComponentsManager.GetComponent(_renbelixPanel.ClassType);
-            string s = clientComponent.GetType().ToString();
             // The maintenance checkbox is enabled only when the operator may both turn maintenance
             // mode on and off for this panel.
             if (ClientComponentsManager.TheCurrentOperator.CanDo(clientComponent.GetType().ToString(), MaintenanceModeOnExecutor.MenuID, _renbelixPanel.ObjectKey) &&

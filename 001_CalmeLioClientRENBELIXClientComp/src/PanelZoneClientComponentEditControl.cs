@@ -94,8 +94,7 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                 // bound to it here.
                 triggers.DataObject = DataObject;
                 
-                Type type = typeof(SoftwareHouse.CrossFire.Client.Actions.ActivateEvent);
-                triggers.AddActionConstraint(type, true, null);
+                triggers.AddActionConstraint(typeof(SoftwareHouse.CrossFire.Client.Actions.ActivateEvent), true, null);
 
                 groupBoxTriggers.Controls.Add(triggers);
             }
@@ -306,7 +305,6 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             RENBELIXPanel panel = ClientServerConnection.Instance.FindObject(typeof(RENBELIXPanel), _renbelixZone.PanelID) as RENBELIXPanel;
             if (panel != null)
             {
-                RENBELIXPanelOnlineStatus status = panel.OnlineStatus;
                 // Shows the owning panel's name; the box stays empty if the panel is not found.
                 textBoxZoneAssignTo.Text = panel.Name;
             }

@@ -32,11 +32,9 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
 
         public void SendVirtualCMD(string str)
         {
-            string code = str;
-            
-            for (int i = 0; i < code.Length; i++)
+            for (int i = 0; i < str.Length; i++)
             {
-                char key = code[i];
+                char key = str[i];
                 SendShortKeyPress(key);
             }
         }

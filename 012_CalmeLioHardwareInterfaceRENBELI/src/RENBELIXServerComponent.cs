@@ -41,7 +41,6 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
 
                 //init error logger
                 object[] descriptionAttributes = System.Reflection.Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyTitleAttribute), false);
-                bool hasDescription = descriptionAttributes.Length > 0;
                 string title = ((AssemblyTitleAttribute)descriptionAttributes[0]).Title.ToString();
                 _errorLogger = new ErrorLogger(title);
 

@@ -523,7 +523,6 @@ namespace CalmeLio.Common.RENBELIX.Objects
             get
             {
                 // The parent type is always RENBELIXPanel whatever PanelID holds.
-                int parentID = PanelID;
                 return typeof(RENBELIXPanel);
             }
             // Assignments are ignored; the parent type cannot be changed.

@@ -130,8 +130,6 @@ namespace CalmeLio.Common.RENBELIX.Objects
         {
             get
             {
-                int panelId = this.PanelID;
-
                 return typeof(RENBELIXPanel);
             }
 
