@@ -25,7 +25,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
 
         private int _resendTimes;
 
-        private List<byte> _tempBytes = new List<byte>();
+        private List<byte> _receivedBytes = new List<byte>();
 
         private MessageQueue<Message> _receivedMessageQueue;
 
@@ -230,13 +230,13 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         /// </summary>
         private void ProcessByte(byte byteData)
         {
-            _tempBytes.Add(byteData);
+            _receivedBytes.Add(byteData);
 
-            if (_tempBytes.Count >= 2 && _tempBytes[_tempBytes.Count - 1] == '\n' && _tempBytes[_tempBytes.Count - 2] == '\r')
+            if (_receivedBytes.Count >= 2 && _receivedBytes[_receivedBytes.Count - 1] == '\n' && _receivedBytes[_receivedBytes.Count - 2] == '\r')
             {
-                var fullReceivedMessage = Encoding.UTF8.GetString(_tempBytes.ToArray());
+                var fullReceivedMessage = Encoding.UTF8.GetString(_receivedBytes.ToArray());
 
-                _tempBytes.Clear();
+                _receivedBytes.Clear();
 
                 ProcessReceivedCommand(fullReceivedMessage);
             }
@@ -265,7 +265,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                 if (VerifyChecksum(messageWithoutTime, checksum))
                 {
                     string commandCode = messageWithoutTime.Substring(0, 3);
-                    string maessageData = messageWithoutTime.Substring(3);
+                    string messageData = messageWithoutTime.Substring(3);
 
                     if (commandCode == CommandCode.CommandAcknowledge)
                     {
@@ -285,7 +285,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                         // characters and parse. The exception drops the whole message, which is
                         // then not queued. Defined names must be two characters followed by the
                         // port speed in digits.
-                        BaudRate baudRate = (BaudRate)int.Parse(maessageData);
+                        BaudRate baudRate = (BaudRate)int.Parse(messageData);
 
                         int portBaudRate = int.Parse(baudRate.ToString().Substring(2));
 
@@ -297,7 +297,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
 
                     // Replies 500 and 501 are queued as well, after the waiting sender has been
                     // released.
-                    Message m = new Message() { messageMaybeWithTime = messageMaybeWithTime, commandCode = commandCode, messageData = maessageData };
+                    Message m = new Message() { messageMaybeWithTime = messageMaybeWithTime, commandCode = commandCode, messageData = messageData };
                     _receivedMessageQueue.Enqueue(m);
                      
                 }

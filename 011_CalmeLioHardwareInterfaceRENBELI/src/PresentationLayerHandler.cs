@@ -76,8 +76,8 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         {
             try
             {
-                OnlineStatus isOnline = (OnlineStatus)value;
-                _commandProcessor.OnlineStatusChanged(isOnline);
+                OnlineStatus onlineStatus = (OnlineStatus)value;
+                _commandProcessor.OnlineStatusChanged(onlineStatus);
             }
             catch (Exception ex)
             {
@@ -174,9 +174,9 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                 {
                     RENBELIXCommunicationTrace.Trace.TraceInfo("Send:  " + GetCommandForLog(command));
                 }
-                LinkLayerHandler.CommadResponseType ClrMethodReponseType = _linkLayerHandler.SendCommand(command);
+                LinkLayerHandler.CommadResponseType responseType = _linkLayerHandler.SendCommand(command);
                 // Any reply at the link level, even a NAK, proves the panel is reachable.
-                if (ClrMethodReponseType != LinkLayerHandler.CommadResponseType.None)//in Link Level,Lnking is any response from RENBELIX Panel, even NAK.
+                if (responseType != LinkLayerHandler.CommadResponseType.None)//in Link Level,Lnking is any response from RENBELIX Panel, even NAK.
                 {
                     OnlineStatus = OnlineStatus.Online;
                 }
@@ -186,7 +186,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                 }
 
            
-                return ClrMethodReponseType == LinkLayerHandler.CommadResponseType.Acknowledge;
+                return responseType == LinkLayerHandler.CommadResponseType.Acknowledge;
             }
             catch(Exception ex)
             {
@@ -291,8 +291,8 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                     sbyte thermostatsThermostatCoolTemp = GetSignedByteFormRENBELIXByteString(Data.Substring(1, 3));
                     // Offset 4 is the heating band: one thermostat digit plus three cooling digits
                     // come before it.
-                    sbyte thermostatsThermostatHeavyTemp = GetSignedByteFormRENBELIXByteString(Data.Substring(4, 3));
-                    _commandProcessor.ThermostatSetPoints(thermostatsThermostat, thermostatsThermostatCoolTemp, thermostatsThermostatHeavyTemp);
+                    sbyte thermostatsThermostatHeatTemp = GetSignedByteFormRENBELIXByteString(Data.Substring(4, 3));
+                    _commandProcessor.ThermostatSetPoints(thermostatsThermostat, thermostatsThermostatCoolTemp, thermostatsThermostatHeatTemp);
                     break;
                 case CommandCode.BroadcastLabels:
                     //broadcast labels
@@ -429,8 +429,8 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                 case CommandCode.PartitionInReadyToForceArm:
                     //partition ready to force arm
 
-                    int readyRoceArmPartition = int.Parse(Data);
-                    _commandProcessor.PartitionInReadyToForceArm(readyRoceArmPartition);
+                    int readyForceArmPartition = int.Parse(Data);
+                    _commandProcessor.PartitionInReadyToForceArm(readyForceArmPartition);
                     break;
                 case CommandCode.PartitionInAlarm:
                     //partition in alarm

@@ -14,7 +14,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         private readonly object _disposeLocker = new object();
         private bool _disposed;
         private bool _isBeginDispose;
-        private Socket _tcpClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        private Socket _socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         private IPAddress _ipAdress;
         private int _port;
 
@@ -44,7 +44,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                     {
                         try
                         {
-                            _tcpClient.Disconnect(false);
+                            _socket.Disconnect(false);
                         }
                         catch (Exception ex)
                         {
@@ -61,7 +61,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
         {
             get
             {
-                return _tcpClient.Connected;
+                return _socket.Connected;
 
             }
         }
@@ -74,7 +74,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
             get
             {
                 // Throws if the socket has never connected, because RemoteEndPoint is then null.
-                return _tcpClient.RemoteEndPoint.ToString();
+                return _socket.RemoteEndPoint.ToString();
             }
         }
 
@@ -86,7 +86,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
             }
             try
             {
-                int count = _tcpClient.Receive(buffer);
+                int count = _socket.Receive(buffer);
                 // 0 means the panel closed the connection: treated as a failure, so it reconnects.
                 if (count == 0)
                 {
@@ -111,7 +111,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
             }
             try
             {
-                _tcpClient.Send(new byte[] { data });
+                _socket.Send(new byte[] { data });
             }
             catch
             {
@@ -128,7 +128,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
             }
             try
             {
-                _tcpClient.Send(data);
+                _socket.Send(data);
             }
             catch
             {
@@ -145,9 +145,9 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
             {
                 throw new ObjectDisposedException(ToString());
             }
-            if (!_tcpClient.Connected)
+            if (!_socket.Connected)
             {
-                _tcpClient.Connect(_ipAdress,_port);
+                _socket.Connect(_ipAdress,_port);
             }
         }
 
@@ -167,7 +167,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                 }
                 try
                 {
-                    _tcpClient.Close();
+                    _socket.Close();
                 }
                 catch (Exception ex)
                 {
@@ -176,9 +176,9 @@ namespace CalmeLio.HardwareInterface.RENBELIX.Communication
                  
 
                 // A closed socket cannot be reused for Connect, so a new one is created.
-                _tcpClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                _socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
-                _tcpClient.Connect(_ipAdress, _port);
+                _socket.Connect(_ipAdress, _port);
                 RENBELIXCommunicationTrace.Trace.TraceInfo("TcpPhysicalLayerHandler end ReStart: " + (_ipAdress == null ? "" : _ipAdress.ToString()) + " " + _port.ToString());
             }
        

@@ -187,12 +187,12 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
     /// </summary>
     private void HandleDSCFAPAlarmCommand(object sender, EventArgs eventArgs)
     {
-      DSCFAPAlarmCommand DSCFAPAlarmCommand = sender as DSCFAPAlarmCommand;
-      if (DSCFAPAlarmCommand != null)
+      DSCFAPAlarmCommand fapAlarmCommand = sender as DSCFAPAlarmCommand;
+      if (fapAlarmCommand != null)
       {
         try
         {
-          RENBELIXPanel panel = ClientServerConnection.Instance.FindObject(typeof(RENBELIXPanel), "GUID = ?", new object[] { DSCFAPAlarmCommand.PanelGuid }, false) as RENBELIXPanel;
+          RENBELIXPanel panel = ClientServerConnection.Instance.FindObject(typeof(RENBELIXPanel), "GUID = ?", new object[] { fapAlarmCommand.PanelGuid }, false) as RENBELIXPanel;
 
           if (panel == null)
           {
@@ -203,11 +203,11 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
 
           // KeyType 1 maps to 'F', 2 maps to 'A', and any other value, including 0 or values out
           // of range, maps to 'P'.
-          if (DSCFAPAlarmCommand.KeyType == 1)
+          if (fapAlarmCommand.KeyType == 1)
           {
             keyType = 'F'; // during fire alarm,  SDMK should activate fire type function key.
           }
-          else if (DSCFAPAlarmCommand.KeyType == 2)
+          else if (fapAlarmCommand.KeyType == 2)
           {
             keyType = 'A'; // during auxiliary alarm,  SDMK should activate auxiliary type function key.
           }
@@ -243,12 +243,12 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
     /// </summary>
     private void HandleRENBELIXDisarmedCommand(object sender, EventArgs eventArgs)
     {
-      RENBELIXDisarmedCommand RENBELIXDisarmedCommand = sender as RENBELIXDisarmedCommand;
-      if (RENBELIXDisarmedCommand != null)
+      RENBELIXDisarmedCommand renbelixDisarmedCommand = sender as RENBELIXDisarmedCommand;
+      if (renbelixDisarmedCommand != null)
       {
         try
         {
-          RENBELIXPartition partition = ClientServerConnection.Instance.FindObject(typeof(RENBELIXPartition), "GUID = ?", new object[] { RENBELIXDisarmedCommand.PartitionGuid }, false) as RENBELIXPartition;
+          RENBELIXPartition partition = ClientServerConnection.Instance.FindObject(typeof(RENBELIXPartition), "GUID = ?", new object[] { renbelixDisarmedCommand.PartitionGuid }, false) as RENBELIXPartition;
 
           if (partition == null)
           {
@@ -265,7 +265,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                                                                                          panel.ObjectID,
                                                                                          partition.PartitionNumber,
                                                                                          PartitionOperationMode.Disarm,
-                                                                                         RENBELIXDisarmedCommand.AccessCode);
+                                                                                         renbelixDisarmedCommand.AccessCode);
 
           RENBELIXProcessor processor = GetProcessor(panel);
           if (processor != null && panel.Enabled)
@@ -389,23 +389,23 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
     /// <param name="panel"></param>
     private void PanelEnabled(RENBELIXPanel panel)
     {
-      RENBELIXProcessor pro = null;
+      RENBELIXProcessor processor = null;
       if (_processors.ContainsKey(panel.ObjectID))
       {
-        pro = _processors[panel.ObjectID];
+        processor = _processors[panel.ObjectID];
       }
       else
       {
         // Creates one processor per panel, keyed by ObjectID, using the shared online check
         // interval. A processor that already exists is reused and only initialized again, so
         // enabling a panel twice never adds a duplicate key.
-        pro = new RENBELIXProcessor(panel, _checkOnlineInterval);
-        _processors.Add(panel.ObjectID, pro);
+        processor = new RENBELIXProcessor(panel, _checkOnlineInterval);
+        _processors.Add(panel.ObjectID, processor);
       }
 
       try
       {
-        pro.Initialize();  //Initialize a driver
+        processor.Initialize();  //Initialize a driver
       }
       catch (Exception ex)
       {

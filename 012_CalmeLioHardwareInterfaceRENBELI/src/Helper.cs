@@ -84,23 +84,23 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             }
         }
 
-        internal static void SetOnlineStatus(RENBELIXPanel _panel, RENBELIXPanelOnlineStatus status, bool needJournal)
+        internal static void SetOnlineStatus(RENBELIXPanel panel, RENBELIXPanelOnlineStatus status, bool needJournal)
         {
             // PanelStatus depends on OnlineStatus, so it is recomputed after the change and both
             // fields are written together in one update.
-            _panel.OnlineStatus = status;
-            _panel.PanelStatus = Helper.GetPanelStatus(_panel);
+            panel.OnlineStatus = status;
+            panel.PanelStatus = Helper.GetPanelStatus(panel);
             Helper.UpdateObjectToDb(
-                _panel.ObjectKey,
+                panel.ObjectKey,
                 new string[] { "OnlineStatus", "PanelStatus" },
-                new object[] { _panel.OnlineStatus, _panel.PanelStatus }
+                new object[] { panel.OnlineStatus, panel.PanelStatus }
             );
 
             // The journal entry is written only after the database update succeeds; an update
             // failure throws and nothing is journaled.
             if (needJournal)
             {
-                Journal.JournalPanelObjectChangeState(_panel, _panel.PanelStatus);
+                Journal.JournalPanelObjectChangeState(panel, panel.PanelStatus);
             }
         }
 

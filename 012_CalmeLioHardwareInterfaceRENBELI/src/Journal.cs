@@ -433,62 +433,62 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     }
                     // Unlisted codes have no default case, so they are sent with format id 0
                     // instead of throwing.
-                    int num = 0;
+                    int formatId = 0;
                     switch (stateCode)
                     {
                         case JournalLogDeviceStateCodes.DuressAlarm:
-                            num = (int)DeviceActivityMessageFormats.DuressAlarm;
+                            formatId = (int)DeviceActivityMessageFormats.DuressAlarm;
                             break;
                         case JournalLogDeviceStateCodes.FKeyAlarm:
-                            num = (int)DeviceActivityMessageFormats.FKeyAlarm;
+                            formatId = (int)DeviceActivityMessageFormats.FKeyAlarm;
                             break;
                         case JournalLogDeviceStateCodes.AKeyAlarm:
-                            num = (int)DeviceActivityMessageFormats.AKeyAlarm;
+                            formatId = (int)DeviceActivityMessageFormats.AKeyAlarm;
                             break;
                         case JournalLogDeviceStateCodes.PKeyAlarm:
-                            num = (int)DeviceActivityMessageFormats.PKeyAlarm;
+                            formatId = (int)DeviceActivityMessageFormats.PKeyAlarm;
                             break;
                         case JournalLogDeviceStateCodes.FKeyRestoral:
-                            num = (int)DeviceActivityMessageFormats.FKeyRestoral;
+                            formatId = (int)DeviceActivityMessageFormats.FKeyRestoral;
                             break;
                         case JournalLogDeviceStateCodes.AKeyRestoral:
-                            num = (int)DeviceActivityMessageFormats.AKeyRestoral;
+                            formatId = (int)DeviceActivityMessageFormats.AKeyRestoral;
                             break;
                         case JournalLogDeviceStateCodes.PKeyRestoral:
-                            num = (int)DeviceActivityMessageFormats.PKeyRestoral;
+                            formatId = (int)DeviceActivityMessageFormats.PKeyRestoral;
                             break;
                         case JournalLogDeviceStateCodes.AuxiliaryInputAlarm:
-                            num = (int)DeviceActivityMessageFormats.AuxiliaryInputAlarm;
+                            formatId = (int)DeviceActivityMessageFormats.AuxiliaryInputAlarm;
                             break;
                         case JournalLogDeviceStateCodes.AuxiliaryInputAlarmRestoral:
-                            num = (int)DeviceActivityMessageFormats.AuxiliaryInputAlarmRestoral;
+                            formatId = (int)DeviceActivityMessageFormats.AuxiliaryInputAlarmRestoral;
                             break;
                         case JournalLogDeviceStateCodes.ExitDelayInProgress:
-                            num = (int)DeviceActivityMessageFormats.ExitDelayInProgress;
+                            formatId = (int)DeviceActivityMessageFormats.ExitDelayInProgress;
                             break;
                         case JournalLogDeviceStateCodes.EntryDelayInProgress:
-                            num = (int)DeviceActivityMessageFormats.EntryDelayInProgress;
+                            formatId = (int)DeviceActivityMessageFormats.EntryDelayInProgress;
                             break;
                         case JournalLogDeviceStateCodes.KeypadLockout:
-                            num = (int)DeviceActivityMessageFormats.KeypadLockout;
+                            formatId = (int)DeviceActivityMessageFormats.KeypadLockout;
                             break;
                         case JournalLogDeviceStateCodes.KeypadBlanking:
-                            num = (int)DeviceActivityMessageFormats.KeypadBlanking;
+                            formatId = (int)DeviceActivityMessageFormats.KeypadBlanking;
                             break;
                         case JournalLogDeviceStateCodes.CommandOutputInProgress:
-                            num = (int)DeviceActivityMessageFormats.CommandOutputInProgress;
+                            formatId = (int)DeviceActivityMessageFormats.CommandOutputInProgress;
                             break;
                         case JournalLogDeviceStateCodes.InvalidAccessCode:
-                            num = (int)DeviceActivityMessageFormats.InvalidAccessCode;
+                            formatId = (int)DeviceActivityMessageFormats.InvalidAccessCode;
                             break;
                         case JournalLogDeviceStateCodes.FunctionNotAvailable:
-                            num = (int)DeviceActivityMessageFormats.FunctionNotAvailable;
+                            formatId = (int)DeviceActivityMessageFormats.FunctionNotAvailable;
                             break;
                         case JournalLogDeviceStateCodes.FailToArm:
-                            num = (int)DeviceActivityMessageFormats.FailToArm;
+                            formatId = (int)DeviceActivityMessageFormats.FailToArm;
                             break;
                         case JournalLogDeviceStateCodes.UserClosing:
-                            num = (int)DeviceActivityMessageFormats.UserClosing;
+                            formatId = (int)DeviceActivityMessageFormats.UserClosing;
                             // For UserClosing, UserOpening, WirelessKeyLowBatteryTrouble and
                             // WirelessKeyLowBatteryTroubleRestore, parameter overwrites the secondary name set
                             // above. This switch must stay after the object assignment for that to
@@ -496,103 +496,103 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                             journaling.SecondaryObjectName = parameter;
                             break;
                         case JournalLogDeviceStateCodes.SpecialClosing:
-                            num = (int)DeviceActivityMessageFormats.SpecialClosing;
+                            formatId = (int)DeviceActivityMessageFormats.SpecialClosing;
                             break;
                         case JournalLogDeviceStateCodes.PartialClosing:
-                            num = (int)DeviceActivityMessageFormats.PartialClosing;
+                            formatId = (int)DeviceActivityMessageFormats.PartialClosing;
                             break;
                         case JournalLogDeviceStateCodes.UserOpening:
-                            num = (int)DeviceActivityMessageFormats.UserOpening;
+                            formatId = (int)DeviceActivityMessageFormats.UserOpening;
                             journaling.SecondaryObjectName = parameter;
                             break;
                         case JournalLogDeviceStateCodes.SpecialOpening:
-                            num = (int)DeviceActivityMessageFormats.SpecialOpening;
+                            formatId = (int)DeviceActivityMessageFormats.SpecialOpening;
                             break;
                         case JournalLogDeviceStateCodes.PanelBatteryTrouble:
-                            num = (int)DeviceActivityMessageFormats.PanelBatteryTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.PanelBatteryTrouble;
                             break;
                         case JournalLogDeviceStateCodes.PanelBatteryTroubleRestore:
-                            num = (int)DeviceActivityMessageFormats.PanelBatteryTroubleRestore;
+                            formatId = (int)DeviceActivityMessageFormats.PanelBatteryTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.PanelACTrouble:
-                            num = (int)DeviceActivityMessageFormats.PanelACTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.PanelACTrouble;
                             break;
                         case JournalLogDeviceStateCodes.PanelACTroubleRestore:
-                            num = (int)DeviceActivityMessageFormats.PanelACTroubleRestore;
+                            formatId = (int)DeviceActivityMessageFormats.PanelACTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.SystemBellTrouble:
-                            num = (int)DeviceActivityMessageFormats.SystemBellTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.SystemBellTrouble;
                             break;
                         case JournalLogDeviceStateCodes.SystemBellTroubleRestore:
-                            num = (int)DeviceActivityMessageFormats.SystemBellTroubleRestoral;
+                            formatId = (int)DeviceActivityMessageFormats.SystemBellTroubleRestoral;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine1Trouble:
-                            num = (int)DeviceActivityMessageFormats.TLMLine1Trouble;
+                            formatId = (int)DeviceActivityMessageFormats.TLMLine1Trouble;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine1TroubleRestored:
-                            num = (int)DeviceActivityMessageFormats.TLMLine1TroubleRestored;
+                            formatId = (int)DeviceActivityMessageFormats.TLMLine1TroubleRestored;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine2Trouble:
-                            num = (int)DeviceActivityMessageFormats.TLMLine2Trouble;
+                            formatId = (int)DeviceActivityMessageFormats.TLMLine2Trouble;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine2TroubleRestored:
-                            num = (int)DeviceActivityMessageFormats.TLMLine2TroubleRestored;
+                            formatId = (int)DeviceActivityMessageFormats.TLMLine2TroubleRestored;
                             break;
                         case JournalLogDeviceStateCodes.FTCTrouble:
-                            num = (int)DeviceActivityMessageFormats.FTCTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.FTCTrouble;
                             break;
                         case JournalLogDeviceStateCodes.BufferNearFull:
-                            num = (int)DeviceActivityMessageFormats.BufferNearFull;
+                            formatId = (int)DeviceActivityMessageFormats.BufferNearFull;
                             break;
                         case JournalLogDeviceStateCodes.GeneralDeviceLowBattery:
-                            num = (int)DeviceActivityMessageFormats.GeneralDeviceLowBattery;
+                            formatId = (int)DeviceActivityMessageFormats.GeneralDeviceLowBattery;
                             break;
                         case JournalLogDeviceStateCodes.GeneralDeviceLowBatteryRestore:
-                            num = (int)DeviceActivityMessageFormats.GeneralDeviceLowBatteryRestore;
+                            formatId = (int)DeviceActivityMessageFormats.GeneralDeviceLowBatteryRestore;
                             break;
                         case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTrouble:
-                            num = (int)DeviceActivityMessageFormats.WirelessKeyLowBatteryTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.WirelessKeyLowBatteryTrouble;
                             journaling.SecondaryObjectName = parameter;
                             break;
                         case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTroubleRestore:
-                            num = (int)DeviceActivityMessageFormats.WirelessKeyLowBatteryTroubleRestore;
+                            formatId = (int)DeviceActivityMessageFormats.WirelessKeyLowBatteryTroubleRestore;
                             journaling.SecondaryObjectName = parameter;
                             break;
                         case JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTrouble:
-                            num = (int)DeviceActivityMessageFormats.HandheldKeypadLowBatteryTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.HandheldKeypadLowBatteryTrouble;
                             break;
                         case JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTroubleRestore:
-                            num = (int)DeviceActivityMessageFormats.HandheldKeypadLowBatteryTroubleRestore;
+                            formatId = (int)DeviceActivityMessageFormats.HandheldKeypadLowBatteryTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.GeneralSystemTamper:
-                            num = (int)DeviceActivityMessageFormats.GeneralSystemTamper;
+                            formatId = (int)DeviceActivityMessageFormats.GeneralSystemTamper;
                             break;
                         case JournalLogDeviceStateCodes.GeneralSystemTamperRestore:
-                            num = (int)DeviceActivityMessageFormats.GeneralSystemTamperRestore;
+                            formatId = (int)DeviceActivityMessageFormats.GeneralSystemTamperRestore;
                             break;
                         case JournalLogDeviceStateCodes.HomeAutomationTrouble:
-                            num = (int)DeviceActivityMessageFormats.HomeAutomationTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.HomeAutomationTrouble;
                             break;
                         case JournalLogDeviceStateCodes.HomeAutomationTroubleRestore:
-                            num = (int)DeviceActivityMessageFormats.HomeAutomationTroubleRestore;
+                            formatId = (int)DeviceActivityMessageFormats.HomeAutomationTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.TroubleStatus:
-                            num = (int)DeviceActivityMessageFormats.TroubleStatus;
+                            formatId = (int)DeviceActivityMessageFormats.TroubleStatus;
                             break;
                         case JournalLogDeviceStateCodes.TroubleStatusRestore:
-                            num = (int)DeviceActivityMessageFormats.TroubleStatusRestore;
+                            formatId = (int)DeviceActivityMessageFormats.TroubleStatusRestore;
                             break;
                         case JournalLogDeviceStateCodes.FireTroubleAlarm:
-                            num = (int)DeviceActivityMessageFormats.FireTroubleAlarm;
+                            formatId = (int)DeviceActivityMessageFormats.FireTroubleAlarm;
                             break;
                         case JournalLogDeviceStateCodes.FireTroubleAlarmRestore:
-                            num = (int)DeviceActivityMessageFormats.FireTroubleAlarmRestore;
+                            formatId = (int)DeviceActivityMessageFormats.FireTroubleAlarmRestore;
                             break;
                     }
                     // The raw enum name is added as an item as well as being part of the message
                     // key.
                     journaling.AddMessageItem("StateCode", stateCode.ToString());
-                    journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), typeof(JournalLogDeviceStateCodes).FullName + "_" + stateCode, num);
+                    journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), typeof(JournalLogDeviceStateCodes).FullName + "_" + stateCode, formatId);
                     ServerResult serverResult = journaling.Send();
                     if (serverResult != null && serverResult.Exception != null)
                         RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceActivity.result.Exception:" + serverResult.Exception.ToString());
@@ -665,164 +665,164 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                         journaling.PrimaryObjectName = ((RENBELIXPanel)primaryObject).Name;
                     }
                     // The numbering matches the other overload. Unlisted codes are sent as 0.
-                    int num = 0;
+                    int formatId = 0;
                     switch (stateCode)
                     {
                         case JournalLogDeviceStateCodes.DuressAlarm:
-                            num = (int)DeviceActivityMessageFormats.DuressAlarm;
+                            formatId = (int)DeviceActivityMessageFormats.DuressAlarm;
                             break;
                         case JournalLogDeviceStateCodes.FKeyAlarm:
-                            num = (int)DeviceActivityMessageFormats.FKeyAlarm;
+                            formatId = (int)DeviceActivityMessageFormats.FKeyAlarm;
                             break;
                         case JournalLogDeviceStateCodes.AKeyAlarm:
-                            num = (int)DeviceActivityMessageFormats.AKeyAlarm;
+                            formatId = (int)DeviceActivityMessageFormats.AKeyAlarm;
                             break;
                         case JournalLogDeviceStateCodes.PKeyAlarm:
-                            num = (int)DeviceActivityMessageFormats.PKeyAlarm;
+                            formatId = (int)DeviceActivityMessageFormats.PKeyAlarm;
                             break;
                         case JournalLogDeviceStateCodes.FKeyRestoral:
-                            num = (int)DeviceActivityMessageFormats.FKeyRestoral;
+                            formatId = (int)DeviceActivityMessageFormats.FKeyRestoral;
                             break;
                         case JournalLogDeviceStateCodes.AKeyRestoral:
-                            num = (int)DeviceActivityMessageFormats.AKeyRestoral;
+                            formatId = (int)DeviceActivityMessageFormats.AKeyRestoral;
                             break;
                         case JournalLogDeviceStateCodes.PKeyRestoral:
-                            num = (int)DeviceActivityMessageFormats.PKeyRestoral;
+                            formatId = (int)DeviceActivityMessageFormats.PKeyRestoral;
                             break;
                         case JournalLogDeviceStateCodes.AuxiliaryInputAlarm:
-                            num = (int)DeviceActivityMessageFormats.AuxiliaryInputAlarm;
+                            formatId = (int)DeviceActivityMessageFormats.AuxiliaryInputAlarm;
                             break;
                         case JournalLogDeviceStateCodes.AuxiliaryInputAlarmRestoral:
-                            num = (int)DeviceActivityMessageFormats.AuxiliaryInputAlarmRestoral;
+                            formatId = (int)DeviceActivityMessageFormats.AuxiliaryInputAlarmRestoral;
                             break;
                         case JournalLogDeviceStateCodes.ExitDelayInProgress:
-                            num = (int)DeviceActivityMessageFormats.ExitDelayInProgress;
+                            formatId = (int)DeviceActivityMessageFormats.ExitDelayInProgress;
                             break;
                         case JournalLogDeviceStateCodes.EntryDelayInProgress:
-                            num = (int)DeviceActivityMessageFormats.EntryDelayInProgress;
+                            formatId = (int)DeviceActivityMessageFormats.EntryDelayInProgress;
                             break;
                         case JournalLogDeviceStateCodes.KeypadLockout:
-                            num = (int)DeviceActivityMessageFormats.KeypadLockout;
+                            formatId = (int)DeviceActivityMessageFormats.KeypadLockout;
                             break;
                         case JournalLogDeviceStateCodes.KeypadBlanking:
-                            num = (int)DeviceActivityMessageFormats.KeypadBlanking;
+                            formatId = (int)DeviceActivityMessageFormats.KeypadBlanking;
                             break;
                         case JournalLogDeviceStateCodes.CommandOutputInProgress:
-                            num = (int)DeviceActivityMessageFormats.CommandOutputInProgress;
+                            formatId = (int)DeviceActivityMessageFormats.CommandOutputInProgress;
                             break;
                         case JournalLogDeviceStateCodes.InvalidAccessCode:
-                            num = (int)DeviceActivityMessageFormats.InvalidAccessCode;
+                            formatId = (int)DeviceActivityMessageFormats.InvalidAccessCode;
                             break;
                         case JournalLogDeviceStateCodes.FunctionNotAvailable:
-                            num = (int)DeviceActivityMessageFormats.FunctionNotAvailable;
+                            formatId = (int)DeviceActivityMessageFormats.FunctionNotAvailable;
                             break;
                         case JournalLogDeviceStateCodes.FailToArm:
-                            num = (int)DeviceActivityMessageFormats.FailToArm;
+                            formatId = (int)DeviceActivityMessageFormats.FailToArm;
                             break;
                         case JournalLogDeviceStateCodes.UserClosing:
-                            num = (int)DeviceActivityMessageFormats.UserClosing;
+                            formatId = (int)DeviceActivityMessageFormats.UserClosing;
                             // UserClosing and UserOpening need at least one element in paramObject. With
                             // an empty array, IndexOutOfRangeException escapes the catch blocks.
                             // The value is stored as the "UserCode" item.
                             journaling.AddMessageItem("UserCode", paramObject[0].ToString());
                             break;
                         case JournalLogDeviceStateCodes.SpecialClosing:
-                            num = (int)DeviceActivityMessageFormats.SpecialClosing;
+                            formatId = (int)DeviceActivityMessageFormats.SpecialClosing;
                             break;
                         case JournalLogDeviceStateCodes.PartialClosing:
-                            num = (int)DeviceActivityMessageFormats.PartialClosing;
+                            formatId = (int)DeviceActivityMessageFormats.PartialClosing;
                             break;
                         case JournalLogDeviceStateCodes.UserOpening:
-                            num = (int)DeviceActivityMessageFormats.UserOpening;
+                            formatId = (int)DeviceActivityMessageFormats.UserOpening;
                             journaling.AddMessageItem("UserCode", paramObject[0].ToString());
                             break;
                         case JournalLogDeviceStateCodes.SpecialOpening:
-                            num = (int)DeviceActivityMessageFormats.SpecialOpening;
+                            formatId = (int)DeviceActivityMessageFormats.SpecialOpening;
                             break;
                         case JournalLogDeviceStateCodes.PanelBatteryTrouble:
-                            num = (int)DeviceActivityMessageFormats.PanelBatteryTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.PanelBatteryTrouble;
                             break;
                         case JournalLogDeviceStateCodes.PanelBatteryTroubleRestore:
-                            num = (int)DeviceActivityMessageFormats.PanelBatteryTroubleRestore;
+                            formatId = (int)DeviceActivityMessageFormats.PanelBatteryTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.PanelACTrouble:
-                            num = (int)DeviceActivityMessageFormats.PanelACTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.PanelACTrouble;
                             break;
                         case JournalLogDeviceStateCodes.PanelACTroubleRestore:
-                            num = (int)DeviceActivityMessageFormats.PanelACTroubleRestore;
+                            formatId = (int)DeviceActivityMessageFormats.PanelACTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.SystemBellTrouble:
-                            num = (int)DeviceActivityMessageFormats.SystemBellTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.SystemBellTrouble;
                             break;
                         case JournalLogDeviceStateCodes.SystemBellTroubleRestore:
-                            num = (int)DeviceActivityMessageFormats.SystemBellTroubleRestoral;
+                            formatId = (int)DeviceActivityMessageFormats.SystemBellTroubleRestoral;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine1Trouble:
-                            num = (int)DeviceActivityMessageFormats.TLMLine1Trouble;
+                            formatId = (int)DeviceActivityMessageFormats.TLMLine1Trouble;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine1TroubleRestored:
-                            num = (int)DeviceActivityMessageFormats.TLMLine1TroubleRestored;
+                            formatId = (int)DeviceActivityMessageFormats.TLMLine1TroubleRestored;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine2Trouble:
-                            num = (int)DeviceActivityMessageFormats.TLMLine2Trouble;
+                            formatId = (int)DeviceActivityMessageFormats.TLMLine2Trouble;
                             break;
                         case JournalLogDeviceStateCodes.TLMLine2TroubleRestored:
-                            num = (int)DeviceActivityMessageFormats.TLMLine2TroubleRestored;
+                            formatId = (int)DeviceActivityMessageFormats.TLMLine2TroubleRestored;
                             break;
                         case JournalLogDeviceStateCodes.FTCTrouble:
-                            num = (int)DeviceActivityMessageFormats.FTCTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.FTCTrouble;
                             break;
                         case JournalLogDeviceStateCodes.BufferNearFull:
-                            num = (int)DeviceActivityMessageFormats.BufferNearFull;
+                            formatId = (int)DeviceActivityMessageFormats.BufferNearFull;
                             break;
                         case JournalLogDeviceStateCodes.GeneralDeviceLowBattery:
-                            num = (int)DeviceActivityMessageFormats.GeneralDeviceLowBattery;
+                            formatId = (int)DeviceActivityMessageFormats.GeneralDeviceLowBattery;
                             break;
                         case JournalLogDeviceStateCodes.GeneralDeviceLowBatteryRestore:
-                            num = (int)DeviceActivityMessageFormats.GeneralDeviceLowBatteryRestore;
+                            formatId = (int)DeviceActivityMessageFormats.GeneralDeviceLowBatteryRestore;
                             break;
                         case JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTrouble:
-                            num = (int)DeviceActivityMessageFormats.HandheldKeypadLowBatteryTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.HandheldKeypadLowBatteryTrouble;
                             break;
                         case JournalLogDeviceStateCodes.HandheldKeypadLowBatteryTroubleRestore:
-                            num = (int)DeviceActivityMessageFormats.HandheldKeypadLowBatteryTroubleRestore;
+                            formatId = (int)DeviceActivityMessageFormats.HandheldKeypadLowBatteryTroubleRestore;
                             break;
                         // The cases are listed out of numeric order, but the mapping is the same
                         // as in the other overload: WirelessKeyLowBatteryTrouble 37, its restore 38.
                         case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTrouble:
-                            num = (int)DeviceActivityMessageFormats.WirelessKeyLowBatteryTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.WirelessKeyLowBatteryTrouble;
                             break;
                         case JournalLogDeviceStateCodes.WirelessKeyLowBatteryTroubleRestore:
-                            num = (int)DeviceActivityMessageFormats.WirelessKeyLowBatteryTroubleRestore;
+                            formatId = (int)DeviceActivityMessageFormats.WirelessKeyLowBatteryTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.GeneralSystemTamper:
-                            num = (int)DeviceActivityMessageFormats.GeneralSystemTamper;
+                            formatId = (int)DeviceActivityMessageFormats.GeneralSystemTamper;
                             break;
                         case JournalLogDeviceStateCodes.GeneralSystemTamperRestore:
-                            num = (int)DeviceActivityMessageFormats.GeneralSystemTamperRestore;
+                            formatId = (int)DeviceActivityMessageFormats.GeneralSystemTamperRestore;
                             break;
                         case JournalLogDeviceStateCodes.HomeAutomationTrouble:
-                            num = (int)DeviceActivityMessageFormats.HomeAutomationTrouble;
+                            formatId = (int)DeviceActivityMessageFormats.HomeAutomationTrouble;
                             break;
                         case JournalLogDeviceStateCodes.HomeAutomationTroubleRestore:
-                            num = (int)DeviceActivityMessageFormats.HomeAutomationTroubleRestore;
+                            formatId = (int)DeviceActivityMessageFormats.HomeAutomationTroubleRestore;
                             break;
                         case JournalLogDeviceStateCodes.TroubleStatus:
-                            num = (int)DeviceActivityMessageFormats.TroubleStatus;
+                            formatId = (int)DeviceActivityMessageFormats.TroubleStatus;
                             break;
                         case JournalLogDeviceStateCodes.TroubleStatusRestore:
-                            num = (int)DeviceActivityMessageFormats.TroubleStatusRestore;
+                            formatId = (int)DeviceActivityMessageFormats.TroubleStatusRestore;
                             break;
                         case JournalLogDeviceStateCodes.FireTroubleAlarm:
-                            num = (int)DeviceActivityMessageFormats.FireTroubleAlarm;
+                            formatId = (int)DeviceActivityMessageFormats.FireTroubleAlarm;
                             break;
                         case JournalLogDeviceStateCodes.FireTroubleAlarmRestore:
-                            num = (int)DeviceActivityMessageFormats.FireTroubleAlarmRestore;
+                            formatId = (int)DeviceActivityMessageFormats.FireTroubleAlarmRestore;
                             break;
                     }
                     RENBELIXServerComponentTrace.WriteLine("StateCode: " + stateCode);
                     journaling.AddMessageItem("StateCode", stateCode.ToString());
-                    journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), typeof(JournalLogDeviceStateCodes).FullName + "_" + stateCode, num);
+                    journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), typeof(JournalLogDeviceStateCodes).FullName + "_" + stateCode, formatId);
                     ServerResult serverResult = journaling.Send();
                     if (serverResult != null && serverResult.Exception != null)
                         RENBELIXServerComponentTrace.WriteLine("Journal.JournalDeviceActivity.result.Exception:" + serverResult.Exception.ToString());

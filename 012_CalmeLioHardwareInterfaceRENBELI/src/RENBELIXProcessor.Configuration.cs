@@ -63,7 +63,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         /// <summary>
         /// Replaces the panel's mapping rows by the pairs read from the panel.
         /// </summary>
-        private void SetPartitonZoneRelationToDB(List<BinaryInt> zonesInPartitions)
+        private void SetPartitonZoneRelationToDB(List<PartitionZonePair> zonesInPartitions)
         {
             var oldMappings = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPartitionZoneMapping), "PanelID = ?", _panel.ObjectID);
             foreach (RENBELIXPartitionZoneMapping mapping in oldMappings.Cast<RENBELIXPartitionZoneMapping>().ToList())
@@ -73,8 +73,8 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
             }
             foreach (var pair in zonesInPartitions)
             {
-                var partition = GetDbPartition(pair.A, false);
-                var zone = GetDbZone(pair.B, false);
+                var partition = GetDbPartition(pair.PartitionNumber, false);
+                var zone = GetDbZone(pair.ZoneNumber, false);
                 if (partition == null || zone == null)
                 {
                     continue;
@@ -120,12 +120,12 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         /// Zones of this panel in no partition the panel reported: deleted or marked NotUsed as for
         /// partitions.
         /// </summary>
-        private void SetUnusedZones(List<BinaryInt> zonesInPartitions)
+        private void SetUnusedZones(List<PartitionZonePair> zonesInPartitions)
         {
             var zones = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXZone), "PanelID = ?", _panel.ObjectID);
             foreach (RENBELIXZone zone in zones.Cast<RENBELIXZone>().ToList())
             {
-                if (zonesInPartitions.Any(x => x.B == zone.ZoneNumber))
+                if (zonesInPartitions.Any(x => x.ZoneNumber == zone.ZoneNumber))
                 {
                     zone.UseStatus = RENBELIXZoneUseStatus.Used;
                 }

@@ -513,9 +513,9 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         {
             try
             {
-                var onlineStatus2 = onlineStatus == OnlineStatus.Online ? RENBELIXPanelOnlineStatus.Online : RENBELIXPanelOnlineStatus.Offline;
+                var panelOnlineStatus = onlineStatus == OnlineStatus.Online ? RENBELIXPanelOnlineStatus.Online : RENBELIXPanelOnlineStatus.Offline;
                 _panel.PanelStatus = Helper.GetPanelStatus(_panel);
-                Helper.SetOnlineStatus(_panel, onlineStatus2, false);
+                Helper.SetOnlineStatus(_panel, panelOnlineStatus, false);
                 if (onlineStatus == OnlineStatus.Online)
                 {
                     //When panel online journal the panel state first, to make sure the panel state journal item is before from attached partition's journal item.
@@ -535,10 +535,10 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
 
                     // A reconnect replaces the old timers instead of stacking a second set of tick
                     // handlers.
-                    var aTimer = _timerSetPanelTime;
-                    if (aTimer != null)
+                    var previousSetPanelTimeTimer = _timerSetPanelTime;
+                    if (previousSetPanelTimeTimer != null)
                     {
-                        aTimer.Dispose();
+                        previousSetPanelTimeTimer.Dispose();
                     }
 
                     var currentTime = DateTime.Now;
@@ -550,10 +550,10 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     _timerSetPanelTime.Elapsed += _timerSetPanelTime_Elapsed;
                     _timerSetPanelTime.Start();
 
-                    var aTimer2 = _timerForVirtualPad;
-                    if (aTimer2 != null)
+                    var previousVirtualPadTimer = _timerForVirtualPad;
+                    if (previousVirtualPadTimer != null)
                     {
-                        aTimer2.Dispose();
+                        previousVirtualPadTimer.Dispose();
                     }
 
                     _timerForVirtualPad = new System.Timers.Timer(3000);
@@ -1622,7 +1622,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                     // both would drive the same LCD session.
                     _isGettingRENBELIXPartition = true;
                     Helper.UpdateObjectToDb(_panel.ObjectKey, new[] { "IsGettingRENBELIXPartition" }, new object[] { _isGettingRENBELIXPartition });
-                    var zonesInPartitions = new List<BinaryInt>();
+                    var zonesInPartitions = new List<PartitionZonePair>();
 
                     // "####" backs the keypad out of any menu first, so "*8" is entered from the
                     // base screen. It is sent again after the scan and in the failure path so the
@@ -1708,7 +1708,7 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
                                     var zoneNumber = i * 8 + iBit + 1;
                                     if (ic[indexInChar] != '-')
                                     {
-                                        zonesInPartitions.Add(new BinaryInt(partitionNumber, zoneNumber));
+                                        zonesInPartitions.Add(new PartitionZonePair(partitionNumber, zoneNumber));
 
                                         GetDbZone(zoneNumber, true);
                                     }
@@ -1760,17 +1760,17 @@ namespace CalmeLio.HardwareInterface.RENBELIX.HardwareInterface
         }
 
         /// <summary>
-        /// A pair of partition number (A) and zone number (B) read from the installer sections.
+        /// A pair of partition number and zone number read from the installer sections.
         /// </summary>
-        private struct BinaryInt
+        private struct PartitionZonePair
         {
-            public int A;
-            public int B;
+            public int PartitionNumber;
+            public int ZoneNumber;
 
-            public BinaryInt(int a, int b)
+            public PartitionZonePair(int partitionNumber, int zoneNumber)
             {
-                A = a;
-                B = b;
+                PartitionNumber = partitionNumber;
+                ZoneNumber = zoneNumber;
             }
         }
         #endregion
