@@ -373,11 +373,11 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                 if ((_renbelixPanel as DataServiceObject).ChangedPropertyDictionary.ContainsKey("TimeZone") == true)
                 {
                     //get all zones  
-                    IDataServiceCollection pzc = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXZone), "PanelID=?", new object[] { _renbelixPanel.ObjectID }) as IDataServiceCollection;
+                    IDataServiceCollection panelZones = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXZone), "PanelID=?", new object[] { _renbelixPanel.ObjectID }) as IDataServiceCollection;
 
                     // Each zone and partition is added to the panel's container so its new
                     // TimeZoneID is saved together with the panel.
-                    foreach (DataServiceObject dso in pzc)
+                    foreach (DataServiceObject dso in panelZones)
                     {
                         RENBELIXZone renbelixZone = (RENBELIXZone)dso;
                         renbelixZone.TimeZoneID = _renbelixPanel.TimeZone;
@@ -385,9 +385,9 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
                     }
 
 
-                    IDataServiceCollection pPartitions = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPartition), "PanelID=?", new object[] { _renbelixPanel.ObjectID }) as IDataServiceCollection;
+                    IDataServiceCollection panelPartitions = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPartition), "PanelID=?", new object[] { _renbelixPanel.ObjectID }) as IDataServiceCollection;
 
-                    foreach (DataServiceObject dso in pPartitions)
+                    foreach (DataServiceObject dso in panelPartitions)
                     {
                         RENBELIXPartition renbelixPartition = (RENBELIXPartition)dso;
                         renbelixPartition.TimeZoneID = _renbelixPanel.TimeZone;
@@ -1112,11 +1112,11 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             // The name is searched across all panels; a match with a different ObjectID is a
             // duplicate, while the panel's own record is allowed.
             object[] arguments = { _renbelixPanel.Name };
-            IDataServiceCollection categories = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPanel), "Name = ?", arguments) as IDataServiceCollection;
+            IDataServiceCollection panels = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPanel), "Name = ?", arguments) as IDataServiceCollection;
 
-            if (categories != null && categories.Count > 0)
+            if (panels != null && panels.Count > 0)
             {
-                foreach (DataServiceObject searchC in categories)
+                foreach (DataServiceObject searchC in panels)
                 {
                     if (((RENBELIXPanel)searchC).ObjectID != _renbelixPanel.ObjectID)
                     {
@@ -1306,8 +1306,8 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             }
 
             //is armed or alarm
-            object[] _arguments = { _renbelixPanel.ObjectID };
-            IDataServiceCollection partitions = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPartition), "PanelID = ?", _arguments) as IDataServiceCollection;
+            object[] arguments = { _renbelixPanel.ObjectID };
+            IDataServiceCollection partitions = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPartition), "PanelID = ?", arguments) as IDataServiceCollection;
 
             // Synchronization is refused while any partition is armed, armed in stay or night
             // mode, or in active alarm.
@@ -1326,11 +1326,11 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
 
             GetPartitionZoneMappingEventArgs commandArgs = new GetPartitionZoneMappingEventArgs(typeof(RENBELIXPanel), _renbelixPanel.ObjectID);
 
-            ServerResult result1 = ClientServerConnection.Instance.ServiceRequest(typeof(IClientInterfaceEngine).FullName, "Notify", new object[] { _renbelixPanel, commandArgs, true });
+            ServerResult result = ClientServerConnection.Instance.ServiceRequest(typeof(IClientInterfaceEngine).FullName, "Notify", new object[] { _renbelixPanel, commandArgs, true });
 
             // Only a returned exception counts as failure; a null result falls through and the
             // progress form still opens.
-            if (result1 != null && result1.Exception != null)
+            if (result != null && result.Exception != null)
             {
                 MessageBox.Show(Resources.MessageFailed, Resources.MessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 buttonSynchronize.Enabled = true;

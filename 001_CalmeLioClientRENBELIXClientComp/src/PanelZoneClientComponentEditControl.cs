@@ -271,21 +271,21 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             {
                 String whereClause = "PanelID = ?";
                 object[] whereParams = new object[1] { _renbelixZone.PanelID };
-                IDataServiceCollection tempZones = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXZone), whereClause, whereParams) as IDataServiceCollection;
-                if (tempZones != null)
+                IDataServiceCollection panelZones = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXZone), whereClause, whereParams) as IDataServiceCollection;
+                if (panelZones != null)
                 {
                     RENBELIXZone currentZone = _renbelixZone as RENBELIXZone;
-                    foreach (RENBELIXZone tempZone in tempZones)
+                    foreach (RENBELIXZone panelZone in panelZones)
                     {
                         // The zone being edited is skipped by ObjectID, so its own number stays
                         // available.
-                        if (tempZone != null && currentZone.ObjectID != tempZone.ObjectID)
+                        if (panelZone != null && currentZone.ObjectID != panelZone.ObjectID)
                         {
-                            int zoneNumber = tempZone.ZoneNumber;
+                            int zoneNumber = panelZone.ZoneNumber;
                             comboBoxRENBELIXZoneNumber.Items.Remove(zoneNumber);
                         }
                     }
-                    tempZones.Dispose();
+                    panelZones.Dispose();
                     if (comboBoxRENBELIXZoneNumber.Items.Count > 0)
                     {
                         comboBoxRENBELIXZoneNumber.SelectedIndex = 0;

@@ -587,14 +587,14 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
         private void ValidateDuplicateName(object sender, SaveObjectEventArgs args)
         {
             object[] objectArray = new object[] { this._renbelixPartition.Name };
-            IDataServiceCollection allPartitionGroups = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPartition), "Name = ?", objectArray) as IDataServiceCollection;
-            if (allPartitionGroups != null && allPartitionGroups.Count > 0)
+            IDataServiceCollection partitions = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPartition), "Name = ?", objectArray) as IDataServiceCollection;
+            if (partitions != null && partitions.Count > 0)
             {
-                foreach (RENBELIXPartition tmpPartitionGroup in allPartitionGroups)
+                foreach (RENBELIXPartition partition in partitions)
                 {
                     // Names must be unique across all partitions, not just this panel. The
                     // partition's own record is excluded by ObjectID.
-                    if (tmpPartitionGroup.ObjectID != ((IObject)this._renbelixPartition).ObjectID)
+                    if (partition.ObjectID != ((IObject)this._renbelixPartition).ObjectID)
                     {
                         ComponentErrorProvider.SetError(this.nameTextBox, Properties.Resources.MessageRENBELIXPartitionNameExisted);
                         args.CancelArgs.Cancel = true;
@@ -617,13 +617,13 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
             // The text always comes from one of the integer items added in InitializeGeneralTab.
             int partitionNumber = int.Parse(comboBoxPartitionNumber.Text);
             object[] objectArray = new object[] { this._renbelixPartition.PanelID, partitionNumber };
-            IDataServiceCollection allPartitionGroups = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPartition), "PanelID = ? and PartitionNumber = ?", objectArray) as IDataServiceCollection;
-            if (allPartitionGroups != null && allPartitionGroups.Count > 0)
+            IDataServiceCollection partitions = ClientServerConnection.Instance.FindCollection(typeof(RENBELIXPartition), "PanelID = ? and PartitionNumber = ?", objectArray) as IDataServiceCollection;
+            if (partitions != null && partitions.Count > 0)
             {
-                foreach (RENBELIXPartition tmpPartition in allPartitionGroups)
+                foreach (RENBELIXPartition partition in partitions)
                 {
                     // Partition numbers only need to be unique within one panel.
-                    if (tmpPartition.ObjectID != ((IObject)this._renbelixPartition).ObjectID)
+                    if (partition.ObjectID != ((IObject)this._renbelixPartition).ObjectID)
                     {
                         ComponentErrorProvider.SetError(this.comboBoxPartitionNumber, Properties.Resources.MessageRENBELIXPartitionIsUsed);
                         args.CancelArgs.Cancel = true;

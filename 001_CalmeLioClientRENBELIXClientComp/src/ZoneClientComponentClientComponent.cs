@@ -79,18 +79,18 @@ namespace CalmeLio.Client.RENBELIX.ClientComponent
 			if (image == null || defaults == true)
 			{
 				// Any status not listed below, including unknown, falls through to ZoneUnknown.
-				RENBELIXZoneStatus zoneStatuses = (RENBELIXZoneStatus)stateEnumValue;
-				if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Alarm)
+				RENBELIXZoneStatus zoneStatus = (RENBELIXZoneStatus)stateEnumValue;
+				if (zoneStatus == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Alarm)
 					return Resources.ZoneAlarm;
-				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Open)
+				else if (zoneStatus == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Open)
 					return Resources.ZoneOpen;
-				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Normal)
+				else if (zoneStatus == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Normal)
 					return Resources.ZoneReady;
-				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Fault)
+				else if (zoneStatus == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Fault)
 					return Resources.ZoneFault;
-				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Tamper)
+				else if (zoneStatus == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Tamper)
 					return Resources.ZoneTamper;
-				else if (zoneStatuses == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Disabled)
+				else if (zoneStatus == CalmeLio.Common.RENBELIX.Objects.RENBELIXZoneStatus.Disabled)
 					return Resources.ZoneDisabled;
 				else
 					return Resources.ZoneUnknown;
