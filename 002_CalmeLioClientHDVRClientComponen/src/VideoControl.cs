@@ -245,8 +245,8 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                 // also runs during playback, unlike MouseDown.
                 uint CameraID = _cameraID;
 
-                _videoCommand.PTZTilt(CameraID, 0);
-                _videoCommand.PTZPan(CameraID, 0);
+                _videoCommand.PTZTilt(CameraID, Constant.EVAPI_PTZ_STOP);
+                _videoCommand.PTZPan(CameraID, Constant.EVAPI_PTZ_STOP);
             }
             catch (evAPIException ex)
             {
@@ -286,39 +286,39 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                 switch (_mp)
                 {
                     case MP.NorthWest:
-                        _videoCommand.PTZTilt(CameraID, 1);
-                        _videoCommand.PTZPan(CameraID, -1);
+                        _videoCommand.PTZTilt(CameraID, Constant.EVAPI_PTZ_TILT_UP);
+                        _videoCommand.PTZPan(CameraID, Constant.EVAPI_PTZ_PAN_LEFT);
 
                         break;
                     case MP.North:
-                        _videoCommand.PTZTilt(CameraID, 1);
+                        _videoCommand.PTZTilt(CameraID, Constant.EVAPI_PTZ_TILT_UP);
 
                         break;
                     case MP.NorthEast:
-                        _videoCommand.PTZTilt(CameraID, 1);
-                        _videoCommand.PTZPan(CameraID, 1);
+                        _videoCommand.PTZTilt(CameraID, Constant.EVAPI_PTZ_TILT_UP);
+                        _videoCommand.PTZPan(CameraID, Constant.EVAPI_PTZ_PAN_RIGHT);
 
                         break;
                     case MP.West:
-                        _videoCommand.PTZPan(CameraID, -1);
+                        _videoCommand.PTZPan(CameraID, Constant.EVAPI_PTZ_PAN_LEFT);
 
                         break;
                     case MP.East:
-                        _videoCommand.PTZPan(CameraID, 1);
+                        _videoCommand.PTZPan(CameraID, Constant.EVAPI_PTZ_PAN_RIGHT);
 
                         break;
                     case MP.SouthWest:
-                        _videoCommand.PTZTilt(CameraID, -1);
-                        _videoCommand.PTZPan(CameraID, -1);
+                        _videoCommand.PTZTilt(CameraID, Constant.EVAPI_PTZ_TILT_DOWN);
+                        _videoCommand.PTZPan(CameraID, Constant.EVAPI_PTZ_PAN_LEFT);
 
                         break;
                     case MP.South:
-                        _videoCommand.PTZTilt(CameraID, -1);
+                        _videoCommand.PTZTilt(CameraID, Constant.EVAPI_PTZ_TILT_DOWN);
 
                         break;
                     case MP.SouthEast:
-                        _videoCommand.PTZTilt(CameraID, -1);
-                        _videoCommand.PTZPan(CameraID, 1);
+                        _videoCommand.PTZTilt(CameraID, Constant.EVAPI_PTZ_TILT_DOWN);
+                        _videoCommand.PTZPan(CameraID, Constant.EVAPI_PTZ_PAN_RIGHT);
 
                         break;
                 }
@@ -572,7 +572,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
             {
                 if (_videoCommand != null)
                 {
-                    _videoCommand.PTZZoom(_cameraID, 1);
+                    _videoCommand.PTZZoom(_cameraID, Constant.EVAPI_PTZ_ZOOM_IN);
                 }
             }
             catch (evAPIException ex)
@@ -594,7 +594,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
             {
                 if (_videoCommand != null)
                 {
-                    _videoCommand.PTZZoom(_cameraID, -1);
+                    _videoCommand.PTZZoom(_cameraID, Constant.EVAPI_PTZ_ZOOM_OUT);
                 }
             }
             catch (evAPIException ex)
@@ -616,7 +616,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
             {
                 if (_videoCommand != null)
                 {
-                    _videoCommand.PTZZoom(_cameraID, 0);
+                    _videoCommand.PTZZoom(_cameraID, Constant.EVAPI_PTZ_STOP);
                 }
             }
             catch (evAPIException ex)
@@ -689,11 +689,11 @@ namespace CalmeLio.Client.HDVR.ClientComponent
             switch (direction)
             {
                 case Direction.E:
-                    _videoCommand.PTZPan(_cameraID, 1);
+                    _videoCommand.PTZPan(_cameraID, Constant.EVAPI_PTZ_PAN_RIGHT);
                     break;
 
                 case Direction.W:
-                    _videoCommand.PTZPan(_cameraID, -1);
+                    _videoCommand.PTZPan(_cameraID, Constant.EVAPI_PTZ_PAN_LEFT);
                     break;
             }
         }
@@ -707,11 +707,11 @@ namespace CalmeLio.Client.HDVR.ClientComponent
             switch (direction)
             {
                 case Direction.N:
-                    _videoCommand.PTZTilt(_cameraID, 1);
+                    _videoCommand.PTZTilt(_cameraID, Constant.EVAPI_PTZ_TILT_UP);
                     break;
 
                 case Direction.S:
-                    _videoCommand.PTZTilt(_cameraID, -1);
+                    _videoCommand.PTZTilt(_cameraID, Constant.EVAPI_PTZ_TILT_DOWN);
                     break;
             }
         }
@@ -725,7 +725,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
             // caught and traced here.
             try
             {
-                _videoCommand.PTZPan(_cameraID, 0);
+                _videoCommand.PTZPan(_cameraID, Constant.EVAPI_PTZ_STOP);
             }
             catch (Exception ex)
             {
@@ -740,7 +740,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
         {
             try
             {
-                _videoCommand.PTZTilt(_cameraID, 0);
+                _videoCommand.PTZTilt(_cameraID, Constant.EVAPI_PTZ_STOP);
             }
             catch (Exception ex)
             {
