@@ -950,7 +950,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                     IVideoCamera camera = DataObject as IVideoCamera;
                     if (camera != null)
                     {
-                        videoControl1.CamType = ((HDVRVideoCamera)_camera).CameraType;
+                        videoControl1.CamType = _camera.CameraType;
                         
 
                         if (videoControl1.Init(Convert.ToUInt32(camera.Number)))
