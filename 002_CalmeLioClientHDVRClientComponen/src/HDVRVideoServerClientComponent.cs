@@ -30,8 +30,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
         {
             get
             {
-                HDVRVideoServerEditControl editComponent = new HDVRVideoServerEditControl();
-                return editComponent;
+                return new HDVRVideoServerEditControl();
             }
         }
 

@@ -353,12 +353,9 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                 // to the focused control.
                 Focus();
 
-                int px = e.X;
-                int py = e.Y;
-
                 // This maps the pointer to a compass zone over the current control size. The 0.75
                 // factor is passed to MousePositionComputer, which is not shown.
-                _mp = MousePositionComputer.ComputePosition(px, py, Width, Height, 0.75);
+                _mp = MousePositionComputer.ComputePosition(e.X, e.Y, Width, Height, 0.75);
 
                 Trace.WriteLine(_mp + " " + e.X + " " + e.Y);
 
@@ -1199,12 +1196,10 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                 _videoCommand.MessageReceived += VideoCommand_MessageReceived;
                 _subwnd = _videoCommand.CreateWindow(Handle, SUB_WINDOW_ID);
 
-                DateTime myLocalStart = startDateTime;
-                DateTime myLocalEnd = endDateTime;
                 // The recorder search works in UTC. The caller passes local times and gets back
                 // the adjusted range in local time.
-                DateTime utcStartDateTime = myLocalStart.ToUniversalTime();
-                DateTime utcEndDateTime = myLocalEnd.ToUniversalTime();
+                DateTime utcStartDateTime = startDateTime.ToUniversalTime();
+                DateTime utcEndDateTime = endDateTime.ToUniversalTime();
 
                 // SearchCamera can narrow the range through its ref parameters. The caller's start
                 // and end are overwritten only when the search finds video (result > 0). On
