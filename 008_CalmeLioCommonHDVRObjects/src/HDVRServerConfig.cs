@@ -48,7 +48,6 @@ namespace CalmeLio.Common.HDVR.Objects
 			// to it are ignored.
 			get
 			{
-				var objectId = ServerID;
 				return typeof(HDVRVideoServer);
 			}
 			set { }

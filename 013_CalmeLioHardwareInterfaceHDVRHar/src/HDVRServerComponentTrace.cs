@@ -31,8 +31,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
         {
             if (_traceSwitch.TraceInfo)
             {
-                string trace = Transform(value);
-                Trace.WriteLine(trace);
+                Trace.WriteLine(Transform(value));
             }
         }
 
@@ -42,8 +41,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
             // level except Off.
             if (traceLevel <= _traceSwitch.Level)
             {
-                string trace = Transform(value);
-                Trace.WriteLine(trace);
+                Trace.WriteLine(Transform(value));
             }
         }
 

@@ -235,8 +235,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
         {
             // Camera 3, pre-alarm 10, post 5 gives "CC9000DoRecording_3_10_5"; equal settings
             // reuse one trigger.
-            var triggerName = "CC9000DoRecording_" + cameraId + "_" + preAlarmTime + "_" + postAlarmTime;
-            return triggerName;
+            return "CC9000DoRecording_" + cameraId + "_" + preAlarmTime + "_" + postAlarmTime;
         }
 
         public void EndRecord(uint cameraIndex, Command command)
@@ -284,8 +283,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
         {
             string password = server.DecodedPassword;
             // LivePort is cast to short, so a port above 32767 wraps negative.
-            var command = new Command(server.IPAddress, (short)server.LivePort, server.UserID, password);
-            return command;
+            return new Command(server.IPAddress, (short)server.LivePort, server.UserID, password);
         }
 
         /// <summary>
@@ -399,8 +397,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
 
             // Cameras are matched by this recorder's object ID and the payload camera number; no
             // match yields null.
-            var camera = ClientServerConnection.Instance.FindObject(typeof(HDVRVideoCamera), "ServerID=? and number=?", new object[] { _server.ObjectID, payload.camera }) as HDVRVideoCamera;
-            return camera;
+            return ClientServerConnection.Instance.FindObject(typeof(HDVRVideoCamera), "ServerID=? and number=?", new object[] { _server.ObjectID, payload.camera }) as HDVRVideoCamera;
         }
     }
 }

@@ -21,8 +21,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
             // Verbose.
             if (_traceSwitch.TraceInfo)
             {
-                string message = Transform(value);
-                System.Diagnostics.Trace.WriteLine(message);
+                System.Diagnostics.Trace.WriteLine(Transform(value));
             }
         }
 
@@ -32,8 +31,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
             // below the switch setting. Passing Off always passes this check.
             if (traceLevel <= _traceSwitch.Level)
             {
-                string message = Transform(value);
-                System.Diagnostics.Trace.WriteLine(message);
+                System.Diagnostics.Trace.WriteLine(Transform(value));
             }
         }
     }

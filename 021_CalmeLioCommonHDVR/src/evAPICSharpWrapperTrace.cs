@@ -23,8 +23,7 @@ namespace CalmeLio.Common.HDVR
             #region DEBUG_BLOCK
             if (_traceSwitch.TraceInfo)
             {
-                String copyOfValue = Transform(value);
-                Trace.WriteLine(copyOfValue);
+                Trace.WriteLine(Transform(value));
             }
             #endregion
         }
@@ -36,8 +35,7 @@ namespace CalmeLio.Common.HDVR
             // below the switch level; Error passes any switch but Off.
             if (traceLevel <= _traceSwitch.Level)
             {
-                String copyOfValue = Transform(value);
-                Trace.WriteLine(copyOfValue);
+                Trace.WriteLine(Transform(value));
             }
             #endregion
         }
