@@ -382,9 +382,9 @@ namespace CalmeLio.Client.HDVR.ClientComponent
             if (count > 0)
             {
                 int[] listPresetsIDs = this.videoControl.GetPTZPresetIds(count).ToArray();
-                foreach (int index in listPresetsIDs)
+                foreach (int presetId in listPresetsIDs)
                 {
-                    this.comboBoxPresets.Items.Add(index);
+                    this.comboBoxPresets.Items.Add(presetId);
                 }
 
                 this.comboBoxPresets.SelectedIndex = 0;

@@ -61,14 +61,14 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                 var server = ClientServerConnection.Instance.FindObject(typeof(HDVRVideoServer), _camera.ServerID) as HDVRVideoServer;
                 if (server != null)
                 {
-                    string deviceName = server.IPAddress;
+                    string serverIP = server.IPAddress;
                     string userName = server.UserID;
                     string password = server.DecodedPassword;
                     int port = server.RemotePort;
 
                     try
                     {
-                        videoControl1.VideoServerIP = deviceName;
+                        videoControl1.VideoServerIP = serverIP;
                         videoControl1.UserName = userName;
                         videoControl1.Password = password;
                         videoControl1.Port = port;
@@ -688,9 +688,9 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                     var server = ClientServerConnection.Instance.FindObject(typeof(HDVRVideoServer), camera.ServerID) as HDVRVideoServer;
                     if (server != null)
                     {
-                        string deviceName = server.IPAddress;
+                        string serverIP = server.IPAddress;
                         string userName = server.UserID;
-                        videoControl1.VideoServerIP = deviceName;
+                        videoControl1.VideoServerIP = serverIP;
                         videoControl1.UserName = userName;
 
                         videoControl1.Port = server.RemotePort;
@@ -832,7 +832,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
         /// </summary>
         void command_MessageReceived(object sender, CalmeLio.Common.HDVR.MessageReceivedEventArgs e)
         {
-            Command _controlobj = sender as Command;
+            Command exportCommand = sender as Command;
 
             try
             {
@@ -846,7 +846,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                 SetControlVisibleValueDelegate visibleDele = new SetControlVisibleValueDelegate(SetControlVisible);
 
                 this.Invoke(visibleDele, new object[] { toolStripButtonEmailSnapShot, false });
-                this.Invoke(maxDele, new object[] { toolStripProgressBarExport, _controlobj.ExportTotalCount });
+                this.Invoke(maxDele, new object[] { toolStripProgressBarExport, exportCommand.ExportTotalCount });
 
                 TagParamType type = (TagParamType)e.Param;
 
@@ -869,7 +869,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                 {
                     Trace.WriteLine("Export Complete");
                     // On completion the bar is forced to full, whatever frame count was received.
-                    this.Invoke(dele, new object[] { toolStripProgressBarExport, _controlobj.ExportTotalCount });
+                    this.Invoke(dele, new object[] { toolStripProgressBarExport, exportCommand.ExportTotalCount });
                     this.Invoke(visibleDele, new object[] { toolStripButtonEmailSnapShot, true });
 
                     if (MessageBox.Show(Properties.Resources.ExportCompleted, Properties.Resources.MessageCaption,
@@ -879,7 +879,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                     }
                     // The handler is unsubscribed after the end notification, or on any error.
                     // This way a reused Command does not drive this control again.
-                    _controlobj.MessageReceived -= new System.EventHandler<CalmeLio.Common.HDVR.MessageReceivedEventArgs>(command_MessageReceived);
+                    exportCommand.MessageReceived -= new System.EventHandler<CalmeLio.Common.HDVR.MessageReceivedEventArgs>(command_MessageReceived);
 
                 }
 
@@ -887,7 +887,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
             catch (System.Exception ex)
             {
                 Trace.WriteLine(ex.ToString());
-                _controlobj.MessageReceived -= new System.EventHandler<CalmeLio.Common.HDVR.MessageReceivedEventArgs>(command_MessageReceived);
+                exportCommand.MessageReceived -= new System.EventHandler<CalmeLio.Common.HDVR.MessageReceivedEventArgs>(command_MessageReceived);
             }
 
         }
@@ -930,10 +930,10 @@ namespace CalmeLio.Client.HDVR.ClientComponent
 
             if (control is StatusStrip)
             {
-                StatusStrip barBtn = control as StatusStrip;
-                if (!barBtn.IsDisposed)
+                StatusStrip statusStrip = control as StatusStrip;
+                if (!statusStrip.IsDisposed)
                 {
-                    barBtn.Visible = value;
+                    statusStrip.Visible = value;
                 }
             }
         }
@@ -1056,11 +1056,11 @@ namespace CalmeLio.Client.HDVR.ClientComponent
 		private void VideoLossEvent(object sender, EventArgs eventArgs)
 		{
 			var args = eventArgs as ObjectChangedEventArgs;
-			foreach (SoftwareHouse.CrossFire.Common.Core.PropertyChangedEventArgs aux in args.ChangedProperties)
+			foreach (SoftwareHouse.CrossFire.Common.Core.PropertyChangedEventArgs changedProperty in args.ChangedProperties)
 			{
-				if (aux.Property == "Videoloss")
+				if (changedProperty.Property == "Videoloss")
 				{
-					if ((bool)aux.NewValue)
+					if ((bool)changedProperty.NewValue)
 					{
 						this.Disconnect();
 					}

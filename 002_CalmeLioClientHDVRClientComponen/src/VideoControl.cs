@@ -789,17 +789,17 @@ namespace CalmeLio.Client.HDVR.ClientComponent
 
             try
             {
-                using (Command _command = new Command(_videoServerIP, (short)_port, _userName, _password))
+                using (Command command = new Command(_videoServerIP, (short)_port, _userName, _password))
                 {
-                    uint CamArrayNum = _command.NumCameras();
+                    uint cameraCount = command.NumCameras();
 
                     // Cameras are listed by index from 0 to NumCameras-1, then mapped to their
                     // IDs. A duplicate ID makes Add throw, and the catch then returns only the
                     // entries added so far.
-                    for (uint i = 0; i < CamArrayNum; i++)
+                    for (uint i = 0; i < cameraCount; i++)
                     {
-                        uint camID = _command.GetCameraId(i);
-                        string camName = _command.GetCameraName(camID);
+                        uint camID = command.GetCameraId(i);
+                        string camName = command.GetCameraName(camID);
                         cameraIDNames.Add((int)camID, camName);
                     }
                 }
@@ -825,9 +825,9 @@ namespace CalmeLio.Client.HDVR.ClientComponent
 
             try
             {
-                using (Command _command = new Command(_videoServerIP, (short)_port, _userName, _password))
+                using (Command command = new Command(_videoServerIP, (short)_port, _userName, _password))
                 {
-                    cameraName = _command.GetCameraName((uint)cameraID);
+                    cameraName = command.GetCameraName((uint)cameraID);
                 }
             }
             catch (evAPIException ex)
