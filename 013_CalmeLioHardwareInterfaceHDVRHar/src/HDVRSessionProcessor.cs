@@ -68,8 +68,8 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
                 lock (_recordingDict)
                 {
                     // Keys are copied first because entries are removed inside the loop.
-                    var tmpKeys = _recordingDict.Keys.ToArray();
-                    foreach (var key in tmpKeys)
+                    var keys = _recordingDict.Keys.ToArray();
+                    foreach (var key in keys)
                     {
                         if (_recordingDict[key].EndTime < DateTime.Now)
                         {
@@ -169,11 +169,11 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
                 // each miss.
                 for (int i = 0; i < 3; i++)
                 {
-                    using (var command1 = CreateCommand(_server))
+                    using (var lookupCommand = CreateCommand(_server))
                     {
                         // A fresh connection is used for the lookup, separate from the one that
                         // created the trigger.
-                        softTriggerId = GetSoftTriggerId(command1, triggerName);
+                        softTriggerId = GetSoftTriggerId(lookupCommand, triggerName);
                     }
                     HDVRServerComponentTrace.WriteLine(string.Format("GetSoftTriggerId by Name softTriggerId={0}", softTriggerId));
                     if (softTriggerId >= 0)
@@ -248,20 +248,20 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
         /// </summary>
         private int GetSoftTriggerId(Command command, string triggerName)
         {
-            uint nTrigs = command.NumSoftTriggers();
-            int pTrigId = -1;
-            for (uint i = 0; i < nTrigs; i++)
+            uint triggerCount = command.NumSoftTriggers();
+            int matchingId = -1;
+            for (uint i = 0; i < triggerCount; i++)
             {
                 int id = command.GetSoftTriggerId(i);
                 string name = command.GetSoftTriggerName((uint)id);
 
                 if (name == triggerName)
                 {
-                    pTrigId = id;
+                    matchingId = id;
                     break;
                 }
             }
-            return pTrigId;
+            return matchingId;
         }
 
         /// <summary>

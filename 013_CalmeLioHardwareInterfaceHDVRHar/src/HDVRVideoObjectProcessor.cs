@@ -159,8 +159,8 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
                 // list holds Enabled twice, and the catch below then journals it. If e is not
                 // ObjectChangedEventArgs, objectChangedArgs is null and the throw lands in the
                 // same catch.
-                var pArgs = objectChangedArgs.ChangedProperties.SingleOrDefault(x => x.Property == "Enabled");
-                if (pArgs != null && pArgs.NewValue != pArgs.OldValue)
+                var enabledChange = objectChangedArgs.ChangedProperties.SingleOrDefault(x => x.Property == "Enabled");
+                if (enabledChange != null && enabledChange.NewValue != enabledChange.OldValue)
                 {
                     HDVRServerComponentTrace.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "[begin] HDVRVideoServerEnabledChanged server: {0} ({1}) {2}", videoServer.Name, videoServer.IPAddress, videoServer.Enabled));
 
