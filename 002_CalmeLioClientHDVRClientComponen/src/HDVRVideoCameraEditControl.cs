@@ -29,7 +29,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
         private System.Windows.Forms.Timer _timerReInitVideoControl;
 
 		private Point videoControlLocation;
-        private Size videoControSize;
+        private Size videoControlSize;
 
         private int dptz;
 
@@ -681,7 +681,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                         cameraName = this.VideoCamera.Name;
                     }
                     videoControlLocation = videoControl.Location;
-                    videoControSize = videoControl.Size;
+                    videoControlSize = videoControl.Size;
 
                     this.generalTabPage.Controls.Remove(this.videoControl);
                     this.videoControl.Dispose();
@@ -692,7 +692,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                     // designer placed the original.
                     this.generalTabPage.Controls.SetChildIndex(this.videoControl, 0);
                     this.videoControl.Location = videoControlLocation;
-                    this.videoControl.Size = videoControSize;
+                    this.videoControl.Size = videoControlSize;
 
                     IVideoCamera videoCamera = DataObject as IVideoCamera;
                     CalmeLio.Common.HDVR.Objects.HDVRVideoServer server = ClientServerConnection.Instance.FindObject(typeof(CalmeLio.Common.HDVR.Objects.HDVRVideoServer), videoCamera.ServerID) as CalmeLio.Common.HDVR.Objects.HDVRVideoServer;

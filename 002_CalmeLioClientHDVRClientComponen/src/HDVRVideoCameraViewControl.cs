@@ -35,7 +35,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
         private double _rate = 1.0d;
         private Timer _timerReInitVideoControl;
         private Point videoControlLocation;
-        private Size videoControSize;
+        private Size videoControlSize;
         public int dptz; 
 
 		private bool _isAsyncCall = SystemVariables.GetSystemVariableBool("Monitoring", "ConnectCameraAsynchronously");
@@ -670,7 +670,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                 if (videoControl1.GetSocket() == -1)
                 {
                     videoControlLocation = videoControl1.Location;
-                    videoControSize = videoControl1.Size;
+                    videoControlSize = videoControl1.Size;
 
                     this.Controls.Remove(videoControl1);
                     videoControl1.Dispose();
@@ -682,7 +682,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                     this.Controls.SetChildIndex(videoControl1, 0);
 
                     videoControl1.Location = videoControlLocation;
-                    videoControl1.Size = videoControSize;
+                    videoControl1.Size = videoControlSize;
 
                     var camera = DataObject as IVideoCamera;
                     var server = ClientServerConnection.Instance.FindObject(typeof(HDVRVideoServer), camera.ServerID) as HDVRVideoServer;

@@ -200,7 +200,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
                 // the wheel delta sets how long the zoom runs. One notch (120) gives 120*1000/360
                 // = 333 ms, and two notches (240) give 666 ms. Any delta between -119 and 119
                 // leaves waitTime at 0, so only a stop is sent.
-                ThreadPool.QueueUserWorkItem(new WaitCallback(ZoonStopAsy), waitTime);
+                ThreadPool.QueueUserWorkItem(new WaitCallback(ZoomStopAfterWait), waitTime);
         }
             catch (Exception ex)
             {
@@ -213,7 +213,7 @@ namespace CalmeLio.Client.HDVR.ClientComponent
         /// ZoomStop, so if the form closes during the sleep the command may already be disposed or
         /// null. ZoomStop checks for null and catches the error.
         /// </summary>
-        private void ZoonStopAsy(Object waitTime)
+        private void ZoomStopAfterWait(Object waitTime)
         {
             try
             {

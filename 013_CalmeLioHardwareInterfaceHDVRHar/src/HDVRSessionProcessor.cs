@@ -34,7 +34,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
         public Command _commandForCallback;
         public Command _commandForDoRecording;
 
-        private Timer _timerSetDoRecerdingTriggers;
+        private Timer _timerSetDoRecordingTriggers;
 
         /// <summary>
         /// Key:SoftTriggerId, value:DoRecordArgument 
@@ -50,7 +50,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
             _commandForCallback.MessageReceived += new EventHandler<MessageReceivedEventArgs>(_commandForCallback_MessageReceived);
 
             // Fires every second; trigger end times are thus honored to about one second.
-            _timerSetDoRecerdingTriggers = new Timer(SetDoRecerdingTriggersCallback, null, 1000, 1000);
+            _timerSetDoRecordingTriggers = new Timer(SetDoRecordingTriggersCallback, null, 1000, 1000);
 
             // The select loop runs on a pool thread until Close sets _needClose.
             ThreadPool.QueueUserWorkItem(StartCeaselesslySelect);
@@ -61,7 +61,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
         /// remaining trigger is set high again so recording continues while a trigger's entry is
         /// held.
         /// </summary>
-        private void SetDoRecerdingTriggersCallback(object ob)
+        private void SetDoRecordingTriggersCallback(object ob)
         {
             try
             {
@@ -273,7 +273,7 @@ namespace CalmeLio.HardwareInterface.HDVR.HardwareInterface
             HDVRServerComponentTrace.WriteLine("HDVRSessionProcessor Close on hdvr:" + _server.IPAddress);
             _needClose = true;
 
-            _timerSetDoRecerdingTriggers.Dispose();
+            _timerSetDoRecordingTriggers.Dispose();
 
             _commandForDoRecording.Dispose();
             _commandForCallback.Dispose();
