@@ -334,7 +334,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             dataGridViewDefaultFloorMapping.Rows.Clear();
             try
             {
-                //phase 2.28: paginization
+                //paginization
                 DateTime timeBegin = DateTime.Now;
                 Trace.WriteLine("Start Time: " + System.DateTime.Now.ToString());
                 string privilegePartition = string.Empty;
@@ -970,7 +970,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
         }
 
         /// <summary>
-        /// phase 2.19 validate floor number
+        /// validate floor number
         /// </summary>
         private void ValidateFloorNumber(object sender, SaveObjectEventArgs args)
         {
@@ -1234,7 +1234,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             selectionControl.MultiSelect = true;
             // The picker offers only personnel not already held by a live default-floor entry.
             // Personnel whose entry is marked for deletion are offered again.
-            selectionControl.WhereClause = GetPersonnelWhereClause();//phase 2.28: WhereClause for duplicate
+            selectionControl.WhereClause = GetPersonnelWhereClause();
             selectionControl.SetCollectionArgs(null);
             DialogResult result = selectionControl.DoSelectionControl(typeof(Personnel));
 
@@ -1307,9 +1307,6 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             }
         }
 
-        /// <summary>
-        /// phase 2.28: duplicate
-        /// </summary>
         private string GetPersonnelWhereClause()
         {
             string strReturn = string.Empty;

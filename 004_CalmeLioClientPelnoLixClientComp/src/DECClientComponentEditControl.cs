@@ -936,7 +936,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
         /// <param name="args"></param>
         private void ValidateDuplicateName(object sender, SaveObjectEventArgs args)
         {
-            // Fix 6235 - must check within the context of the parent too.
+            // Must check within the context of the parent too.
             IDataServiceCollection telmerioDec = ClientServerConnection.Instance.FindCollection(typeof(TelmerioDEC), "Name = ? and ParentID = ?", new object[] { _otisdec.Name, _otisdec.ParentID }) as IDataServiceCollection;
             if (telmerioDec != null && telmerioDec.Count > 0)
             {
@@ -984,7 +984,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
 
             if (fromFloor < toFloor)
             {
-                // Resolve bug# 6116 ( resolve by clearing the replace the Listview with new floors )
+                // Clear first, so the new floors replace the list
                 ClearFrontAllowedFloor();
 
                 // The range is inclusive: from 3 to 6 gives a quantity of 3, the loop runs for i =
@@ -1005,7 +1005,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             }
             else if (fromFloor == toFloor)
             {
-                // Resolve bug# 6116 ( resolve by clearing the replace the Listview with new floors )
+                // Clear first, so the new floors replace the list
                 ClearFrontAllowedFloor();
 
                 ITelmerioAllowedFloor allowedFloor = ClientServerConnection.Instance.CreateObject(typeof(TelmerioAllowedFloor)) as TelmerioAllowedFloor;
@@ -1050,7 +1050,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
 
             if (fromFloor < toFloor)
             {
-                // Resolve bug# 6116 ( resolve by clearing the replace the Listview with new floors )
+                // Clear first, so the new floors replace the list
                 ClearRearAllowedFloor();
 
                 // Inclusive as on the front side: from -2 to 1 adds -2, -1, 0 and 1.
@@ -1070,7 +1070,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             }
             else if (fromFloor == toFloor)
             {
-                // Resolve bug# 6116 ( resolve by clearing the replace the Listview with new floors )
+                // Clear first, so the new floors replace the list
                 ClearRearAllowedFloor();
 
                 ITelmerioAllowedFloor allowedFloor = ClientServerConnection.Instance.CreateObject(typeof(TelmerioAllowedFloor)) as TelmerioAllowedFloor;

@@ -140,7 +140,7 @@ namespace CalmeLio.Common.PelnoLix.Objects
         /// </summary>
         protected override void Validate()
         {
-            //DP000623 : DECID no longer the FK but the object parent is still the DEC
+            //DECID no longer the FK but the object parent is still the DEC
             //(change was required for the TELMERIO BXM) so DECID is set here instead.
 
             if (State == ObjectState.New)
