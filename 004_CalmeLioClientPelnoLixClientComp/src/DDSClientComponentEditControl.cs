@@ -1082,14 +1082,14 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                 bool isGroup = Convert.ToBoolean(row.Cells[0].Value);
                 ObjectKey eleOK = row.Cells[1].Tag as ObjectKey;
                 ObjectKey floorOK = row.Cells[2].Tag as ObjectKey;
-                string isOverride = Convert.ToString(row.Cells[4].Value);
+                string doorType = Convert.ToString(row.Cells[4].Value);
                 // Convert.ToInt32 turns a null cell into 0. ValidateFloorNumber has already
                 // rejected null cells before this runs during a save.
                 int floorNumber = Convert.ToInt32(row.Cells[3].Value);
 
                 // Rows missing an elevator key, a floor key or a door type are not compared and
                 // are not recorded. Such rows cannot take part in either duplicate rule.
-                if (null != eleOK && null != floorOK && string.Empty != isOverride)
+                if (null != eleOK && null != floorOK && string.Empty != doorType)
                 {
                     foreach (FloorMappingData data in dataList)
                     {
@@ -1107,14 +1107,14 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                         // floor number with the same door type twice. Example: rows (E1, floor 12,
                         // Front) and (E1, floor 12, Back) pass, but two (E1, floor 12, Front) rows
                         // fail.
-                        if (((ObjectKey)data.ElevatorOK).Equals((ObjectKey)eleOK) && data.FloorNumber == floorNumber && data.DoorType == isOverride)
+                        if (((ObjectKey)data.ElevatorOK).Equals((ObjectKey)eleOK) && data.FloorNumber == floorNumber && data.DoorType == doorType)
                         {
                             TabControl.SelectedTab = TelmerioFloorTabPage;
                             row.ErrorText = Resources.DuplicateElevatorAndFloorNumber;
                             args.CancelArgs.Cancel = true;
                         }
                     }
-                    dataList.Add(new FloorMappingData(isGroup, eleOK,floorOK, isOverride, floorNumber));
+                    dataList.Add(new FloorMappingData(isGroup, eleOK,floorOK, doorType, floorNumber));
                 }
             }
         }
@@ -1140,15 +1140,15 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             // button for each elevator ID. Repeated buttons for the same elevator and floor are
             // counted once.
             Dictionary<int, List<int>> elevatorFloorPair = new Dictionary<int, List<int>>();
-            foreach (CoreDSO temp in buttonCollection)
+            foreach (CoreDSO button in buttonCollection)
             {
-                if (!elevatorFloorPair.ContainsKey((int)temp["ElevatorID"]))
+                if (!elevatorFloorPair.ContainsKey((int)button["ElevatorID"]))
                 {
-                    elevatorFloorPair.Add((int)temp["ElevatorID"], new List<int>());
+                    elevatorFloorPair.Add((int)button["ElevatorID"], new List<int>());
                 }
-                if (!elevatorFloorPair[(int)temp["ElevatorID"]].Contains((int)temp["FloorID"]))
+                if (!elevatorFloorPair[(int)button["ElevatorID"]].Contains((int)button["FloorID"]))
                 {
-                    elevatorFloorPair[(int)temp["ElevatorID"]].Add((int)temp["FloorID"]);
+                    elevatorFloorPair[(int)button["ElevatorID"]].Add((int)button["FloorID"]);
                 }
             }
 
@@ -1195,11 +1195,11 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
 
                     if (elevatorFloorPair.ContainsKey(elevatorID))
                     {
-                        gridMapping = elevatorFloorPair[elevatorID];
+                        cCureMapping = elevatorFloorPair[elevatorID];
                     }
                     if (mappingPair.ContainsKey(elevatorKey))
                     {
-                        cCureMapping = mappingPair[elevatorKey];
+                        gridMapping = mappingPair[elevatorKey];
                     }
 
                     // Only the counts are compared, not which floors they are. Example: elevator 7
@@ -1248,7 +1248,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                     ccurePersoneltID = (int)((object[])((ObjectIdentifier)itemObjectKey).Values)[0];
 
                     object[] arguments = new object[] { ccurePersoneltID };
-                    bool isOverrid = false;
+                    bool alreadyListed = false;
                     // A person already shown in the grid is skipped, so selecting the same person
                     // twice adds only one row.
                     foreach (DataGridViewRow row in dataGridViewDefaultFloorMapping.Rows)
@@ -1258,13 +1258,13 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                             TelmerioDefaultFloor tempRow = row.Tag as TelmerioDefaultFloor;
                             if (tempRow.PersonnelID == ccurePersoneltID)
                             {
-                                isOverrid = true;
+                                alreadyListed = true;
                                 break;
                             }
                         }
                     }
 
-                    if (false == isOverrid)
+                    if (false == alreadyListed)
                     {
                         Personnel reloadPersonnel = null;
                         try

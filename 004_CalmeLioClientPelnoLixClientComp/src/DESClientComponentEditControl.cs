@@ -480,8 +480,8 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                         if (des != null && self.ObjectID != des.ObjectID)
                         {
                             string[] IPAddress = des.PrimaryIPAddress.Split('.');
-                            int lastSegment = int.Parse(IPAddress[2]);
-                            comboBoxPrimaryIP.Items.Remove(lastSegment);
+                            int thirdOctet = int.Parse(IPAddress[2]);
+                            comboBoxPrimaryIP.Items.Remove(thirdOctet);
                         }
                     }
                     telmerioDESList.Dispose();

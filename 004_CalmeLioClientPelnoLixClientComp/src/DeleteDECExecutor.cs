@@ -84,9 +84,9 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             if (deviceHolderToDelete != null && deviceHolderToDelete.OnlineStatus == CalmeLio.Common.PelnoLix.Objects.TelmerioOnlineStatus.Online)
             {
                 string title = string.Format(System.Globalization.CultureInfo.CurrentCulture, CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.DeletingTitle, CoreUtilities.GetTranslatedNameFromType(_component.ObjectClass));
-                System.Windows.Forms.DialogResult result5 = System.Windows.Forms.MessageBox.Show(CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.MessageDeleteOnlineDECConfirm, title,
+                System.Windows.Forms.DialogResult confirmResult = System.Windows.Forms.MessageBox.Show(CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.MessageDeleteOnlineDECConfirm, title,
                     System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Exclamation);
-                if (result5 == System.Windows.Forms.DialogResult.Cancel)
+                if (confirmResult == System.Windows.Forms.DialogResult.Cancel)
                     return null;
             }
 

@@ -58,11 +58,11 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                 doorType = TelmerioDoorType.Rear;
             }
 
-            DECManualActionEventArgs e1 = new DECManualActionEventArgs(typeof(TelmerioDEC),floorNumber,doorType);
+            DECManualActionEventArgs manualActionArgs = new DECManualActionEventArgs(typeof(TelmerioDEC),floorNumber,doorType);
 
             ServerResult result = ClientServerConnection.Instance.ServiceRequest(typeof(IClientInterfaceEngine).FullName,
                                                                                "Notify",
-                                                                               new object[] { _dec, e1, true });
+                                                                               new object[] { _dec, manualActionArgs, true });
             if (null != result && null != result.Exception)
             {
                 MessageBox.Show(this.ParentForm, Resources.MessageOperateFailed, Resources.MessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);

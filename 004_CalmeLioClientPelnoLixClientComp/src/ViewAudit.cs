@@ -54,11 +54,11 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
             {
                 // The key is cast to ObjectKey without a check. A key of another type would throw
                 // a NullReferenceException here.
-                BroadcastExecutorEventArgs args2 = new BroadcastExecutorEventArgs("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ViewExecutor",
+                BroadcastExecutorEventArgs broadcastArgs = new BroadcastExecutorEventArgs("SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ViewExecutor",
                     (_component.DataObjectKeys[0] as ObjectKey).ClassType);
                 // The event is raised without a null check, so Execute throws if no handler is
                 // subscribed.
-                _ExecuteInvoked(_component, args2);
+                _ExecuteInvoked(_component, broadcastArgs);
             }
 
             return null;
