@@ -18,21 +18,21 @@ namespace CalmeLio.HardwareInterface.PelnoLix.Communication
             SortedDictionary<string, object> sortedD = new SortedDictionary<string, object>();
             StringBuilder sb = new StringBuilder();
             PropertyInfo[] propertyInfos = ob.GetType().GetProperties();
-            object tempO;
+            object propertyValue;
             foreach (PropertyInfo pi in propertyInfos)
             {
                 if (pi.GetIndexParameters().Length > 0)
                     continue;
-                tempO = pi.GetValue(ob, null);
-                sortedD.Add(pi.Name, tempO);
+                propertyValue = pi.GetValue(ob, null);
+                sortedD.Add(pi.Name, propertyValue);
             }
 
             FieldInfo[] fieldInfos = ob.GetType().GetFields();
-            object tempO2;
-            foreach (FieldInfo pi in fieldInfos)
+            object fieldValue;
+            foreach (FieldInfo fi in fieldInfos)
             {
-                tempO2 = pi.GetValue(ob);
-                sortedD.Add(pi.Name, tempO2);
+                fieldValue = fi.GetValue(ob);
+                sortedD.Add(fi.Name, fieldValue);
             }
 
             foreach (KeyValuePair<string, object> p in sortedD)
@@ -48,9 +48,9 @@ namespace CalmeLio.HardwareInterface.PelnoLix.Communication
                     if (p.Value is IList)
                     {
                         IEnumerable enumerable = p.Value as IEnumerable;
-                        foreach (object b2 in enumerable)
+                        foreach (object item in enumerable)
                         {
-                            sb.Append("\t" + b2);
+                            sb.Append("\t" + item);
                         }
                     }
                     else if (p.Value is IDictionary)
@@ -63,9 +63,9 @@ namespace CalmeLio.HardwareInterface.PelnoLix.Communication
                             {
                                 sb.Append("\n\t" + key + ": " + idct[key] + "\n");
                                 IEnumerable enumerable = idct[key] as IEnumerable;
-                                foreach (object b2 in enumerable)
+                                foreach (object item in enumerable)
                                 {
-                                    sb.Append("\t" + b2);
+                                    sb.Append("\t" + item);
                                 }
                             }
                             else

@@ -111,13 +111,13 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             {
                 foreach (var groupMember in ElevatorGroupMembers)
                 {
-                    var floorMapping1 =
+                    var groupFloorMapping =
                         _floorMappings.FirstOrDefault(x => (x.FloorID == ccureFloorID && x.ElevatorGroupID == groupMember.GroupID));
-                    if (floorMapping1 != null)
+                    if (groupFloorMapping != null)
                     {
                         mappingFound = true;
-                        doorType = floorMapping1.DoorType;
-                        telmerioFloorNumber = floorMapping1.TelmerioFloorNumber;
+                        doorType = groupFloorMapping.DoorType;
+                        telmerioFloorNumber = groupFloorMapping.TelmerioFloorNumber;
                         break;
                     }
                 }
@@ -125,13 +125,13 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             //Find Telmerio Floor mapping for any elevator and elevator group.
             if (!mappingFound)
             {
-                var floorMapping2 =
+                var allElevatorFloorMapping =
                  _floorMappings.FirstOrDefault(x => (x.FloorID == ccureFloorID && x.ElevatorGroupID == _allElevatorGroupId));
-                if (floorMapping2 != null)
+                if (allElevatorFloorMapping != null)
                 {
                     mappingFound = true;
-                    doorType = floorMapping2.DoorType;
-                    telmerioFloorNumber = floorMapping2.TelmerioFloorNumber;
+                    doorType = allElevatorFloorMapping.DoorType;
+                    telmerioFloorNumber = allElevatorFloorMapping.TelmerioFloorNumber;
                 }
             }
 
@@ -402,13 +402,13 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                 }
                 else
                 {
-                    var whereClause2 = "GroupID = ? ";
-                    object[] paramValues2 = { floorGroupID };
-                    var result2 = ClientServerConnection.Instance.FindCollection(typeof(GroupMember), whereClause2, paramValues2, new string[] { "TargetObjectID" }) as IDataServiceCollection;
-                    foreach (var tempresult in result2)
+                    var whereClause = "GroupID = ? ";
+                    object[] paramValues = { floorGroupID };
+                    var result = ClientServerConnection.Instance.FindCollection(typeof(GroupMember), whereClause, paramValues, new string[] { "TargetObjectID" }) as IDataServiceCollection;
+                    foreach (var tempresult in result)
                     {
-                        var ggm = tempresult as GroupMember;
-                        floors.Add(ggm.TargetObjectID);
+                        var groupMember = tempresult as GroupMember;
+                        floors.Add(groupMember.TargetObjectID);
                     }
                 }
             }
@@ -434,22 +434,22 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             {
                 foreach (var groupMember in ElevatorGroupMembers)
                 {
-                    var floorMapping1 = _floorMappings.FirstOrDefault(x => (x.FloorID == ccureFloorID && x.ElevatorGroupID == groupMember.GroupID));
-                    if (floorMapping1 != null)
+                    var groupFloorMapping = _floorMappings.FirstOrDefault(x => (x.FloorID == ccureFloorID && x.ElevatorGroupID == groupMember.GroupID));
+                    if (groupFloorMapping != null)
                     {
                         mappingFound = true;
-                        AddFloorListResultByFloorPair(floorMapping1);
+                        AddFloorListResultByFloorPair(groupFloorMapping);
                         break;
                     }
                 }
             }
             if (!mappingFound)
             {
-                var floorMapping2 = _floorMappings.FirstOrDefault(x => (x.FloorID == ccureFloorID && x.ElevatorGroupID == _allElevatorGroupId));//"All elevator”
-                if (floorMapping2 != null)
+                var allElevatorFloorMapping = _floorMappings.FirstOrDefault(x => (x.FloorID == ccureFloorID && x.ElevatorGroupID == _allElevatorGroupId));//"All elevator”
+                if (allElevatorFloorMapping != null)
                 {
                     mappingFound = true;
-                    AddFloorListResultByFloorPair(floorMapping2);
+                    AddFloorListResultByFloorPair(allElevatorFloorMapping);
                 }
 
 
@@ -482,8 +482,8 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                 Journal.JournalDataConfigurationError(_dds.ObjectKey, ccureFloorName, ccureElevatorName, JournalLogDataConfigurationStateCodes.FloorMappingError);
                 
                 string messageStr = "Can\'t find telmerio floor mappting for floor :({0}) in elevator :({1})";
-                string highSpeedDesMessage = string.Format(messageStr, ccureFloorName, ccureElevatorName);
-                ServerComponentTrace.WriteLine(highSpeedDesMessage, System.Diagnostics.TraceLevel.Error);
+                string traceMessage = string.Format(messageStr, ccureFloorName, ccureElevatorName);
+                ServerComponentTrace.WriteLine(traceMessage, System.Diagnostics.TraceLevel.Error);
             }
         }
 

@@ -68,8 +68,8 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
 
             // This assumes the object with id 1 exists; a null result throws here before the
             // change callback is registered.
-            TelmerioDDS ok = ClientServerConnection.Instance.FindObject(typeof(TelmerioDDS), _ddsId) as TelmerioDDS;
-            if (ok.Enabled)
+            TelmerioDDS dds = ClientServerConnection.Instance.FindObject(typeof(TelmerioDDS), _ddsId) as TelmerioDDS;
+            if (dds.Enabled)
             {
                 _pelnoLixProcessor = new PelnoLixProcessor();
                 _pelnoLixProcessor.Initialize();
@@ -92,10 +92,10 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                 {
                     // Each route is deleted before it is added again, so reruns replace an
                     // existing persistent route instead of failing on a duplicate.
-                    string args = "delete 192.168."+n+".0";
-                    StartProcessAndWait("", "route", args, "", "");
-                    string args2 = "add -p 192.168." + n + ".0 mask 255.255.255.0 192.168.50.254";
-                    StartProcessAndWait("","route",args2,"","");
+                    string deleteArgs = "delete 192.168."+n+".0";
+                    StartProcessAndWait("", "route", deleteArgs, "", "");
+                    string addArgs = "add -p 192.168." + n + ".0 mask 255.255.255.0 192.168.50.254";
+                    StartProcessAndWait("","route",addArgs,"","");
                 }
 
                 StartProcessAndWait("","route","delete 234.46.30.7","","");
@@ -137,15 +137,15 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                 // null check below never fails here; the throw is caught and traced by the handler
                 // at the end.
                 var changes = args.ChangedProperties.Single(x => x.Property == "Enabled");
-                TelmerioDDS ok = sender as TelmerioDDS;
+                TelmerioDDS dds = sender as TelmerioDDS;
                 // Only the dispatch object with id 1 is handled; change events for any other
                 // TelmerioDDS object are ignored.
-                if (ok.ObjectID == _ddsId)
+                if (dds.ObjectID == _ddsId)
                     if ((changes != null) && (changes.NewValue != changes.OldValue))
                     {
-                        if (ok.Enabled)
+                        if (dds.Enabled)
                         {
-                            Journal.JournalObjectChangeState(ok, JournalLogObjectChangeStateCodes.DDSEnabled);
+                            Journal.JournalObjectChangeState(dds, JournalLogObjectChangeStateCodes.DDSEnabled);
                             // Any running processor is shut down before a new one starts, so
                             // repeated enable events never leave two processors running at once.
                             ShutdownCurrentProcessor(false);
@@ -154,7 +154,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                         }
                         else
                         {
-                            Journal.JournalObjectChangeState(ok, JournalLogObjectChangeStateCodes.DDSDisabled);
+                            Journal.JournalObjectChangeState(dds, JournalLogObjectChangeStateCodes.DDSDisabled);
                             ShutdownCurrentProcessor(false);
                         }
                     }

@@ -49,12 +49,12 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
         /// </summary>
         public static TelmerioDES GetDesByIP(string ip)
         {
-            TelmerioDES dds = null;
+            TelmerioDES des = null;
             if (ip.EndsWith("250"))
-                dds = ClientServerConnection.Instance.FindObject(typeof(TelmerioDES), "PrimaryIPAddress=?", new object[] { ip }, false) as TelmerioDES;
+                des = ClientServerConnection.Instance.FindObject(typeof(TelmerioDES), "PrimaryIPAddress=?", new object[] { ip }, false) as TelmerioDES;
             else
-                dds = ClientServerConnection.Instance.FindObject(typeof(TelmerioDES), "SecondIPAddress=?", new object[] { ip }, false) as TelmerioDES;
-            return dds;
+                des = ClientServerConnection.Instance.FindObject(typeof(TelmerioDES), "SecondIPAddress=?", new object[] { ip }, false) as TelmerioDES;
+            return des;
         }
 
         /// <summary>

@@ -262,10 +262,10 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
 
 
             //Set online status of all DES to "Unknown"
-            var desTuple = ClientServerConnection.Instance.FindCollection(typeof(TelmerioDES), "DDSID=?", _ddsId) as
+            var desCollection = ClientServerConnection.Instance.FindCollection(typeof(TelmerioDES), "DDSID=?", _ddsId) as
                            IDataServiceCollection;
-            desTuple.LoadContainerOnEnumeration = false;
-            var desList = desTuple.Cast<TelmerioDES>().ToList();
+            desCollection.LoadContainerOnEnumeration = false;
+            var desList = desCollection.Cast<TelmerioDES>().ToList();
 
             foreach (var des in desList)
             {
@@ -389,15 +389,15 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
 
         private void OnSegmentResponseMessage(SegmentResponseMessage message)
         {
-            var dec = Helper.GetDesByIP(message.IPAddress);
-            if (dec != null)
+            var des = Helper.GetDesByIP(message.IPAddress);
+            if (des != null)
             {
                 //update telmerioSegment
-                var segmentTuple = ClientServerConnection.Instance.FindCollection(typeof(TelmerioSegment), "DESID=?", dec.ObjectID) as IDataServiceCollection;
-                segmentTuple.LoadContainerOnEnumeration = false;
+                var segmentCollection = ClientServerConnection.Instance.FindCollection(typeof(TelmerioSegment), "DESID=?", des.ObjectID) as IDataServiceCollection;
+                segmentCollection.LoadContainerOnEnumeration = false;
                 // Sorting by SegmentNumber makes list position i match segment number i+1 in the
                 // branches below.
-                var segmentList = segmentTuple.Cast<TelmerioSegment>().OrderBy(x => x.SegmentNumber).ToList();
+                var segmentList = segmentCollection.Cast<TelmerioSegment>().OrderBy(x => x.SegmentNumber).ToList();
                 // There are three cases: same count, so rewrite the floors in place; fewer
                 // segments reported, so rewrite the first ones and delete the rest; more reported,
                 // so rewrite the existing ones and create the missing numbers. The message
@@ -442,7 +442,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                             var segment = ClientServerConnection.Instance.CreateObject(typeof(TelmerioSegment)) as TelmerioSegment;
                             segment.SegmentNumber = i + 1;
                             segment.TelmerioFloorList = GetSegmentFloorStr(message.SegmentDictionary[i + 1]);
-                            segment.DESID = dec.ObjectID;
+                            segment.DESID = des.ObjectID;
                             segmentList.Add(segment);
                         }
                     }
@@ -453,13 +453,13 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                 }
 
                 //update telmerioDES
-                dec.SegmentOperation = SegmentOperation.Downloaded;
-                dec.TotalSegmentCount = message.TotalSegmentCount;
-                dec.SegmentReadOnly = message.ReadOnly;
-                dec.SegmentEnabled = message.Enabled;
-                dec.SegmentActive = message.Active;
+                des.SegmentOperation = SegmentOperation.Downloaded;
+                des.TotalSegmentCount = message.TotalSegmentCount;
+                des.SegmentReadOnly = message.ReadOnly;
+                des.SegmentEnabled = message.Enabled;
+                des.SegmentActive = message.Active;
 
-                Helper.PersistObject(dec);
+                Helper.PersistObject(des);
             }
             else
             {
@@ -483,12 +483,12 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             return segmentStr.ToString().TrimEnd(new[] { ',' });
         }
 
-        private DateTime LogTime(DateTime t, string des)
+        private DateTime LogTime(DateTime t, string label)
         {
             DateTime t2 = DateTime.Now;
             TimeSpan span = t2 - t;
 
-            ServerComponentTrace.WriteLine(des + ": " + span.TotalMilliseconds);
+            ServerComponentTrace.WriteLine(label + ": " + span.TotalMilliseconds);
             return t2;
         }
         private void OnDecOnlineMessage(DecOnlineMessage message)
@@ -1203,9 +1203,9 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
 
         private void SendUpdateSegmentMessage(TelmerioDES des)
         {
-            var segmentTuple = ClientServerConnection.Instance.FindCollection(typeof(TelmerioSegment), "DESID=?", des.ObjectID) as IDataServiceCollection;
-            segmentTuple.LoadContainerOnEnumeration = false;
-            var segmentList = segmentTuple.Cast<TelmerioSegment>().ToList();
+            var segmentCollection = ClientServerConnection.Instance.FindCollection(typeof(TelmerioSegment), "DESID=?", des.ObjectID) as IDataServiceCollection;
+            segmentCollection.LoadContainerOnEnumeration = false;
+            var segmentList = segmentCollection.Cast<TelmerioSegment>().ToList();
             var message = new SegmentUpdateMessage();
             message.IPAddress = des.CurrentIPAddress;
             message.Enabled = des.SegmentEnabled;
@@ -1639,35 +1639,35 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                     {
                         _lastTimeOfDeleteTelmerioAudit = DateTime.Now;
                         ServerComponentTrace.WriteLine("DeleteTelmerioAuditTimerCallBack");
-                        var tuple = ClientServerConnection.Instance.FindCollection(typeof(TelmerioAudit), "", new object[] { },
+                        var auditCollection = ClientServerConnection.Instance.FindCollection(typeof(TelmerioAudit), "", new object[] { },
                                                                                   new string[] { },
                                                                                   CollectionOptions.
                                                                                       LoadContainerOnEnumeration) as
                                     IDataServiceCollection;
-                        int count = tuple.Count;
+                        int count = auditCollection.Count;
                         ServerComponentTrace.WriteLine("Audit count: " + count);
                         // Only the excess over MaxAuditCount is deleted. For example, 10500 audits
                         // with a limit of 10000 deletes 500.
                         if (count > _dds.MaxAuditCount)
                         {
                             int deleteCount = count - _dds.MaxAuditCount;
-                            var obj = new CollectionCriteria();
-                            obj.TypeFullName = typeof(TelmerioAudit).FullName;
-                            obj.CollectionOptions = CollectionOptions.PartialObject;
+                            var criteria = new CollectionCriteria();
+                            criteria.TypeFullName = typeof(TelmerioAudit).FullName;
+                            criteria.CollectionOptions = CollectionOptions.PartialObject;
 
                             //Equals to select ObjectID from TelmerioAudit order by ObjectID
-                            obj.Properties = new[] { "ObjectID" };
+                            criteria.Properties = new[] { "ObjectID" };
                             // Sorting by ObjectID with a row limit picks the lowest IDs. When IDs
                             // increase with time, those are the oldest audits.
-                            obj.Sort = "ObjectID";
-                            obj.ReturnRowLimit = deleteCount;
+                            criteria.Sort = "ObjectID";
+                            criteria.ReturnRowLimit = deleteCount;
                             
-                            var tuple2 = ClientServerConnection.Instance.FindCollection(obj) as IDataServiceCollection;
-                            ServerComponentTrace.WriteLine("to be deleted Audit count: " + tuple2.Count);
+                            var oldestAudits = ClientServerConnection.Instance.FindCollection(criteria) as IDataServiceCollection;
+                            ServerComponentTrace.WriteLine("to be deleted Audit count: " + oldestAudits.Count);
 
-                            for (int i = 0; i < tuple2.Count; i++)
+                            for (int i = 0; i < oldestAudits.Count; i++)
                             {
-                                ClientServerConnection.Instance.DeleteObject(tuple2[i].ObjectKey);
+                                ClientServerConnection.Instance.DeleteObject(oldestAudits[i].ObjectKey);
                             }
                         }
                     }

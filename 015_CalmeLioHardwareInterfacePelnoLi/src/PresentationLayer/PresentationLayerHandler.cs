@@ -81,15 +81,15 @@ namespace CalmeLio.HardwareInterface.PelnoLix.Communication.PresentationLayer
                 case PacketType.DecOnline:
                     message = DecOnlineMessage.Parse(args.Data, ipAdress);
                     //此处会拦截重新上线DEC的重复包数据,以确保重启DEC之后能能正常对其进行通讯
-                    DecOnlineMessage _decOnlineMeg = message as DecOnlineMessage;
+                    DecOnlineMessage decOnlineMessage = message as DecOnlineMessage;
                     // Each entry key is the last octet of a DEC address; only keys up to 240 get
                     // their received packet IDs cleared.
-                    foreach (KeyValuePair<int, bool> decIndex in _decOnlineMeg.DecOnlineDictionary)
+                    foreach (KeyValuePair<int, bool> decIndex in decOnlineMessage.DecOnlineDictionary)
                     {
                         if (decIndex.Key <= _MaxDecIP)
                         {
-                            string _decIp = DeviceNetwork + _decOnlineMeg.ThirdPartDECIPAddress + "." + decIndex.Key;
-                            _sessionLayerHandler.ClearReceivedPacketIDsByIP(_decIp);
+                            string decIp = DeviceNetwork + decOnlineMessage.ThirdPartDECIPAddress + "." + decIndex.Key;
+                            _sessionLayerHandler.ClearReceivedPacketIDsByIP(decIp);
                         }
                     }
                     break;

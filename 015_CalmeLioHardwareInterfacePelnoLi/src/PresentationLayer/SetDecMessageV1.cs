@@ -17,16 +17,16 @@ namespace CalmeLio.HardwareInterface.PelnoLix.Communication.PresentationLayer
             var data = new byte[35]; //2 + 1 + 32
             data[0] = 24;
             data[2] = (byte)OperationMode;
-            var ba = new BitArray(2 * 128);
+            var doorBits = new BitArray(2 * 128);
              foreach (int i in AllowedDoor)
             {
                 // Door numbers are cut to a byte, so 256 sets bit 0 and 300 sets bit 44.
-                var ii = (byte)i;
-                ba.Set(ii, true);
+                var doorIndex = (byte)i;
+                doorBits.Set(doorIndex, true);
             }
             // BitArray puts bit n into byte 3 + n / 8 at bit n % 8, e.g. door 10 sets bit 2 of
             // data[4].
-            ba.CopyTo(data, 3);
+            doorBits.CopyTo(data, 3);
             return data;
         }
     }
