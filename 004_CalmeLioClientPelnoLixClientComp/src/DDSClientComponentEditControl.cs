@@ -1096,7 +1096,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                         // First rule: the same elevator (or group) may not map the same security
                         // floor twice. The error goes on the later row, because each row is
                         // compared only with the rows before it.
-                        if (((ObjectKey)data.ElevatorOK).Equals((ObjectKey)eleOK) && ((ObjectKey)data.FloorOK).Equals((ObjectKey)floorOK))
+                        if (data.ElevatorOK.Equals(eleOK) && data.FloorOK.Equals(floorOK))
                         {
                             TabControl.SelectedTab = TelmerioFloorTabPage;
                             row.ErrorText = Resources.DuplicatedElevatorAndFloor;
@@ -1107,7 +1107,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                         // floor number with the same door type twice. Example: rows (E1, floor 12,
                         // Front) and (E1, floor 12, Back) pass, but two (E1, floor 12, Front) rows
                         // fail.
-                        if (((ObjectKey)data.ElevatorOK).Equals((ObjectKey)eleOK) && data.FloorNumber == floorNumber && data.DoorType == doorType)
+                        if (data.ElevatorOK.Equals(eleOK) && data.FloorNumber == floorNumber && data.DoorType == doorType)
                         {
                             TabControl.SelectedTab = TelmerioFloorTabPage;
                             row.ErrorText = Resources.DuplicateElevatorAndFloorNumber;
@@ -1521,7 +1521,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                     dataGridViewFloorMapping.CurrentRow.Cells[dataGridViewFloorMapping.CurrentCell.ColumnIndex - 1].Tag = elevatorItem.Tag;
                     if (elevatorItem != null)
                     {
-                        int elevatorId = Convert.ToInt32(((object[])((ObjectKey)(dataGridViewFloorMapping.CurrentRow.Cells[dataGridViewFloorMapping.CurrentCell.ColumnIndex - 1].Tag as ObjectKey)).Values)[0]);
+                        int elevatorId = Convert.ToInt32(((object[])(dataGridViewFloorMapping.CurrentRow.Cells[dataGridViewFloorMapping.CurrentCell.ColumnIndex - 1].Tag as ObjectKey).Values)[0]);
                         ICollection<DataServiceObject> buttonCollection = ClientServerConnection.Instance.FindCollection(typeof(Button), "ElevatorID = ?", new object[] { elevatorId }) as IDataServiceCollection;
 
                         int rowCounter = buttonCollection.Count;
@@ -1807,7 +1807,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                 // after slicing. A page can therefore show fewer than pageSize rows.
                 if (!item.DefaultFloor.Equals(Int32.MinValue))
                 {
-                    if (partitionList.Contains(1) || partitionList.Contains((Int32)item.PartitionID))
+                    if (partitionList.Contains(1) || partitionList.Contains(item.PartitionID))
                     {
                         Int32 iRow = dataGridViewDefaultFloorMapping.Rows.Add();
                         dataGridViewDefaultFloorMapping.Rows[iRow].Tag = item;

@@ -594,7 +594,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                     }
                 }
 
-                ((IDisposable)telmerioDECCollection).Dispose();
+                telmerioDECCollection.Dispose();
             }
 
             comboBoxDECIPEnd.SelectedIndex = 0;

@@ -848,7 +848,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                     dataGridViewSegment.Rows[iRow].Tag = telmerioSegment;
                     dataGridViewSegment.Rows[iRow].Cells[0].Value = (i + 1);
                     dataGridViewSegment.Rows[iRow].Cells[0].ReadOnly = true;
-                    (_telmerioDES as IDataServiceObject).Container.Add(telmerioSegment);
+                    _telmerioDES.Container.Add(telmerioSegment);
                 }
             }
             else
@@ -863,7 +863,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                         dataGridViewSegment.Rows[iRow].Tag = telmerioSegment;
                         dataGridViewSegment.Rows[iRow].Cells[0].Value = (iCurrentCount + i + 1);
                         dataGridViewSegment.Rows[iRow].Cells[0].ReadOnly = true;
-                        (_telmerioDES as IDataServiceObject).Container.Add(telmerioSegment);
+                        _telmerioDES.Container.Add(telmerioSegment);
                     }
                 }
                 else
@@ -875,7 +875,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                         // A removed segment is marked for deletion and kept in the container, so
                         // the next save deletes it on the server rather than dropping it silently.
                         telmerioSegment.MarkForDeletion = true;
-                        (_telmerioDES as IDataServiceObject).Container.Add(telmerioSegment);
+                        _telmerioDES.Container.Add(telmerioSegment);
                         dataGridViewSegment.Rows.Remove(dataGridViewSegment.Rows[dataGridViewSegment.Rows.Count - 1]);
                     }
                 }                
@@ -1034,7 +1034,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                 int iRow = dataGridViewSegment.Rows.Add();
                 dataGridViewSegment.Rows[iRow].Tag = telmerioSegment;
                 FillTelmerioSegmentGrid(iRow, telmerioSegment);
-                (telmerioDES as IDataServiceObject).Container.Add(telmerioSegment);
+                telmerioDES.Container.Add(telmerioSegment);
             }
             theCollection.Dispose();
 

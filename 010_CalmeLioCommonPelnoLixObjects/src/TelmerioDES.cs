@@ -488,7 +488,7 @@ namespace CalmeLio.Common.PelnoLix.Objects
                             actionItems.LoadContainerOnEnumeration = false;
                             foreach (DataServiceObject item in actionItems)
                             {
-                                ActionItem actionItem = (ActionItem)(object)item;
+                                ActionItem actionItem = (ActionItem)item;
                                 Container.Add(actionItem);
                             }
                             actionItems.Dispose();

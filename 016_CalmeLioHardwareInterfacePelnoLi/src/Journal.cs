@@ -219,7 +219,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
                 journaling.AddMessageItem("StateCode", stateCode.ToString());
                 // The state code is added both as a message item and as the message code, so it
                 // stays readable alongside the formatted message.
-                journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), stateCode.ToString(), (int)messageID);
+                journaling.SetMessageCode(DeviceActivityJournalTags.DeviceStateCode.ToString(), stateCode.ToString(), messageID);
 
                 ServerResult result = journaling.Send();
 

@@ -61,7 +61,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
 
                 // The format string has no placeholder, so only the literal "CONNECT_SUCCESSFUL"
                 // is written and componentName is ignored.
-                _errorLogger.WriteLogEntry(string.Format((global::System.IFormatProvider) global::System.Globalization.CultureInfo.InvariantCulture, "CONNECT_SUCCESSFUL", componentName));
+                _errorLogger.WriteLogEntry(string.Format(global::System.Globalization.CultureInfo.InvariantCulture, "CONNECT_SUCCESSFUL", componentName));
                 DriverManager.Instance.Connect();
                 Journal.JournalDriverActivity(JournalLogSystemActivityCodes.Started);
             }
