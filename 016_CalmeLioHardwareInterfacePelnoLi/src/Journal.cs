@@ -368,10 +368,10 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
             journaling.SecondaryObjectName = elevatorName;
 
             // Message ID 1 is the floor-mapping error format; every other configuration state code uses 0.
-            int messageID = 0;
+            int messageID = (int)PelnoLixDataConfigurationErrorMessageFormats.Unknown;
             if (errorCode == JournalLogDataConfigurationStateCodes.FloorMappingError)
             {
-                messageID = 1;
+                messageID = (int)PelnoLixDataConfigurationErrorMessageFormats.FloorMappingError;
             }
 
             journaling.AddMessageItem("StateCode", errorCode.ToString());
