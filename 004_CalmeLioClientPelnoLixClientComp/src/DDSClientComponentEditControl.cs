@@ -1309,8 +1309,6 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
 
         private string GetPersonnelWhereClause()
         {
-            string strReturn = string.Empty;
-
             //1. if container has the collection, mark deleted dont return
             List<int> personnelIDList = new List<int>();
             foreach (object item in _telmerioDDS.Container)
@@ -1354,9 +1352,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                     sb.AppendFormat("ObjectID = {0}", myPersonnelID);
                 }
             }
-            strReturn = sb.ToString();
-
-            return strReturn;
+            return sb.ToString();
         }
 
         /// <summary>

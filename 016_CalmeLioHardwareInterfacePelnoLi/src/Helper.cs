@@ -95,8 +95,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
         /// </summary>
         internal static ServerResult UpdateObjectToDb(ObjectKey key, Dictionary<string, object> updatePackage)
         {
-            var result = UpdateObjectToDb(key, updatePackage.Keys.ToArray(), updatePackage.Values.ToArray());
-            return result;
+            return UpdateObjectToDb(key, updatePackage.Keys.ToArray(), updatePackage.Values.ToArray());
         }
     }
 }

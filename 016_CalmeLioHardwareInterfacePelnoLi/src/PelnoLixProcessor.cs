@@ -1589,8 +1589,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.HardwareInterface
         /// </summary>
         private bool IsAllDESOffline()
         {
-            var ret = !_desOnlineStatus.Any(x => (x.Value == TelmerioOnlineStatus.Online));
-            return ret;
+            return !_desOnlineStatus.Any(x => (x.Value == TelmerioOnlineStatus.Online));
         }
 
         private void SetDecOnlineStatusDict(string ip, TelmerioOnlineStatus status)

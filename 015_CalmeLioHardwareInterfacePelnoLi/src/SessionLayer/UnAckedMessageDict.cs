@@ -19,8 +19,7 @@ namespace CalmeLio.HardwareInterface.PelnoLix.Communication.SessionLayer
         {
             // Key "A" with packet id 17 gives "A$17". The string overloads expect keys built this
             // way.
-            string key = ip + "$" + packetId;
-            return key;
+            return ip + "$" + packetId;
         }
 
         #endregion
