@@ -998,7 +998,6 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
 
             if(telmerioDES != null)
             {
-                _telmerioDES = telmerioDES;
                 // Only a SegmentOperation change to Downloaded reloads the grid. The callback may
                 // arrive off the UI thread, so the reload is sent through Invoke, and skipped once
                 // the control is disposed.
@@ -1010,7 +1009,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                         UpdateSegmentViewDelegate theDelegate = UpdateSegmentTab;
                         if (!this.IsDisposed)
                         {
-                            this.Invoke(theDelegate, new object[] { _telmerioDES });
+                            this.Invoke(theDelegate, new object[] { telmerioDES });
                         }
                     }
                 }
@@ -1019,7 +1018,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
 
         /// <summary>
         /// Rebuilds the segment tab from the server's current segments for this device and adds
-        /// them to its container, then confirms success to the user.
+        /// them to the edited object's container, then confirms success to the user.
         /// </summary>
         void UpdateSegmentTab(TelmerioDES telmerioDES)
         {
@@ -1034,7 +1033,7 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
                 int iRow = dataGridViewSegment.Rows.Add();
                 dataGridViewSegment.Rows[iRow].Tag = telmerioSegment;
                 FillTelmerioSegmentGrid(iRow, telmerioSegment);
-                telmerioDES.Container.Add(telmerioSegment);
+                _telmerioDES.Container.Add(telmerioSegment);
             }
             theCollection.Dispose();
 

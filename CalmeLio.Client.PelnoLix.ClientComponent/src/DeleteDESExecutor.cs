@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Threading;
@@ -80,11 +81,12 @@ namespace CalmeLio.Client.PelnoLix.ClientComponent
 
             if (_trace.TraceVerbose) System.Diagnostics.Trace.WriteLine("Executing delete");
 
-            // The online check and the DES/DER wording both come only from the first selected key.
-            // If that key does not resolve to a server, the method does nothing and returns null.
+            // The online check covers every selected server; the DES/DER wording comes only from
+            // the first selected key. If that key does not resolve to a server, the method does
+            // nothing and returns null.
             if (ClientServerConnection.Instance.FindObject(ClientComponent.DataObjectKeys[0] as ObjectKey) is CalmeLio.Common.PelnoLix.Objects.TelmerioDES deviceServerToDelete)
             {
-                if (deviceServerToDelete.OnlineStatus == CalmeLio.Common.PelnoLix.Objects.TelmerioOnlineStatus.Online)
+                if (_component.DataObjectKeys.Cast<ObjectKey>().Any(key => (ClientServerConnection.Instance.FindObject(key) as CalmeLio.Common.PelnoLix.Objects.TelmerioDES)?.OnlineStatus == CalmeLio.Common.PelnoLix.Objects.TelmerioOnlineStatus.Online))
                 {
                     string title = string.Format(System.Globalization.CultureInfo.CurrentCulture, CalmeLio.Client.PelnoLix.ClientComponent.Properties.Resources.DeletingTitle, CoreUtilities.GetTranslatedNameFromType(_component.ObjectClass));
                     string label=string.Empty;

@@ -174,11 +174,15 @@ namespace PelnoLix.Client.Tests
                                                      && Ui.MessageBoxes.Any(m => m.Contains("Operate DDS successfully"))));
                     });
                     Assert.Contains(Ui.MessageBoxes, m => m.Contains("Operate DDS successfully"));
+                    // edits made after the read are saved with the object the form edits
+                    Ui.Control<DataGridView>(form, "dataGridViewSegment").Rows[1].Cells[1].Value = "3,4";
+                    Assert.True(Ui.Save(form), form.LastError);
                 }
             }
             var segments = ClientServerConnection.Instance.FindCollection(typeof(TelmerioSegment), "DESID = ?", 1).Cast<TelmerioSegment>().OrderBy(s => s.SegmentNumber).ToList();
             Assert.Equal(2, segments.Count);
-            Assert.Contains("3", segments[1].TelmerioFloorList);
+            Assert.Equal("3,4", segments[1].TelmerioFloorList);
+            Assert.Equal(2, Ui.Find<TelmerioDES>(1).TotalSegmentCount);
         }
 
         [Fact]
@@ -248,10 +252,20 @@ namespace PelnoLix.Client.Tests
         {
             Ui.Load(Ui.Object(Pl + "TelmerioDES", "ObjectID=2", "Name=DES spare", "Enabled=true", "DDSID=1", "PrimaryIPAddress=127.0.0.250",
                               "SecondIPAddress=127.0.0.251", "PartitionID=1", "OnlineStatus=2", "Template=false"),
-                    Ui.Object(Pl + "TelmerioDEC", "ObjectID=2", "Name=DEC spare", "ParentID=2", "ReaderID=2", "IPAddress=127.0.0.9", "PartitionID=1", "Template=false"));
+                    Ui.Object(Pl + "TelmerioDEC", "ObjectID=2", "Name=DEC spare", "ParentID=2", "ReaderID=2", "IPAddress=127.0.0.9", "PartitionID=1", "Template=false"),
+                    Ui.Object(Pl + "TelmerioDES", "ObjectID=3", "Name=DES live", "Enabled=true", "DDSID=1", "PrimaryIPAddress=127.0.0.240",
+                              "SecondIPAddress=127.0.0.241", "PartitionID=1", "OnlineStatus=1", "Template=false"));
             PlatformClientComponent des = Ui.Component(Ui.Find<TelmerioDES>(2));
             IExecutor deleteDes = des.Executors[DeleteExecutor.ExecutorKeyName];
             Assert.IsType<DeleteDESExecutor>(deleteDes);
+            // an online server anywhere in the selection refuses the deletion
+            des.Select(Ui.Find<TelmerioDES>(2), Ui.Find<TelmerioDES>(3));
+            deleteDes.ClientComponent = des;
+            Ui.WithDialogs(() => deleteDes.Execute(null, EventArgs.Empty));
+            Assert.Contains(Ui.MessageBoxes, m => m.Contains("Cannot delete online"));
+            Assert.NotNull(ClientServerConnection.Instance.FindObject(typeof(TelmerioDES), 3));
+            Assert.NotNull(ClientServerConnection.Instance.FindObject(typeof(TelmerioDES), 2));
+            des.Select(Ui.Find<TelmerioDES>(2));
             deleteDes.ClientComponent = des;
             Ui.WithDialogs(() => deleteDes.Execute(null, EventArgs.Empty));
             Assert.Null(ClientServerConnection.Instance.FindObject(typeof(TelmerioDES), 2));
